@@ -4,7 +4,7 @@
  */
 using System.Collections.Generic;
 
-using ag;
+using FileHeaderInfo = App.Devices.FileHeader;
 using App.Records;
 
 namespace RecordModel

@@ -3,8 +3,8 @@
  * references with no checks.
  */
 using System.Collections.Generic;
-using ag;
-using aj;
+using FileHeaderInfo = App.Devices.FileHeader;
+using DataRecord = App.Records.SampleRecord;
 
 namespace App.Files
 {

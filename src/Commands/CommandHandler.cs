@@ -1,0 +1,6 @@
+using App.Modbus;
+
+namespace Commands
+{
+    public delegate void CommandHandler(ModbusRequest request);
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Contracts
+{
+    interface IDataContainer
+    {
+        List<object> Data { get; }
+    }
+}
