@@ -88,6 +88,21 @@ namespace CalibrationUi
         private int channel2Item;
 
         /// <summary>
+        /// Opens the link to the device of connectionSettings and shows its channels and settings.
+        /// </summary>
+        public CalibrationForm(ConnectionSettings connectionSettings)
+        {
+            InitializeComponent();
+            this.connectionSettings = connectionSettings;
+            deviceLink = new DeviceLink(connectionSettings);
+            itemNames = new string[38];
+            for (int i = 0; i < itemNames.Length; i++) { itemNames[i] = LicenseGuard.StringTable.Get(200000 + 2 * i); }
+            modeNames = new string[4];
+            for (int i = 0; i < modeNames.Length; i++) { modeNames[i] = LicenseGuard.StringTable.Get(200100 + 2 * i); }
+            if (deviceLink != null) { UpdateLayoutInfo(); }
+        }
+
+        /// <summary>
         /// 使用中のリソースをすべてクリーンアップします。
         /// </summary>
         /// <param name="disposing">マネージ リソースを破棄する場合は true を指定し、その他の場合は false を指定します。</param>

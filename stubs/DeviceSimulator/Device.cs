@@ -158,8 +158,8 @@ namespace DeviceSimulator
         }
 
         /// <summary>
-        /// A command register reads back as the command written (busy) for BusyPolls reads; then
-        /// the command runs and the register holds its final status.
+        /// A command register reads back as the command written (busy) until the BusyPolls-th read;
+        /// then the command runs and the register holds its final status.
         /// </summary>
         private void Poll(ref int polls, int address, Func<int, ushort> run)
         {
