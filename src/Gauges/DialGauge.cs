@@ -17,7 +17,7 @@ namespace Gauges
 
         public DialGauge()
         {
-            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
         }
 
         public float MinValue { get { return minValue; } set { minValue = value; Invalidate(); } }

@@ -16,7 +16,7 @@ namespace Gauges
 
         public LimitBar()
         {
-            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
         }
 
         public double SinirDeger { get { return sinirDeger; } set { sinirDeger = value; Invalidate(); } }
