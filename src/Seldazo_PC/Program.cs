@@ -24,6 +24,7 @@ namespace Seldazo_PC
             Application.EnableVisualStyles();
             switch (deviceType)
             {
+                case 3: Application.Run(new Dashboard3.MainForm(settings)); break;
             }
         }
     }

@@ -1,0 +1,422 @@
+/*
+ * The rest of the type-3 main window around its update loop (MainForm.cs): its data, the device
+ * read cmy() that fills them and paces the loop, the drawing helpers, unit, gauge, stage and alarm
+ * helpers that the loop calls, and the start: the drawing surfaces once the handles exist, the
+ * timer on the UI thread, one poll and then RefreshDisplay on a background thread.
+ */
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Gauges;
+using LicenseGuard;
+using Norvavan.BtCommunicator;
+using Seldazo_PC.Properties;
+
+namespace Dashboard3
+{
+    public partial class MainForm : Form
+    {
+        // The register map of the device read (the stub serves the same addresses).
+        private const ushort ScoresAddress = 0, TilesAddress = 100, PositionsAddress = 140, CodesAddress = 190, BonusesAddress = 194,
+            FramesAddress = 200, FrameDurationsAddress = 280, HarmonicsAddress = 400, RmsAddress = 600, MapLength = 606,
+            WaveformAddress = 1000;
+        internal const int SampleCount = 128;
+        private const int PollPause = 250;
+        private static readonly int[,] ValueUnits = { { 13194, 35764, 35784 }, { 35886, 35842, 35864 }, { 35940, 35900, 35920 }, { 1712, 46316, 46328 }, { 36030, 35998, 36014 } };
+        private static readonly int[,] MeterUnits = { { 36118, 36102, 36110 }, { 36140, 36124, 36132 }, { 1712, 46316, 46328 }, { 36030, 36170, 36180 } };
+        private static readonly int[,] ReactiveUnits = { { 1712, 36146, 36158 } };
+        private static readonly StringFormat LeftAligned = new StringFormat { Alignment = StringAlignment.Near, LineAlignment = StringAlignment.Center, FormatFlags = StringFormatFlags.NoWrap };
+
+        private readonly ModbusMaster master;
+        private Thread worker;
+
+        private Graphics bdh, bdi, bdf, bdg, bbw, bbx, bby, bbz, bca, bcb, bcf, bcg, bch, bci, bcj, bck, bcl, bcm, bcn, bdc, bdd, bde,
+            ber, bes, bet, bcc, bcd, bce, bee, beh, bek, bef, bei, bel, beg, bej, bem, ben, beo, bep, bcw, bcx, bcy, bcz, bda, bdb,
+            bco, bcp, bcq, bcu, bcr, bcs, bct, bcv;
+        private Graphics[] drawSurfaces = new Graphics[18];
+        private int[,] PrimaryGrid = new int[3, SampleCount], SecondaryGrid = new int[3, SampleCount];
+        private bool[] visibleFlags = new bool[3], selectedFlags = new bool[3];
+        private int[] firstIndices = new int[1], secondIndices = new int[1];
+        private Point[][] endPoints = new Point[3][], anchorPoints = new Point[3][], activeFlags = new Point[3][], pausedFlags = new Point[3][];
+        private Pen[] startPoints = new Pen[3], controlPoints = new Pen[3];
+        private double[,] XCoordinates = new double[3, 16], YCoordinates = new double[3, 16], Velocities = new double[3, 16], Accelerations = new double[3, 16];
+        private double[] Angles = new double[3], Distances = new double[3];
+        private int CurrentIndex;
+        private bool IsSoundOn, IsGameOver;
+        private int[] Scores = new int[93], Tiles = new int[36], Positions = new int[41], Codes = new int[4], Bonuses = new int[1],
+            Frames = new int[72], FrameDurations = new int[72];
+        private int Speed, Score;
+        private double Lives;
+        /// <summary>Voltage ratio; hides Form.Scale so that the loop's this.Scale is this field.</summary>
+        internal new double Scale = 1;
+        private double Offset;
+        internal double blr = 1;
+        internal int blq, blp, blt;
+        internal string bku = "";
+        private uint RandomState, ElapsedTicks, bfx, bfy;
+        private bool IsEnabled;
+        private int bft, bfr, bfq, bfk, bfl, bfm, bfs, bfw, bfv, bgc, bgd, bga;
+        private int[] Ranks = new int[3];
+        private double[] Weights = new double[4];
+        private bool IsGridVisible = true, IsTimerVisible = true, IsHintVisible = true, IsSoundEnabled = true, IsMusicEnabled = true;
+        private int bld;
+        private string biy, biz, bja, bko, bkp, bkq, bjc, bjd, bje, bjf, bjg, bjh, bji, bjj, bjk, bjl, bjm, bjn;
+        private double bgf, bgg, bgh, bgi, bgj, bgk, bgl, bgm, big, bii, bik, bie, bih, bij, bil, bif;
+        private int bhv, bhw, bhx, bhy, bhz, bia, bib, bic, bid;
+        private double bhj, bhk, bhl, bhm, bhn, bho, bhp, bhq, bhr, bhs, bht, bhu;
+        private int Level;
+        private double[,] MinValues = new double[18, 4], MaxValues = new double[18, 4], DefaultValues = new double[18, 4];
+        private string[] Titles = new string[18];
+        private Color[,] Grid = new Color[18, 3];
+
+        public MainForm(App.Connections.ConnectionSettings settings)
+        {
+            InitializeComponent();
+            Control.CheckForIllegalCrossThreadCalls = false;
+            this.master = new ModbusMaster(settings);
+            Color[] colors = { Color.Red, Color.Goldenrod, Color.Blue };
+            for (int p = 0; p < 3; p++)
+            {
+                this.startPoints[p] = new Pen(colors[p], 2);
+                this.controlPoints[p] = new Pen(colors[p], 2) { DashStyle = DashStyle.Dash };
+            }
+            // Mono: a double-buffered control's invalid region is changed by Invalidate on the loop's thread while
+            // the UI thread paints, which corrupts it (native crash); the gauges the loop sets draw unbuffered.
+            foreach (Control gauge in new Control[] { ciw, chr, chp, ckk, ckl, ckm, cjv, cjw })
+                typeof(Control).GetMethod("SetStyle", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(gauge, new object[] { ControlStyles.OptimizedDoubleBuffer, false });
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            bdh = ccy.CreateGraphics(); bdi = ccw.CreateGraphics(); bdf = btg.CreateGraphics(); bdg = bth.CreateGraphics();
+            bbw = ciu.CreateGraphics(); bbx = cir.CreateGraphics(); bby = cip.CreateGraphics();
+            bbz = cil.CreateGraphics(); bca = cih.CreateGraphics(); bcb = ciq.CreateGraphics();
+            bcf = cii.CreateGraphics(); bcg = cim.CreateGraphics(); bch = cik.CreateGraphics();
+            bci = cig.CreateGraphics(); bcj = cij.CreateGraphics(); bck = cin.CreateGraphics();
+            bcl = cio.CreateGraphics(); bcm = cit.CreateGraphics(); bcn = cis.CreateGraphics();
+            bdc = cgg.CreateGraphics(); bdd = cgf.CreateGraphics(); bde = cge.CreateGraphics();
+            ber = cgl.CreateGraphics(); bes = cgm.CreateGraphics(); bet = cgk.CreateGraphics();
+            bcc = civ.CreateGraphics(); bcd = chq.CreateGraphics(); bce = cho.CreateGraphics();
+            bee = cgt.CreateGraphics(); beh = cgv.CreateGraphics(); bek = cgs.CreateGraphics();
+            bef = cgx.CreateGraphics(); bei = cgz.CreateGraphics(); bel = chb.CreateGraphics();
+            beg = chd.CreateGraphics(); bej = chf.CreateGraphics(); bem = chg.CreateGraphics();
+            ben = che.CreateGraphics(); beo = chc.CreateGraphics(); bep = cha.CreateGraphics();
+            bcw = ckg.CreateGraphics(); bcx = ckf.CreateGraphics(); bcy = ckj.CreateGraphics();
+            bcz = ckh.CreateGraphics(); bda = cke.CreateGraphics(); bdb = cki.CreateGraphics();
+            bco = cji.CreateGraphics(); bcp = cjk.CreateGraphics(); bcq = cjl.CreateGraphics(); bcu = cju.CreateGraphics();
+            bcr = cjm.CreateGraphics(); bcs = cjj.CreateGraphics(); bct = cjh.CreateGraphics(); bcv = cjt.CreateGraphics();
+            for (int s = 0; s < 18; s++)
+                drawSurfaces[s] = stageValuePanels[s].CreateGraphics();
+            btf.Start();
+            worker = new Thread(() => { cmy(); RefreshDisplay(); }) { IsBackground = true };
+            worker.Start();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && worker != null)
+            {
+                worker.Abort();
+                worker.Join(3000);
+                master.Close();
+            }
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        /// <summary>Reads the measurement map and the waveforms; keeps the old values when a read fails. Then pauses.</summary>
+        private void cmy()
+        {
+            ushort[] r = master.ReadHoldingRegisters(0, MapLength);
+            ushort[] w = r == null ? null : master.ReadHoldingRegisters(WaveformAddress, 6 * SampleCount);
+            if (w != null)
+            {
+                // Signed: powers P, Q, S, the per-phase loads and their limits.
+                for (int i = 0; i < Scores.Length; i++)
+                    Scores[i] = (i >= 8 && i <= 16) || (i >= 21 && i <= 23) || (i >= 70 && i <= 75) ? (short)r[ScoresAddress + i] : r[ScoresAddress + i];
+                Copy(r, TilesAddress, Tiles);
+                Copy(r, PositionsAddress, Positions);
+                Copy(r, CodesAddress, Codes);
+                Copy(r, BonusesAddress, Bonuses);
+                Copy(r, FramesAddress, Frames);
+                Copy(r, FrameDurationsAddress, FrameDurations);
+                double ampere = Scores[0] / 1000.0;
+                for (int p = 0; p < 3; p++)
+                {
+                    for (int h = 0; h < 16; h++)
+                    {
+                        XCoordinates[p, h] = r[HarmonicsAddress + 16 * p + h] / 10.0;
+                        YCoordinates[p, h] = r[HarmonicsAddress + 48 + 16 * p + h] * ampere;
+                        Velocities[p, h] = r[HarmonicsAddress + 96 + 16 * p + h] / 10.0;
+                        Accelerations[p, h] = r[HarmonicsAddress + 144 + 16 * p + h] / 10.0;
+                    }
+                    Angles[p] = r[RmsAddress + p] / 10.0;
+                    Distances[p] = r[RmsAddress + 3 + p] * ampere;
+                    for (int k = 0; k < SampleCount; k++)
+                    {
+                        PrimaryGrid[p, k] = (short)w[SampleCount * p + k];
+                        SecondaryGrid[p, k] = (short)w[SampleCount * (3 + p) + k];
+                    }
+                }
+            }
+            Thread.Sleep(PollPause);
+        }
+
+        private static void Copy(ushort[] registers, int start, int[] target)
+        {
+            for (int i = 0; i < target.Length; i++)
+                target[i] = registers[start + i];
+        }
+
+        /// <summary>The CT ratio changed: the current and power dials need new scales.</summary>
+        private void cpa()
+        {
+            IsTimerVisible = IsHintVisible = IsSoundEnabled = IsMusicEnabled = true;
+        }
+
+        /// <summary>Clears the box and writes text in it, the font sized for chars characters.</summary>
+        internal int cod(int x, int y, int w, int h, int chars, string text, Graphics g)
+        {
+            g.FillRectangle(Brushes.White, x, y, w, h);
+            using (Font font = new Font(FontFamily.GenericSansSerif, Math.Max(1f, Math.Min(0.7f * h, 1.7f * w / chars)), GraphicsUnit.Pixel))
+                g.DrawString(text, font, Brushes.Black, new RectangleF(x, y, w, h), LeftAligned);
+            return text.Length;
+        }
+
+        private static double Peak(double[] v)
+        {
+            return Math.Max(Math.Abs(v[1]), Math.Max(Math.Abs(v[2]), Math.Abs(v[3])));
+        }
+
+        /// <summary>Scales v[1..3] to a power of 1000 chosen from fullScale (or their peak) and adds its exponent to v[0].</summary>
+        internal double cnn(double[] v, double fullScale)
+        {
+            double peak = fullScale > 0 ? fullScale : Peak(v);
+            int exponent = peak >= 1e6 ? 2 : peak >= 1e3 ? 1 : 0;
+            for (int i = 1; i < 4; i++)
+                v[i] /= Math.Pow(1000, exponent);
+            return v[0] += exponent;
+        }
+
+        /// <summary>The unit text of baseUnit with the prefix of exponent unit (1: k, 2: M), from a table of key rows (base, k, M).</summary>
+        private static string UnitText(double unit, string baseUnit, int[,] keys)
+        {
+            for (int i = 0; i < keys.GetLength(0); i++)
+                if (baseUnit == StringTable.imt(keys[i, 0]) && (unit == 1 || unit == 2))
+                    return StringTable.imt(keys[i, (int)unit]);
+            return baseUnit;
+        }
+
+        private void cnr(double unit, string baseUnit, Label target)
+        {
+            target.Text = UnitText(unit, baseUnit, ValueUnits);
+        }
+
+        private void cnp(double unit, string baseUnit)
+        {
+            chk.Text = chj.Text = chi.Text = UnitText(unit, baseUnit, MeterUnits);
+        }
+
+        private void cnq(double unit, string baseUnit)
+        {
+            reactiveUnitL1.Text = reactiveUnitL2.Text = reactiveUnitL3.Text = UnitText(unit, baseUnit, ReactiveUnits);
+        }
+
+        /// <summary>Dial maximum: 1.25 times the peak of v[1..3], rounded up to a half step of its decade.</summary>
+        internal float cna(double[] v)
+        {
+            double top = 1.25 * Peak(v);
+            if (top <= 0)
+                return 1f;
+            double decade = Math.Pow(10, Math.Floor(Math.Log10(top)));
+            return (float)(Math.Ceiling(top / decade * 2) / 2 * decade);
+        }
+
+        internal float cnb(double[] v)
+        {
+            return (float)Math.Min(0, Math.Min(v[1], Math.Min(v[2], v[3])));
+        }
+
+        /// <summary>Gives b and c the scale of a, and all three ticks at the given fractions of the span.</summary>
+        private void cns(DialGauge a, DialGauge b, DialGauge c, double large, double small, double tiny)
+        {
+            float span = a.MaxValue - a.MinValue;
+            foreach (DialGauge dial in new[] { a, b, c })
+            {
+                dial.ScalashiftLR = a.ScalashiftLR;
+                dial.Coefficent = a.Coefficent;
+                dial.MinValue = a.MinValue;
+                dial.MaxValue = a.MaxValue;
+                dial.TickLargeFrequency = (float)(span * large);
+                dial.TickSmallFrequency = (float)(span * small);
+                dial.TickTinyFrequency = (float)(span * tiny);
+            }
+        }
+
+        /// <summary>Load gauge scale: an upper half circle in red with the band a0..a1 (degrees, clockwise from 3 o'clock) in green.</summary>
+        private void cnu(int cx, int cy, int r, int w, int z, int a0, int a1, int sweep, int pen, Graphics g)
+        {
+            g.FillRectangle(Brushes.White, cx - r - w, cy - r - w, 2 * (r + w), r + 2 * w);
+            Rectangle arc = new Rectangle(cx - r, cy - r, 2 * r, 2 * r);
+            using (Pen outside = new Pen(Color.Red, w))
+                g.DrawArc(outside, arc, z - 180, sweep);
+            using (Pen inside = new Pen(Color.Green, w))
+                g.DrawArc(inside, arc, Math.Min(a0, a1), Math.Abs(a1 - a0));
+            using (Pen frame = new Pen(Color.Black, pen))
+                g.DrawLine(frame, cx - r - w, cy, cx + r + w, cy);
+        }
+
+        /// <summary>Load gauge needle at gauge angle needle (0: left end, 180: right end).</summary>
+        private void cnt(int cx, int cy, int r, int w, int z, int a0, int a1, int sweep, int pen, int needle, Graphics g)
+        {
+            double angle = (needle + z - 180) * Math.PI / 180;
+            using (Pen hand = new Pen(Color.Black, pen))
+                g.DrawLine(hand, cx, cy, cx + (float)(r * Math.Cos(angle)), cy + (float)(r * Math.Sin(angle)));
+        }
+
+        /// <summary>Load in % (0..100) as gauge degrees 0..180.</summary>
+        private int cog(int value)
+        {
+            return Math.Max(0, Math.Min(180, value * 9 / 5));
+        }
+
+        /// <summary>Waveform points: the peak of all phases, divided by zoom, reaches the margin; bounds[0] is that value.</summary>
+        private void cnx(int[,] data, double zoom, int w, int h, int margin, bool[] visible, int[] bounds, Point[][] pts)
+        {
+            int n = data.GetLength(1), peak = 1;
+            foreach (int sample in data)
+                peak = Math.Max(peak, Math.Abs(sample));
+            bounds[0] = (int)(peak / zoom);
+            for (int p = 0; p < 3; p++)
+            {
+                pts[p] = new Point[n];
+                for (int k = 0; k < n; k++)
+                    pts[p][k] = new Point(margin + k * (w - 2 * margin) / (n - 1), h / 2 - (int)(data[p, k] * zoom * (h / 2 - margin) / peak));
+            }
+        }
+
+        /// <summary>Erases the traces drawn last time and draws the visible ones, which are kept in prev.</summary>
+        private void cnw(Pen[] pens, Point[][] pts, Point[][] prev, bool[] visible, bool isVoltage, Graphics g)
+        {
+            using (Pen eraser = new Pen(Color.White, pens[0].Width))
+                foreach (Point[] line in prev)
+                    if (line != null)
+                        g.DrawLines(eraser, line);
+            for (int p = 0; p < 3; p++)
+            {
+                prev[p] = visible[p] ? pts[p] : null;
+                if (visible[p])
+                    g.DrawLines(pens[p], pts[p]);
+            }
+        }
+
+        /// <summary>Waveform grid, and the peak voltage (left) and current (right) that the edges stand for.</summary>
+        private void cnv(int w, int h, int[] vBounds, int[] iBounds, int margin, Graphics g)
+        {
+            for (int i = 0; i <= 8; i++)
+                g.DrawLine(Pens.LightGray, margin + i * (w - 2 * margin) / 8, margin, margin + i * (w - 2 * margin) / 8, h - margin);
+            for (int i = 0; i <= 4; i++)
+                g.DrawLine(Pens.LightGray, margin, margin + i * (h - 2 * margin) / 4, w - margin, margin + i * (h - 2 * margin) / 4);
+            g.FillRectangle(Brushes.White, margin + 1, margin + 1, 70, 14);
+            g.FillRectangle(Brushes.White, w - margin - 71, margin + 1, 70, 14);
+            g.DrawString(Convert.ToString(vBounds[0] / 10.0), SystemFonts.DefaultFont, Brushes.Black, margin + 1, margin + 1);
+            g.DrawString(Convert.ToString(iBounds[0] * Speed / 1000.0), SystemFonts.DefaultFont, Brushes.Black, w - margin - 71, margin + 1);
+        }
+
+        /// <summary>Bars of the 16 orders of three phases in % (of 100, or of the largest order above 0 when scale), selected order shaded.</summary>
+        private void coc(double[,] h, int w, int hgt, int sel, int margin, bool scale, Graphics g)
+        {
+            double full = 100;
+            if (scale)
+            {
+                full = 0.1;
+                for (int p = 0; p < 3; p++)
+                    for (int o = 1; o < 16; o++)
+                        full = Math.Max(full, h[p, o]);
+            }
+            int slot = (w - 2 * margin) / 16, bar = slot / 4, height = hgt - 2 * margin;
+            Brush[] colors = { Brushes.Red, Brushes.Goldenrod, Brushes.Blue };
+            g.FillRectangle(Brushes.White, 0, 0, w, hgt);
+            g.FillRectangle(Brushes.LightGray, margin + sel * slot, margin, slot, height);
+            for (int o = 0; o < 16; o++)
+                for (int p = 0; p < 3; p++)
+                {
+                    int length = (int)(Math.Min(h[p, o], full) / full * height);
+                    g.FillRectangle(colors[p], margin + o * slot + bar / 2 + p * bar, hgt - margin - length, bar, length);
+                }
+        }
+
+        /// <summary>Joins three 16-bit words, high word first.</summary>
+        internal long cnl(int hi, int mid, int lo)
+        {
+            return ((long)hi << 32) | ((long)mid << 16) | (long)lo;
+        }
+
+        /// <summary>Stage 1..18 is usable: within the stage count and marked in word 0 of its row.</summary>
+        internal bool cnh(int stage)
+        {
+            return stage <= Level && DefaultValues[stage - 1, 0] != 0;
+        }
+
+        /// <summary>Stage value: the sum of its three phases.</summary>
+        internal double cni(int stage)
+        {
+            return DefaultValues[stage - 1, 1] + DefaultValues[stage - 1, 2] + DefaultValues[stage - 1, 3];
+        }
+
+        internal Color cnj(int stage, int phase, double[,] t)
+        {
+            return t[stage - 1, phase + 1] != 0 ? Color.DarkGreen : Color.Gray;
+        }
+
+        private void cng(PictureBox p, int stage, int phase)
+        {
+            p.Image = Grid[stage - 1, phase] == Color.DarkGreen ? Resources.V18kademegreen : Resources.V18kademegray;
+        }
+
+        /// <summary>Alarm row bit, enabled by mask: one lamp per phase word, and the caption.</summary>
+        private void cnd(int bit, int mask, int[] words, PictureBox a, PictureBox b, PictureBox c, Label d)
+        {
+            bool on = (mask >> bit & 1) != 0;
+            Lamp(a, on, words[0], bit);
+            Lamp(b, on, words[1], bit);
+            Lamp(c, on, words[2], bit);
+            d.Enabled = on;
+        }
+
+        private void cne(int bit, int mask, int word, PictureBox a, Label b)
+        {
+            bool on = (mask >> bit & 1) != 0;
+            Lamp(a, on, word, bit);
+            b.Enabled = on;
+        }
+
+        /// <summary>Gray when the alarm is off, red when its bit is set, else green.</summary>
+        private static void Lamp(PictureBox lamp, bool on, int word, int bit)
+        {
+            lamp.Enabled = on;
+            lamp.Image = !on ? Resources.grayimage : (word >> bit & 1) != 0 ? Resources.redimage : Resources.greentick;
+        }
+
+        /// <summary>The run lamp blinks while the device runs.</summary>
+        private void btf_Tick(object sender, EventArgs e)
+        {
+            bnn.Visible = !IsEnabled || !bnn.Visible;
+        }
+
+        private void harmonicLabel_Click(object sender, EventArgs e)
+        {
+            CurrentIndex = (int)((Control)sender).Tag;
+        }
+
+        private void aboutButton_Click(object sender, EventArgs e)
+        {
+            new AboutDialogs.AboutForm(3).ShowDialog(this);
+        }
+    }
+}
