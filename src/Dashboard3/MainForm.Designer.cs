@@ -7,62 +7,62 @@ namespace Dashboard3
 {
     partial class MainForm
     {
-        private System.ComponentModel.IContainer components;
-        private TabControl ckn;
-        private TabPage waveformPage, harmonicsPage, mainPage, compensationPage, settingsPage, stagesPage;
-        private Timer btf;
-        private Button aboutButton;
+        internal System.ComponentModel.IContainer components;
+        internal TabControl ckn;
+        internal TabPage waveformPage, harmonicsPage, mainPage, compensationPage, settingsPage, stagesPage;
+        internal Timer btf;
+        internal Button aboutButton;
         // status line
-        private Label bnn, bpe, bwj, bwk, bwl, bwm, bwn, bwo, bwp;
-        private Panel btg, bth;
+        internal Label bnn, bpe, bwj, bwk, bwl, bwm, bwn, bwo, bwp;
+        internal Panel btg, bth;
         // waveforms
-        private CheckBox cdh, cdf, cdi, cda, cdc, cdb;
-        private TrackBar cdg, cdd;
-        private Panel ccy;
+        internal CheckBox cdh, cdf, cdi, cda, cdc, cdb;
+        internal TrackBar cdg, cdd;
+        internal Panel ccy;
         // harmonics
-        private Label ccs, ccb, cbk, cap, bzy, bzh;
-        private Label ccv, cce, cbn, cac, bzl, byt, ccu, ccd, cbm, cas, cab, bzk, cct, ccc, cbl, car, caa, bzj,
+        internal Label ccs, ccb, cbk, cap, bzy, bzh;
+        internal Label ccv, cce, cbn, cac, bzl, byt, ccu, ccd, cbm, cas, cab, bzk, cct, ccc, cbl, car, caa, bzj,
             ccr, cca, cbj, caq, bzz, bzi, ccq, cbz, cbi, cao, bzx, bzg, ccp, cby, cbh, can, bzw, bzf,
             ccm, cbv, cbe, cam, bzv, bze, cco, cbx, cbg, caj, bzs, bzb, ccn, cbw, cbf, cal, bzu, bzd,
             ccl, cbu, cbd, cak, bzt, bzc, cck, cbt, cbc, cai, bzr, bza, ccj, cbs, cbb, cah, bzq, byz,
             ccg, cbp, cay, cag, bzp, byy, cci, cbr, cba, cad, bzm, byv, cch, cbq, caz, caf, bzo, byx,
             ccf, cbo, cav, cae, bzn, byw;
-        private RadioButton bxa, currentHarmonicsRadioButton;
-        private CheckBox bxk, bxo;
-        private Panel ccw;
+        internal RadioButton bxa, currentHarmonicsRadioButton;
+        internal CheckBox bxk, bxo;
+        internal Panel ccw;
         // main values and meter
-        private CheckBox cmi;
-        private Panel ciu, cir, cip, cil, cih, ciq, cii, cim, cik, cig, cij, cin, cio, cit, cis, cgg, cgf, cge;
-        private Label chx, chw, chv, chu, cht;
-        private Panel cgl, cgm, cgk;
-        private RadioButton cif, cie, cid, cic, cib;
-        private Panel civ, chq, cho;
-        private DialGauge ciw, chr, chp;
-        private Label chk, chj, chi, chn, chm, chl;
-        private Panel cgt, cgv, cgs, cgx, cgz, chb, chd, chf, chg, che, chc, cha;
+        internal CheckBox cmi;
+        internal Panel ciu, cir, cip, cil, cih, ciq, cii, cim, cik, cig, cij, cin, cio, cit, cis, cgg, cgf, cge;
+        internal Label chx, chw, chv, chu, cht;
+        internal Panel cgl, cgm, cgk;
+        internal RadioButton cif, cie, cid, cic, cib;
+        internal Panel civ, chq, cho;
+        internal DialGauge ciw, chr, chp;
+        internal Label chk, chj, chi, chn, chm, chl;
+        internal Panel cgt, cgv, cgs, cgx, cgz, chb, chd, chf, chg, che, chc, cha;
         // compensation
-        private Panel ckg, ckf, ckj, ckh, cke, cki, cji, cjk, cjl, cju, cjm, cjj, cjh, cjt;
-        private Label reactiveUnitL1, reactiveUnitL2, reactiveUnitL3;
-        private LimitBar ckk, ckl, ckm, cjv, cjw;
-        private Label cjc, cjb, cja, cjs;
-        private PictureBox bmr, bmq;
+        internal Panel ckg, ckf, ckj, ckh, cke, cki, cji, cjk, cjl, cju, cjm, cjj, cjh, cjt;
+        internal Label reactiveUnitL1, reactiveUnitL2, reactiveUnitL3;
+        internal LimitBar ckk, ckl, ckm, cjv, cjw;
+        internal Label cjc, cjb, cja, cjs;
+        internal PictureBox bmr, bmq;
         // settings
-        private Label ces, cer, cen, cet, cep, cef, ceh, cei, cdq, cdr, cfo, cfq, cfs, cem, cfl, cfg, cfh,
+        internal Label ces, cer, cen, cet, cep, cef, ceh, cei, cdq, cdr, cfo, cfq, cfs, cem, cfl, cfg, cfh,
             cfc, cfd, cfn, cfy, cfz, cfu, cfr, ceb, cea, cdy, cdz, cdu, cdw, cmj, cmk, cmm, cml;
         // stages: row, status icon, value panel, phase icons
-        private Panel bpr, bro, brh, bqv, bqj, bpx, bqd, bqp, brb, brv, bsb, bsi, bnu, boa, bog, bom, bos, boy;
-        private PictureBox bpu, brq, brj, bqw, bqo, bqb, bqh, bqt, bre, brx, bsc, bsj, bny, boe, boj, boo, bot, boz;
-        private PictureBox bpv, bpw, bpt, brt, bru, brs, brl, brm, brk, bqz, bra, bqy, bqm, bqn, bql, bpz, bqa, bpy,
+        internal Panel bpr, bro, brh, bqv, bqj, bpx, bqd, bqp, brb, brv, bsb, bsi, bnu, boa, bog, bom, bos, boy;
+        internal PictureBox bpu, brq, brj, bqw, bqo, bqb, bqh, bqt, bre, brx, bsc, bsj, bny, boe, boj, boo, bot, boz;
+        internal PictureBox bpv, bpw, bpt, brt, bru, brs, brl, brm, brk, bqz, bra, bqy, bqm, bqn, bql, bpz, bqa, bpy,
             bqg, bqi, bqf, bqs, bqu, bqr, brf, brg, brd, brz, bsa, bry, bsf, bsg, bse, bsm, bsn, bsl,
             bnx, bnz, bnw, bod, bof, boc, bok, bol, boi, boq, bor, bop, bow, box, bov, bpc, bpd, bpb;
-        private Panel bsk;
-        private Panel[] stageValuePanels;
+        internal Panel bsk;
+        internal Panel[] stageValuePanels;
         // alarm rows: three phase lamps and a caption (cnd), one lamp and a caption (cne)
-        private PictureBox bty, buj, bus, btz, buh, buq, bua, bug, bup, btw, buk, but, btu, bum, buv,
+        internal PictureBox bty, buj, bus, btz, buh, buq, bua, bug, bup, btw, buk, but, btu, bum, buv,
             btr, bun, buw, bto, bul, buu, btl, bui, bur, bub, buf, buo, bvc, bvb, bva;
-        private Label btm, btt, bts, btn, btx, btv, btq, btp, buc, bvd;
-        private PictureBox bvh, bvo, bvm, bvt, bvx, bvz, bvv, bvq, bvk, bvg, bve;
-        private Label bvy, bvl, bvj, bvs, bvu, bvr, bvn, bvp, bvw, bvi, bvf;
+        internal Label btm, btt, bts, btn, btx, btv, btq, btp, buc, bvd;
+        internal PictureBox bvh, bvo, bvm, bvt, bvx, bvz, bvv, bvq, bvk, bvg, bve;
+        internal Label bvy, bvl, bvj, bvs, bvu, bvr, bvn, bvp, bvw, bvi, bvf;
 
         private void InitializeComponent()
         {

@@ -33,44 +33,44 @@ namespace Dashboard3
         private readonly ModbusMaster master;
         private Thread worker;
 
-        private Graphics bdh, bdi, bdf, bdg, bbw, bbx, bby, bbz, bca, bcb, bcf, bcg, bch, bci, bcj, bck, bcl, bcm, bcn, bdc, bdd, bde,
+        internal Graphics bdh, bdi, bdf, bdg, bbw, bbx, bby, bbz, bca, bcb, bcf, bcg, bch, bci, bcj, bck, bcl, bcm, bcn, bdc, bdd, bde,
             ber, bes, bet, bcc, bcd, bce, bee, beh, bek, bef, bei, bel, beg, bej, bem, ben, beo, bep, bcw, bcx, bcy, bcz, bda, bdb,
             bco, bcp, bcq, bcu, bcr, bcs, bct, bcv;
-        private Graphics[] drawSurfaces = new Graphics[18];
-        private int[,] PrimaryGrid = new int[3, SampleCount], SecondaryGrid = new int[3, SampleCount];
-        private bool[] visibleFlags = new bool[3], selectedFlags = new bool[3];
-        private int[] firstIndices = new int[1], secondIndices = new int[1];
-        private Point[][] endPoints = new Point[3][], anchorPoints = new Point[3][], activeFlags = new Point[3][], pausedFlags = new Point[3][];
-        private Pen[] startPoints = new Pen[3], controlPoints = new Pen[3];
-        private double[,] XCoordinates = new double[3, 16], YCoordinates = new double[3, 16], Velocities = new double[3, 16], Accelerations = new double[3, 16];
-        private double[] Angles = new double[3], Distances = new double[3];
-        private int CurrentIndex;
-        private bool IsSoundOn, IsGameOver;
-        private int[] Scores = new int[93], Tiles = new int[36], Positions = new int[41], Codes = new int[4], Bonuses = new int[1],
+        internal Graphics[] drawSurfaces = new Graphics[18];
+        internal int[,] PrimaryGrid = new int[3, SampleCount], SecondaryGrid = new int[3, SampleCount];
+        internal bool[] visibleFlags = new bool[3], selectedFlags = new bool[3];
+        internal int[] firstIndices = new int[1], secondIndices = new int[1];
+        internal Point[][] endPoints = new Point[3][], anchorPoints = new Point[3][], activeFlags = new Point[3][], pausedFlags = new Point[3][];
+        internal Pen[] startPoints = new Pen[3], controlPoints = new Pen[3];
+        internal double[,] XCoordinates = new double[3, 16], YCoordinates = new double[3, 16], Velocities = new double[3, 16], Accelerations = new double[3, 16];
+        internal double[] Angles = new double[3], Distances = new double[3];
+        internal int CurrentIndex;
+        internal bool IsSoundOn, IsGameOver;
+        internal int[] Scores = new int[93], Tiles = new int[36], Positions = new int[41], Codes = new int[4], Bonuses = new int[1],
             Frames = new int[72], FrameDurations = new int[72];
-        private int Speed, Score;
-        private double Lives;
+        internal int Speed, Score;
+        internal double Lives;
         /// <summary>Voltage ratio; hides Form.Scale so that the loop's this.Scale is this field.</summary>
         internal new double Scale = 1;
-        private double Offset;
+        internal double Offset;
         internal double blr = 1;
         internal int blq, blp, blt;
         internal string bku = "";
-        private uint RandomState, ElapsedTicks, bfx, bfy;
-        private bool IsEnabled;
-        private int bft, bfr, bfq, bfk, bfl, bfm, bfs, bfw, bfv, bgc, bgd, bga;
-        private int[] Ranks = new int[3];
-        private double[] Weights = new double[4];
-        private bool IsGridVisible = true, IsTimerVisible = true, IsHintVisible = true, IsSoundEnabled = true, IsMusicEnabled = true;
-        private int bld;
-        private string biy, biz, bja, bko, bkp, bkq, bjc, bjd, bje, bjf, bjg, bjh, bji, bjj, bjk, bjl, bjm, bjn;
-        private double bgf, bgg, bgh, bgi, bgj, bgk, bgl, bgm, big, bii, bik, bie, bih, bij, bil, bif;
-        private int bhv, bhw, bhx, bhy, bhz, bia, bib, bic, bid;
-        private double bhj, bhk, bhl, bhm, bhn, bho, bhp, bhq, bhr, bhs, bht, bhu;
-        private int Level;
-        private double[,] MinValues = new double[18, 4], MaxValues = new double[18, 4], DefaultValues = new double[18, 4];
-        private string[] Titles = new string[18];
-        private Color[,] Grid = new Color[18, 3];
+        internal uint RandomState, ElapsedTicks, bfx, bfy;
+        internal bool IsEnabled;
+        internal int bft, bfr, bfq, bfk, bfl, bfm, bfs, bfw, bfv, bgc, bgd, bga;
+        internal int[] Ranks = new int[3];
+        internal double[] Weights = new double[4];
+        internal bool IsGridVisible = true, IsTimerVisible = true, IsHintVisible = true, IsSoundEnabled = true, IsMusicEnabled = true;
+        internal int bld;
+        internal string biy, biz, bja, bko, bkp, bkq, bjc, bjd, bje, bjf, bjg, bjh, bji, bjj, bjk, bjl, bjm, bjn;
+        internal double bgf, bgg, bgh, bgi, bgj, bgk, bgl, bgm, big, bii, bik, bie, bih, bij, bil, bif;
+        internal int bhv, bhw, bhx, bhy, bhz, bia, bib, bic, bid;
+        internal double bhj, bhk, bhl, bhm, bhn, bho, bhp, bhq, bhr, bhs, bht, bhu;
+        internal int Level;
+        internal double[,] MinValues = new double[18, 4], MaxValues = new double[18, 4], DefaultValues = new double[18, 4];
+        internal string[] Titles = new string[18];
+        internal Color[,] Grid = new Color[18, 3];
 
         public MainForm(App.Connections.ConnectionSettings settings)
         {
@@ -180,7 +180,7 @@ namespace Dashboard3
         }
 
         /// <summary>Clears the box and writes text in it, the font sized for chars characters.</summary>
-        internal int cod(int x, int y, int w, int h, int chars, string text, Graphics g)
+        private int cod(int x, int y, int w, int h, int chars, string text, Graphics g)
         {
             g.FillRectangle(Brushes.White, x, y, w, h);
             using (Font font = new Font(FontFamily.GenericSansSerif, Math.Max(1f, Math.Min(0.7f * h, 1.7f * w / chars)), GraphicsUnit.Pixel))
@@ -212,12 +212,12 @@ namespace Dashboard3
             return baseUnit;
         }
 
-        private void cnr(double unit, string baseUnit, Label target)
+        internal void cnr(double unit, string baseUnit, Label target)
         {
             target.Text = UnitText(unit, baseUnit, ValueUnits);
         }
 
-        private void cnp(double unit, string baseUnit)
+        internal void cnp(double unit, string baseUnit)
         {
             chk.Text = chj.Text = chi.Text = UnitText(unit, baseUnit, MeterUnits);
         }
@@ -380,7 +380,7 @@ namespace Dashboard3
         }
 
         /// <summary>Alarm row bit, enabled by mask: one lamp per phase word, and the caption.</summary>
-        private void cnd(int bit, int mask, int[] words, PictureBox a, PictureBox b, PictureBox c, Label d)
+        internal void cnd(int bit, int mask, int[] words, PictureBox a, PictureBox b, PictureBox c, Label d)
         {
             bool on = (mask >> bit & 1) != 0;
             Lamp(a, on, words[0], bit);
@@ -389,7 +389,7 @@ namespace Dashboard3
             d.Enabled = on;
         }
 
-        private void cne(int bit, int mask, int word, PictureBox a, Label b)
+        internal void cne(int bit, int mask, int word, PictureBox a, Label b)
         {
             bool on = (mask >> bit & 1) != 0;
             Lamp(a, on, word, bit);

@@ -1358,6 +1358,7 @@ namespace Dashboard3
                         {
                             this.ciw.ScalashiftLR = 60f;
                             this.ciw.Coefficent = -1f;
+                            this.ciw.MinValue = 0f;
                             if (this.cmi.Checked)
                             {
                                 float maximum = this.cna(this.Weights);
@@ -1378,7 +1379,7 @@ namespace Dashboard3
                                 this.cmi.Text = Language.getInstance().GetString(StringTable.imt(70898));
                                 this.ciw.MaxValue = (float)maximum;
                             }
-                            this.cns(this.ciw, this.chr, this.chp, 0.2, 0.04, 0.08);
+                            this.cns(this.ciw, this.chr, this.chp, 0.2, 0.04, 0.02);
                         }
                         if (this.Scale != this.Offset)
                         {

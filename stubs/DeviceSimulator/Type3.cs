@@ -21,6 +21,14 @@ namespace DeviceSimulator
             {
                 type3Set = true;
                 Registers[Type3Scores] = Type3CtRatio;
+                Registers[Type3Scores + 1] = 0xE001;
+                Registers[Type3Scores + 31] = 35;
+                for (int p = 0; p < 3; p++)
+                {
+                    // Limits of the load in % of a 5 A rating.
+                    Registers[Type3Scores + 70 + 2 * p] = 80;
+                    Registers[Type3Scores + 71 + 2 * p] = 20;
+                }
                 // Tiles: thresholds, flag, inductive and capacitive limits (%), settings, table choice,
                 // flags and the two alarm masks (10 and 11 alarms).
                 ushort[] tiles = { 95, 98, 1, 35, 15, 10, 20, 30, 40, 50, 0, 1, 0x3FF, 0x7FF, 14, 15, 16, 17, 18, 19, 20, 21, 22, 0, 0, 1, 26 };
@@ -46,7 +54,6 @@ namespace DeviceSimulator
                 Registers[Type3Codes + 3] = 56;
             }
             int ct = Registers[Type3Scores];
-            Registers[Type3Scores + 1] = 0xE001;
             for (int p = 0; p < 3; p++)
             {
                 Registers[Type3Scores + 2 + p] = (ushort)Math.Round(m.Voltage[p] * 10);
@@ -55,10 +62,7 @@ namespace DeviceSimulator
                 Registers[Type3Scores + 11 + p] = (ushort)(short)Math.Round(m.ReactivePower(p) / ct);
                 Registers[Type3Scores + 14 + p] = (ushort)Math.Round(m.ApparentPower(p) / ct);
                 Registers[Type3Scores + 17 + p] = (ushort)Math.Round(m.PowerFactor(p) * 1000);
-                // Load in % of a 5 A rating, against the limits 80 % and 20 %.
                 Registers[Type3Scores + 21 + p] = (ushort)(short)Math.Round(m.Current[p] * 20);
-                Registers[Type3Scores + 70 + 2 * p] = 80;
-                Registers[Type3Scores + 71 + 2 * p] = 20;
                 Registers[Type3Scores + 90 + p] = (ushort)Math.Round(m.LineVoltage(p) * 10);
                 // Energy counters in W·s on the secondary side: active, inductive (reactive); no capacitive.
                 Put48(Type3Positions + 14 + 3 * p, m.Energy(0, p) * 3.6e6 / ct);
@@ -82,7 +86,6 @@ namespace DeviceSimulator
             Put48(Type3Positions + 2, m.Energy(0, -1) * 3.6e6 / ct);
             Put48(Type3Positions + 5, m.Energy(1, -1) * 3.6e6 / ct);
             Registers[Type3Scores + 30] = (ushort)Math.Round(m.Frequency * 10);
-            Registers[Type3Scores + 31] = 35;
             Put32(Type3Scores + 44, (long)m.Hours);
             Put32(Type3Scores + 60, (long)(m.Hours * 60));
         }
