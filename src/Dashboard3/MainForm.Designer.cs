@@ -289,7 +289,7 @@ namespace Dashboard3
                 this.bvv = new PictureBox(), this.bvn = new Label(), this.bvq = new PictureBox(), this.bvp = new Label(),
                 this.bvk = new PictureBox(), this.bvw = new Label(), this.bve = new PictureBox(), this.bvf = new Label(),
                 this.bvg = new PictureBox(), this.bvi = new Label() };
-            Place(this.stagesPage, singleAlarms, 620, 300, 24, 24, 2, 28, 28);
+            Place(this.stagesPage, singleAlarms, 676, 300, 24, 24, 2, 28, 28);
             for (int i = 0; i < 21; i++)
             {
                 Control caption = i < 10 ? phaseAlarms[4 * i + 3] : singleAlarms[2 * (i - 10) + 1];
