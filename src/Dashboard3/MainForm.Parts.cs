@@ -7,7 +7,6 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Gauges;
@@ -83,10 +82,6 @@ namespace Dashboard3
                 this.startPoints[p] = new Pen(colors[p], 2);
                 this.controlPoints[p] = new Pen(colors[p], 2) { DashStyle = DashStyle.Dash };
             }
-            // Mono: a double-buffered control's invalid region is changed by Invalidate on the loop's thread while
-            // the UI thread paints, which corrupts it (native crash); the gauges the loop sets draw unbuffered.
-            foreach (Control gauge in new Control[] { ciw, chr, chp, ckk, ckl, ckm, cjv, cjw })
-                typeof(Control).GetMethod("SetStyle", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(gauge, new object[] { ControlStyles.OptimizedDoubleBuffer, false });
         }
 
         protected override void OnLoad(EventArgs e)
