@@ -210,7 +210,7 @@ namespace Dashboard {
 				fmj.Text = LicenseGuard.StringTable.imt(35998);
 				break;
 				case 0x02:
-				fdz.Text = LicenseGuard.StringTable.imt(36014);
+				fmj.Text = LicenseGuard.StringTable.imt(36014);
 				break;
 				default: 
 				fmj.Text = LicenseGuard.StringTable.imt(36030);
@@ -1091,7 +1091,6 @@ namespace Dashboard {
 
 				fqw = Convert.ToInt32(fqk) * 180;
 				fqw = fqw / 50;
-				fwv = fzn(5, 5, ffj.Size.Width - 10, ffj.Size.Height - 10, 5, Convert.ToString(fuw[2] / 10.0) + LicenseGuard.StringTable.imt(46272), fmz);
 				if (fuw[154] > -50 && fuw[154] < 50) {
 					fqv = Convert.ToInt32(90 + (fuw[154] * 90) / 50);
 				} else {

@@ -24,6 +24,7 @@ namespace Seldazo_PC
             Application.EnableVisualStyles();
             switch (deviceType)
             {
+                case 2: Application.Run(new Dashboard.DashboardForm(settings)); break;
             }
         }
     }
