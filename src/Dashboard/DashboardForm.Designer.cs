@@ -457,23 +457,22 @@ namespace Dashboard {
 			PlaceGrid(this.protectionPage, protectionCaptions, 1, 50, 18, 0, 40, new System.Drawing.Size(220, 24));
 			AddCaptions(this.protectionPage, 7, 202060, 320, 12, 34);
 			PlaceGrid(this.protectionPage, new System.Windows.Forms.Control[] { this.ffz, this.ffw, this.ffv, this.fft, this.ffu, this.ffp, this.ffr }, 1, 530, 12, 0, 34, new System.Drawing.Size(120, 24));
-			PlaceGrid(this.stagesPage, new System.Windows.Forms.Control[] { this.evw, this.ewn, this.ewk, this.ewg, this.ewc, this.evy, this.ewa, this.ewe, this.ewi, this.ewp, this.ewr, this.ewu }, 2, 6, 6, 615, 100, new System.Drawing.Size(600, 94));
-			System.Windows.Forms.Control[][] stageRows = {
-				new System.Windows.Forms.Control[] { this.evx, this.ewo, this.ewl, this.ewh, this.ewd, this.evz, this.ewb, this.ewf, this.ewj, this.ewq, this.ews, this.ewv },
-				new System.Windows.Forms.Control[] { this.fas, this.fav, this.fau, this.fat, this.fhy, this.fhx, this.fhw, this.fhv, this.fhu, this.fht, this.fhs, this.fhr },
-				new System.Windows.Forms.Control[] { this.exf, this.exh, this.exr, this.exz, this.eyj, this.eyp, this.eyx, this.ezf, this.ezn, this.ezt, this.ezz, this.faf },
-				new System.Windows.Forms.Control[] { this.exa, this.exj, this.ext, this.eyb, this.eyl, this.eyr, this.eyz, this.ezh, this.ezp, this.ezv, this.fab, this.fah },
-				new System.Windows.Forms.Control[] { this.ewz, this.exg, this.exq, this.exy, this.eyi, this.eyo, this.eyw, this.eze, this.ezm, this.ezs, this.ezy, this.fae } };
-			System.Windows.Forms.Control[] stageGroups = new System.Windows.Forms.Control[] { this.evw, this.ewn, this.ewk, this.ewg, this.ewc, this.evy, this.ewa, this.ewe, this.ewi, this.ewp, this.ewr, this.ewu };
-			System.Windows.Forms.Control[] stageValues = new System.Windows.Forms.Control[] { this.ewy, this.exn, this.exo, this.exw, this.eyg, this.eye, this.eyu, this.ezc, this.ezk, this.fak, this.fam, this.fap };
+			System.Windows.Forms.GroupBox[] stageGroups = new System.Windows.Forms.GroupBox[] { this.evw, this.ewn, this.ewk, this.ewg, this.ewc, this.evy, this.ewa, this.ewe, this.ewi, this.ewp, this.ewr, this.ewu };
+			System.Windows.Forms.Panel[] stageOutputs = new System.Windows.Forms.Panel[] { this.evx, this.ewo, this.ewl, this.ewh, this.ewd, this.evz, this.ewb, this.ewf, this.ewj, this.ewq, this.ews, this.ewv };
+			System.Windows.Forms.PictureBox[] stageStates = new System.Windows.Forms.PictureBox[] { this.fas, this.fav, this.fau, this.fat, this.fhy, this.fhx, this.fhw, this.fhv, this.fhu, this.fht, this.fhs, this.fhr };
+			System.Windows.Forms.Panel[] stageValues = new System.Windows.Forms.Panel[] { this.ewy, this.exn, this.exo, this.exw, this.eyg, this.eye, this.eyu, this.ezc, this.ezk, this.fak, this.fam, this.fap };
+			System.Windows.Forms.PictureBox[] stagePhases = new System.Windows.Forms.PictureBox[] { this.exf, this.exa, this.ewz, this.exh, this.exj, this.exg, this.exr, this.ext, this.exq, this.exz, this.eyb, this.exy, this.eyj, this.eyl, this.eyi, this.eyp, this.eyr, this.eyo, this.eyx, this.eyz, this.eyw, this.ezf, this.ezh, this.eze, this.ezn, this.ezp, this.ezm, this.ezt, this.ezv, this.ezs, this.ezz, this.fab, this.ezy, this.faf, this.fah, this.fae };
+			PlaceGrid(this.stagesPage, stageGroups, 2, 6, 6, 615, 100, new System.Drawing.Size(600, 94));
 			for (int i = 0; i < 12; i++)
 			{
 				stageGroups[i].Text = (i + 1).ToString();
-				PlaceGrid(stageGroups[i], new System.Windows.Forms.Control[] { stageRows[0][i], stageRows[1][i], stageRows[2][i], stageRows[3][i], stageRows[4][i] }, 5, 10, 30, 50, 0, new System.Drawing.Size(40, 40));
-				((System.Windows.Forms.PictureBox)stageRows[1][i]).Image = Seldazo_PC.Properties.Resources.capacitorgray;
-				for (int p = 2; p < 5; p++)
-					((System.Windows.Forms.PictureBox)stageRows[p][i]).Image = Seldazo_PC.Properties.Resources.kademegray;
-				PlaceGrid(stageGroups[i], new System.Windows.Forms.Control[] { stageValues[i] }, 1, 270, 26, 0, 0, new System.Drawing.Size(220, 50));
+				stageStates[i].Image = Seldazo_PC.Properties.Resources.capacitorgray;
+				for (int p = 0; p < 3; p++)
+					stagePhases[3 * i + p].Image = Seldazo_PC.Properties.Resources.kademegray;
+				PlaceGrid(stageGroups[i], new System.Windows.Forms.Control[] { stageOutputs[i], stageStates[i], stagePhases[3 * i], stagePhases[3 * i + 1], stagePhases[3 * i + 2] }, 5, 10, 30, 50, 0, new System.Drawing.Size(40, 40));
+				stageValues[i].Location = new System.Drawing.Point(270, 26);
+				stageValues[i].Size = new System.Drawing.Size(220, 50);
+				stageGroups[i].Controls.Add(stageValues[i]);
 			}
 			foreach (System.Windows.Forms.PictureBox picture in new System.Windows.Forms.PictureBox[] { this.faw, this.faz, this.fbd, this.fbb })
 				picture.Image = Seldazo_PC.Properties.Resources.xtick;
