@@ -25,6 +25,7 @@ namespace Seldazo_PC
             switch (deviceType)
             {
                 case 3: Application.Run(new Dashboard3.MainForm(settings)); break;
+                case 2: Application.Run(new Dashboard.DashboardForm(settings)); break;
             }
         }
     }
