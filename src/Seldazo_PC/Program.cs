@@ -24,6 +24,7 @@ namespace Seldazo_PC
             Application.EnableVisualStyles();
             switch (deviceType)
             {
+                case 1: Application.Run(new Dashboard2.MainForm(settings)); break;
             }
         }
     }
