@@ -224,7 +224,7 @@ namespace Dashboard2
         }
 
         /// <summary>{unit code, a, b, c in that unit}: the unit from the largest magnitude (see SelectUnit).</summary>
-        private double[] ScaleValues(double a, double b, double c)
+        internal double[] ScaleValues(double a, double b, double c)
         {
             double[] values = { SelectUnit(Math.Max(Math.Abs(a), Math.Max(Math.Abs(b), Math.Abs(c)))), a, b, c };
             ApplyUnit(values);
@@ -232,13 +232,13 @@ namespace Dashboard2
         }
 
         /// <summary>Unit code for a magnitude: 2 = mega, 1 = kilo, 3 = the base unit.</summary>
-        private double SelectUnit(double fullScale)
+        internal double SelectUnit(double fullScale)
         {
             return fullScale >= 1e6 ? 2 : fullScale >= 1e3 ? 1 : 3;
         }
 
         /// <summary>Divides v[1..3] by the unit of code v[0] and rounds them to five characters.</summary>
-        private void ApplyUnit(double[] v)
+        internal void ApplyUnit(double[] v)
         {
             double divisor = v[0] == 2 ? 1e6 : v[0] == 1 ? 1e3 : 1;
             for (int i = 1; i < 4; i++)
@@ -249,19 +249,19 @@ namespace Dashboard2
         }
 
         /// <summary>Joins three 16-bit registers (high word first) into one 48-bit number.</summary>
-        private long CombineRegisters(int hi, int mid, int lo)
+        internal long CombineRegisters(int hi, int mid, int lo)
         {
             return (long)(hi & 0xFFFF) << 32 | (long)(mid & 0xFFFF) << 16 | (long)(lo & 0xFFFF);
         }
 
         /// <summary>Screen angle (degrees, clockwise from the right) of gauge scale position 0 (left end) .. 500 (right end).</summary>
-        private double GaugeAngle(double position)
+        internal double GaugeAngle(double position)
         {
             return 180 + position * 180 / 500;
         }
 
         /// <summary>Screen angle of a power factor or cos phi: -1 at the left end, 0 at the top, 1 at the right end.</summary>
-        private double GaugeValueAngle(double value)
+        internal double GaugeValueAngle(double value)
         {
             return GaugeAngle((value + 1) * 250);
         }

@@ -1011,7 +1011,7 @@ namespace Dashboard2 {
                         scaledValues[1] = measurements[9] * currentRatio * voltageRatio;
                         scaledValues[2] = measurements[10] * currentRatio * voltageRatio;
                         scaledValues[3] = measurements[11] * currentRatio * voltageRatio;
-                        scaledValues[0] = SelectUnit(currentRatio * 2000);
+                        scaledValues[0] = SelectUnit(currentRatio * voltageRatio * 2000);
                         ApplyUnit(scaledValues);
                         activeMeterUnit = System.Convert.ToInt32(scaledValues[0]);
                         unitIndex = System.Convert.ToUInt32(scaledValues[0]);
@@ -1044,55 +1044,55 @@ namespace Dashboard2 {
                             meterL3Dial.Coefficent = 2f;
                             switch (activeMeterUnit) {
                                 case 1:
-                                    meterL1Dial.MaxValue = 3 * currentRatio;
-                                    meterL1Dial.MinValue = -3 * currentRatio;
-                                    meterL1Dial.TickLargeFrequency = currentRatio;
-                                    meterL1Dial.TickSmallFrequency = (float)(0.1 * currentRatio);
-                                    meterL1Dial.TickTinyFrequency = (float)(0.05 * currentRatio);
-                                    meterL2Dial.MaxValue = 3 * currentRatio;
-                                    meterL2Dial.MinValue = -3 * currentRatio;
-                                    meterL2Dial.TickLargeFrequency = currentRatio;
-                                    meterL2Dial.TickSmallFrequency = (float)(0.1 * currentRatio);
-                                    meterL2Dial.TickTinyFrequency = (float)(0.05 * currentRatio);
-                                    meterL3Dial.MaxValue = 3 * currentRatio;
-                                    meterL3Dial.MinValue = -3 * currentRatio;
-                                    meterL3Dial.TickLargeFrequency = currentRatio;
-                                    meterL3Dial.TickSmallFrequency = (float)(0.1 * currentRatio);
-                                    meterL3Dial.TickTinyFrequency = (float)(0.05 * currentRatio);
+                                    meterL1Dial.MaxValue = 3 * currentRatio * voltageRatio;
+                                    meterL1Dial.MinValue = -3 * currentRatio * voltageRatio;
+                                    meterL1Dial.TickLargeFrequency = currentRatio * voltageRatio;
+                                    meterL1Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio);
+                                    meterL1Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio);
+                                    meterL2Dial.MaxValue = 3 * currentRatio * voltageRatio;
+                                    meterL2Dial.MinValue = -3 * currentRatio * voltageRatio;
+                                    meterL2Dial.TickLargeFrequency = currentRatio * voltageRatio;
+                                    meterL2Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio);
+                                    meterL2Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio);
+                                    meterL3Dial.MaxValue = 3 * currentRatio * voltageRatio;
+                                    meterL3Dial.MinValue = -3 * currentRatio * voltageRatio;
+                                    meterL3Dial.TickLargeFrequency = currentRatio * voltageRatio;
+                                    meterL3Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio);
+                                    meterL3Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio);
                                     break;
                                 case 2:
-                                    meterL1Dial.MaxValue = (float)(3 * currentRatio / 1000d);
-                                    meterL1Dial.MinValue = (float)(-3 * currentRatio / 1000d);
-                                    meterL1Dial.TickLargeFrequency = (float)(currentRatio / 1000d);
-                                    meterL1Dial.TickSmallFrequency = (float)(0.1 * currentRatio / 1000d);
-                                    meterL1Dial.TickTinyFrequency = (float)(0.05 * currentRatio / 1000d);
-                                    meterL2Dial.MaxValue = (float)(3 * currentRatio / 1000d);
-                                    meterL2Dial.MinValue = (float)(-3 * currentRatio / 1000d);
-                                    meterL2Dial.TickLargeFrequency = (float)(currentRatio / 1000d);
-                                    meterL2Dial.TickSmallFrequency = (float)(0.1 * currentRatio / 1000d);
-                                    meterL2Dial.TickTinyFrequency = (float)(0.05 * currentRatio / 1000d);
-                                    meterL3Dial.MaxValue = (float)(3 * currentRatio / 1000d);
-                                    meterL3Dial.MinValue = (float)(-3 * currentRatio / 1000d);
-                                    meterL3Dial.TickLargeFrequency = (float)(currentRatio / 1000d);
-                                    meterL3Dial.TickSmallFrequency = (float)(0.1 * currentRatio / 1000d);
-                                    meterL3Dial.TickTinyFrequency = (float)(0.05 * currentRatio / 1000d);
+                                    meterL1Dial.MaxValue = (float)(3 * currentRatio * voltageRatio / 1000d);
+                                    meterL1Dial.MinValue = (float)(-3 * currentRatio * voltageRatio / 1000d);
+                                    meterL1Dial.TickLargeFrequency = (float)(currentRatio * voltageRatio / 1000d);
+                                    meterL1Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio / 1000d);
+                                    meterL1Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio / 1000d);
+                                    meterL2Dial.MaxValue = (float)(3 * currentRatio * voltageRatio / 1000d);
+                                    meterL2Dial.MinValue = (float)(-3 * currentRatio * voltageRatio / 1000d);
+                                    meterL2Dial.TickLargeFrequency = (float)(currentRatio * voltageRatio / 1000d);
+                                    meterL2Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio / 1000d);
+                                    meterL2Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio / 1000d);
+                                    meterL3Dial.MaxValue = (float)(3 * currentRatio * voltageRatio / 1000d);
+                                    meterL3Dial.MinValue = (float)(-3 * currentRatio * voltageRatio / 1000d);
+                                    meterL3Dial.TickLargeFrequency = (float)(currentRatio * voltageRatio / 1000d);
+                                    meterL3Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio / 1000d);
+                                    meterL3Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio / 1000d);
                                     break;
                                 case 3:
-                                    meterL1Dial.MaxValue = 3 * currentRatio * 1000;
-                                    meterL1Dial.MinValue = -3 * currentRatio * 1000;
-                                    meterL1Dial.TickLargeFrequency = currentRatio * 1000;
-                                    meterL1Dial.TickSmallFrequency = (float)(0.1 * currentRatio * 1000d);
-                                    meterL1Dial.TickTinyFrequency = (float)(0.05 * currentRatio * 1000d);
-                                    meterL2Dial.MaxValue = 3 * currentRatio * 1000;
-                                    meterL2Dial.MinValue = -3 * currentRatio * 1000;
-                                    meterL2Dial.TickLargeFrequency = currentRatio * 1000;
-                                    meterL2Dial.TickSmallFrequency = (float)(0.1 * currentRatio * 1000d);
-                                    meterL2Dial.TickTinyFrequency = (float)(0.05 * currentRatio * 1000d);
-                                    meterL3Dial.MaxValue = 3 * currentRatio * 1000;
-                                    meterL3Dial.MinValue = -3 * currentRatio * 1000;
-                                    meterL3Dial.TickLargeFrequency = currentRatio * 1000;
-                                    meterL3Dial.TickSmallFrequency = (float)(0.1 * currentRatio * 1000d);
-                                    meterL3Dial.TickTinyFrequency = (float)(0.05 * currentRatio * 1000d);
+                                    meterL1Dial.MaxValue = 3 * currentRatio * voltageRatio * 1000;
+                                    meterL1Dial.MinValue = -3 * currentRatio * voltageRatio * 1000;
+                                    meterL1Dial.TickLargeFrequency = currentRatio * voltageRatio * 1000;
+                                    meterL1Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio * 1000d);
+                                    meterL1Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio * 1000d);
+                                    meterL2Dial.MaxValue = 3 * currentRatio * voltageRatio * 1000;
+                                    meterL2Dial.MinValue = -3 * currentRatio * voltageRatio * 1000;
+                                    meterL2Dial.TickLargeFrequency = currentRatio * voltageRatio * 1000;
+                                    meterL2Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio * 1000d);
+                                    meterL2Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio * 1000d);
+                                    meterL3Dial.MaxValue = 3 * currentRatio * voltageRatio * 1000;
+                                    meterL3Dial.MinValue = -3 * currentRatio * voltageRatio * 1000;
+                                    meterL3Dial.TickLargeFrequency = currentRatio * voltageRatio * 1000;
+                                    meterL3Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio * 1000d);
+                                    meterL3Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio * 1000d);
                                     break;
                             }
                         }
@@ -1111,7 +1111,7 @@ namespace Dashboard2 {
                         scaledValues[1] = measurements[12] * currentRatio * voltageRatio;
                         scaledValues[2] = measurements[13] * currentRatio * voltageRatio;
                         scaledValues[3] = measurements[14] * currentRatio * voltageRatio;
-                        scaledValues[0] = SelectUnit(currentRatio * 2000);
+                        scaledValues[0] = SelectUnit(currentRatio * voltageRatio * 2000);
                         ApplyUnit(scaledValues);
                         reactiveMeterUnit = System.Convert.ToInt32(scaledValues[0]);
                         unitIndex = System.Convert.ToUInt32(scaledValues[0]);
@@ -1144,55 +1144,55 @@ namespace Dashboard2 {
                             meterL3Dial.Coefficent = 2f;
                             switch (reactiveMeterUnit) {
                                 case 1:
-                                    meterL1Dial.MaxValue = 2 * currentRatio;
-                                    meterL1Dial.MinValue = -2 * currentRatio;
-                                    meterL1Dial.TickLargeFrequency = currentRatio;
-                                    meterL1Dial.TickSmallFrequency = (float)(0.1 * currentRatio);
-                                    meterL1Dial.TickTinyFrequency = (float)(0.05 * currentRatio);
-                                    meterL2Dial.MaxValue = 2 * currentRatio;
-                                    meterL2Dial.MinValue = -2 * currentRatio;
-                                    meterL2Dial.TickLargeFrequency = currentRatio;
-                                    meterL2Dial.TickSmallFrequency = (float)(0.1 * currentRatio);
-                                    meterL2Dial.TickTinyFrequency = (float)(0.05 * currentRatio);
-                                    meterL3Dial.MaxValue = 2 * currentRatio;
-                                    meterL3Dial.MinValue = -2 * currentRatio;
-                                    meterL3Dial.TickLargeFrequency = currentRatio;
-                                    meterL3Dial.TickSmallFrequency = (float)(0.1 * currentRatio);
-                                    meterL3Dial.TickTinyFrequency = (float)(0.05 * currentRatio);
+                                    meterL1Dial.MaxValue = 2 * currentRatio * voltageRatio;
+                                    meterL1Dial.MinValue = -2 * currentRatio * voltageRatio;
+                                    meterL1Dial.TickLargeFrequency = currentRatio * voltageRatio;
+                                    meterL1Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio);
+                                    meterL1Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio);
+                                    meterL2Dial.MaxValue = 2 * currentRatio * voltageRatio;
+                                    meterL2Dial.MinValue = -2 * currentRatio * voltageRatio;
+                                    meterL2Dial.TickLargeFrequency = currentRatio * voltageRatio;
+                                    meterL2Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio);
+                                    meterL2Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio);
+                                    meterL3Dial.MaxValue = 2 * currentRatio * voltageRatio;
+                                    meterL3Dial.MinValue = -2 * currentRatio * voltageRatio;
+                                    meterL3Dial.TickLargeFrequency = currentRatio * voltageRatio;
+                                    meterL3Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio);
+                                    meterL3Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio);
                                     break;
                                 case 2:
-                                    meterL1Dial.MaxValue = (float)(2 * currentRatio / 1000d);
-                                    meterL1Dial.MinValue = (float)(-2 * currentRatio / 1000d);
-                                    meterL1Dial.TickLargeFrequency = (float)(currentRatio / 1000d);
-                                    meterL1Dial.TickSmallFrequency = (float)(0.1 * currentRatio / 1000d);
-                                    meterL1Dial.TickTinyFrequency = (float)(0.05 * currentRatio / 1000d);
-                                    meterL2Dial.MaxValue = (float)(2 * currentRatio / 1000d);
-                                    meterL2Dial.MinValue = (float)(-2 * currentRatio / 1000d);
-                                    meterL2Dial.TickLargeFrequency = (float)(currentRatio / 1000d);
-                                    meterL2Dial.TickSmallFrequency = (float)(0.1 * currentRatio / 1000d);
-                                    meterL2Dial.TickTinyFrequency = (float)(0.05 * currentRatio / 1000d);
-                                    meterL3Dial.MaxValue = (float)(2 * currentRatio / 1000d);
-                                    meterL3Dial.MinValue = (float)(-2 * currentRatio / 1000d);
-                                    meterL3Dial.TickLargeFrequency = (float)(currentRatio / 1000d);
-                                    meterL3Dial.TickSmallFrequency = (float)(0.1 * currentRatio / 1000d);
-                                    meterL3Dial.TickTinyFrequency = (float)(0.05 * currentRatio / 1000d);
+                                    meterL1Dial.MaxValue = (float)(2 * currentRatio * voltageRatio / 1000d);
+                                    meterL1Dial.MinValue = (float)(-2 * currentRatio * voltageRatio / 1000d);
+                                    meterL1Dial.TickLargeFrequency = (float)(currentRatio * voltageRatio / 1000d);
+                                    meterL1Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio / 1000d);
+                                    meterL1Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio / 1000d);
+                                    meterL2Dial.MaxValue = (float)(2 * currentRatio * voltageRatio / 1000d);
+                                    meterL2Dial.MinValue = (float)(-2 * currentRatio * voltageRatio / 1000d);
+                                    meterL2Dial.TickLargeFrequency = (float)(currentRatio * voltageRatio / 1000d);
+                                    meterL2Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio / 1000d);
+                                    meterL2Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio / 1000d);
+                                    meterL3Dial.MaxValue = (float)(2 * currentRatio * voltageRatio / 1000d);
+                                    meterL3Dial.MinValue = (float)(-2 * currentRatio * voltageRatio / 1000d);
+                                    meterL3Dial.TickLargeFrequency = (float)(currentRatio * voltageRatio / 1000d);
+                                    meterL3Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio / 1000d);
+                                    meterL3Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio / 1000d);
                                     break;
                                 case 3:
-                                    meterL1Dial.MaxValue = 2 * currentRatio * 1000;
-                                    meterL1Dial.MinValue = -2 * currentRatio * 1000;
-                                    meterL1Dial.TickLargeFrequency = currentRatio * 1000;
-                                    meterL1Dial.TickSmallFrequency = (float)(0.1 * currentRatio * 1000d);
-                                    meterL1Dial.TickTinyFrequency = (float)(0.05 * currentRatio * 1000d);
-                                    meterL2Dial.MaxValue = 2 * currentRatio * 1000;
-                                    meterL2Dial.MinValue = -2 * currentRatio * 1000;
-                                    meterL2Dial.TickLargeFrequency = currentRatio * 1000;
-                                    meterL2Dial.TickSmallFrequency = (float)(0.1 * currentRatio * 1000d);
-                                    meterL2Dial.TickTinyFrequency = (float)(0.05 * currentRatio * 1000d);
-                                    meterL3Dial.MaxValue = 2 * currentRatio * 1000;
-                                    meterL3Dial.MinValue = -2 * currentRatio * 1000;
-                                    meterL3Dial.TickLargeFrequency = currentRatio * 1000;
-                                    meterL3Dial.TickSmallFrequency = (float)(0.1 * currentRatio * 1000d);
-                                    meterL3Dial.TickTinyFrequency = (float)(0.05 * currentRatio * 1000d);
+                                    meterL1Dial.MaxValue = 2 * currentRatio * voltageRatio * 1000;
+                                    meterL1Dial.MinValue = -2 * currentRatio * voltageRatio * 1000;
+                                    meterL1Dial.TickLargeFrequency = currentRatio * voltageRatio * 1000;
+                                    meterL1Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio * 1000d);
+                                    meterL1Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio * 1000d);
+                                    meterL2Dial.MaxValue = 2 * currentRatio * voltageRatio * 1000;
+                                    meterL2Dial.MinValue = -2 * currentRatio * voltageRatio * 1000;
+                                    meterL2Dial.TickLargeFrequency = currentRatio * voltageRatio * 1000;
+                                    meterL2Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio * 1000d);
+                                    meterL2Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio * 1000d);
+                                    meterL3Dial.MaxValue = 2 * currentRatio * voltageRatio * 1000;
+                                    meterL3Dial.MinValue = -2 * currentRatio * voltageRatio * 1000;
+                                    meterL3Dial.TickLargeFrequency = currentRatio * voltageRatio * 1000;
+                                    meterL3Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio * 1000d);
+                                    meterL3Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio * 1000d);
                                     break;
                             }
                         }
@@ -1211,7 +1211,7 @@ namespace Dashboard2 {
                         scaledValues[1] = measurements[15] * currentRatio * voltageRatio;
                         scaledValues[2] = measurements[16] * currentRatio * voltageRatio;
                         scaledValues[3] = measurements[17] * currentRatio * voltageRatio;
-                        scaledValues[0] = SelectUnit(currentRatio * 2000);
+                        scaledValues[0] = SelectUnit(currentRatio * voltageRatio * 2000);
                         ApplyUnit(scaledValues);
                         apparentMeterUnit = System.Convert.ToInt32(scaledValues[0]);
                         unitIndex = System.Convert.ToUInt32(scaledValues[0]);
@@ -1247,46 +1247,46 @@ namespace Dashboard2 {
                             meterL3Dial.MinValue = 0f;
                             switch (apparentMeterUnit) {
                                 case 1:
-                                    meterL1Dial.MaxValue = 2 * currentRatio;
-                                    meterL1Dial.TickLargeFrequency = currentRatio;
-                                    meterL1Dial.TickSmallFrequency = (float)(0.1 * currentRatio);
-                                    meterL1Dial.TickTinyFrequency = (float)(0.05 * currentRatio);
-                                    meterL2Dial.MaxValue = 2 * currentRatio;
-                                    meterL2Dial.TickLargeFrequency = currentRatio;
-                                    meterL2Dial.TickSmallFrequency = (float)(0.1 * currentRatio);
-                                    meterL2Dial.TickTinyFrequency = (float)(0.05 * currentRatio);
-                                    meterL3Dial.MaxValue = 2 * currentRatio;
-                                    meterL3Dial.TickLargeFrequency = currentRatio;
-                                    meterL3Dial.TickSmallFrequency = (float)(0.1 * currentRatio);
-                                    meterL3Dial.TickTinyFrequency = (float)(0.05 * currentRatio);
+                                    meterL1Dial.MaxValue = 2 * currentRatio * voltageRatio;
+                                    meterL1Dial.TickLargeFrequency = currentRatio * voltageRatio;
+                                    meterL1Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio);
+                                    meterL1Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio);
+                                    meterL2Dial.MaxValue = 2 * currentRatio * voltageRatio;
+                                    meterL2Dial.TickLargeFrequency = currentRatio * voltageRatio;
+                                    meterL2Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio);
+                                    meterL2Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio);
+                                    meterL3Dial.MaxValue = 2 * currentRatio * voltageRatio;
+                                    meterL3Dial.TickLargeFrequency = currentRatio * voltageRatio;
+                                    meterL3Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio);
+                                    meterL3Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio);
                                     break;
                                 case 2:
-                                    meterL1Dial.MaxValue = (float)(2 * currentRatio / 1000d);
-                                    meterL1Dial.TickLargeFrequency = (float)(currentRatio / 1000d);
-                                    meterL1Dial.TickSmallFrequency = (float)(0.1 * currentRatio / 1000d);
-                                    meterL1Dial.TickTinyFrequency = (float)(0.05 * currentRatio / 1000d);
-                                    meterL2Dial.MaxValue = (float)(2 * currentRatio / 1000d);
-                                    meterL2Dial.TickLargeFrequency = (float)(currentRatio / 1000d);
-                                    meterL2Dial.TickSmallFrequency = (float)(0.1 * currentRatio / 1000d);
-                                    meterL2Dial.TickTinyFrequency = (float)(0.05 * currentRatio / 1000d);
-                                    meterL3Dial.MaxValue = (float)(2 * currentRatio / 1000d);
-                                    meterL3Dial.TickLargeFrequency = (float)(currentRatio / 1000d);
-                                    meterL3Dial.TickSmallFrequency = (float)(0.1 * currentRatio / 1000d);
-                                    meterL3Dial.TickTinyFrequency = (float)(0.05 * currentRatio / 1000d);
+                                    meterL1Dial.MaxValue = (float)(2 * currentRatio * voltageRatio / 1000d);
+                                    meterL1Dial.TickLargeFrequency = (float)(currentRatio * voltageRatio / 1000d);
+                                    meterL1Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio / 1000d);
+                                    meterL1Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio / 1000d);
+                                    meterL2Dial.MaxValue = (float)(2 * currentRatio * voltageRatio / 1000d);
+                                    meterL2Dial.TickLargeFrequency = (float)(currentRatio * voltageRatio / 1000d);
+                                    meterL2Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio / 1000d);
+                                    meterL2Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio / 1000d);
+                                    meterL3Dial.MaxValue = (float)(2 * currentRatio * voltageRatio / 1000d);
+                                    meterL3Dial.TickLargeFrequency = (float)(currentRatio * voltageRatio / 1000d);
+                                    meterL3Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio / 1000d);
+                                    meterL3Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio / 1000d);
                                     break;
                                 case 3:
-                                    meterL1Dial.MaxValue = 2 * currentRatio * 1000;
-                                    meterL1Dial.TickLargeFrequency = currentRatio * 1000;
-                                    meterL1Dial.TickSmallFrequency = (float)(0.1 * currentRatio * 1000d);
-                                    meterL1Dial.TickTinyFrequency = (float)(0.05 * currentRatio * 1000d);
-                                    meterL2Dial.MaxValue = 2 * currentRatio * 1000;
-                                    meterL2Dial.TickLargeFrequency = currentRatio * 1000;
-                                    meterL2Dial.TickSmallFrequency = (float)(0.1 * currentRatio * 1000d);
-                                    meterL2Dial.TickTinyFrequency = (float)(0.05 * currentRatio * 1000d);
-                                    meterL3Dial.MaxValue = 2 * currentRatio * 1000;
-                                    meterL3Dial.TickLargeFrequency = currentRatio * 1000;
-                                    meterL3Dial.TickSmallFrequency = (float)(0.1 * currentRatio * 1000d);
-                                    meterL3Dial.TickTinyFrequency = (float)(0.05 * currentRatio * 1000d);
+                                    meterL1Dial.MaxValue = 2 * currentRatio * voltageRatio * 1000;
+                                    meterL1Dial.TickLargeFrequency = currentRatio * voltageRatio * 1000;
+                                    meterL1Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio * 1000d);
+                                    meterL1Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio * 1000d);
+                                    meterL2Dial.MaxValue = 2 * currentRatio * voltageRatio * 1000;
+                                    meterL2Dial.TickLargeFrequency = currentRatio * voltageRatio * 1000;
+                                    meterL2Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio * 1000d);
+                                    meterL2Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio * 1000d);
+                                    meterL3Dial.MaxValue = 2 * currentRatio * voltageRatio * 1000;
+                                    meterL3Dial.TickLargeFrequency = currentRatio * voltageRatio * 1000;
+                                    meterL3Dial.TickSmallFrequency = (float)(0.1 * currentRatio * voltageRatio * 1000d);
+                                    meterL3Dial.TickTinyFrequency = (float)(0.05 * currentRatio * voltageRatio * 1000d);
                                     break;
                             }
                         }
@@ -1304,13 +1304,13 @@ namespace Dashboard2 {
                 if (mainTabControl.SelectedTab.Name == StringTable.Get(73478)) {
                     barL1Min = -1d;
                     barL1Max = 1d;
-                    barL1Value = measurements[22] * 0.01f;
+                    barL1Value = measurements[22] * 0.001f;
                     barL2Min = -1d;
                     barL2Max = 1d;
-                    barL2Value = measurements[23] * 0.01f;
+                    barL2Value = measurements[23] * 0.001f;
                     barL3Min = -1d;
                     barL3Max = 1d;
-                    barL3Value = measurements[24] * 0.01f;
+                    barL3Value = measurements[24] * 0.001f;
                 }
                 if (mainTabControl.SelectedTab.Name == StringTable.Get(121114)) {
                     long energy02 = CombineRegisters(energyRegisters[2], energyRegisters[3], energyRegisters[4]);
@@ -1396,7 +1396,7 @@ namespace Dashboard2 {
                 }
                 if (mainTabControl.SelectedTab.Name == StringTable.Get(30070)) {
                     configValue1Text.Text = System.Convert.ToString(measurements[0] * 0.1f);
-                    configValue2Text.Text = System.Convert.ToString(measurements[1] * 5);
+                    configValue2Text.Text = System.Convert.ToString(measurements[1]);
                 }
                 if (mainTabControl.SelectedTab.Name == StringTable.Get(30070)) {
                     configValue3Text.Text = System.Convert.ToString(deviceModes[2]);
