@@ -26,6 +26,7 @@ namespace Seldazo_PC
             {
                 case 3: Application.Run(new Dashboard3.MainForm(settings)); break;
                 case 2: Application.Run(new Dashboard.DashboardForm(settings)); break;
+                case 1: Application.Run(new Dashboard2.MainForm(settings)); break;
             }
         }
     }
