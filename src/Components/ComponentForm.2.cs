@@ -662,13 +662,13 @@ namespace Components
                     {
                         hsh = -1d;
                         hsi = 1d;
-                        hsj = huq[22] * 0.01f;
+                        hsj = huq[22] * 0.001f;
                         hsk = -1d;
                         hsl = 1d;
-                        hsm = huq[23] * 0.01f;
+                        hsm = huq[23] * 0.001f;
                         hsn = -1d;
                         hso = 1d;
-                        hsp = huq[24] * 0.01f;
+                        hsp = huq[24] * 0.001f;
                     }
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(121114))
                     {
@@ -762,25 +762,25 @@ namespace Components
                     {
                         if (hjj != null)
                         {
-                            gyd.Text = (hjj.ieo * 5).ToString();
-                            hbr.Text = (hjj.ien * 0.1f).ToString(LicenseGuard.StringTable.imt(13802));
-                            hfl.Text = hjj.ieu.ToString();
-                            if (hjj.iet == 0) { hfk.Text = LicenseGuard.StringTable.imt(168074); } else { hfk.Text = LicenseGuard.StringTable.imt(168092); }
-                            hfm.Text = hjj.ifd.ToString(LicenseGuard.StringTable.imt(168110));
-                            hfp.Text = hjm[hjj.ieq].ToString();
-                            hfo.Text = hjj.ies.ToString();
-                            hfn.Text = hjn[hjj.ier];
-                            gyf.Text = hjj.iep.ToString();
+                            gyd.Text = (hjj.Word1 * 5).ToString();
+                            hbr.Text = (hjj.Word0 * 0.1f).ToString(LicenseGuard.StringTable.imt(13802));
+                            hfl.Text = hjj.Word7.ToString();
+                            if (hjj.Word6 == 0) { hfk.Text = LicenseGuard.StringTable.imt(168074); } else { hfk.Text = LicenseGuard.StringTable.imt(168092); }
+                            hfm.Text = hjj.Timestamp.ToString(LicenseGuard.StringTable.imt(168110));
+                            hfp.Text = hjm[hjj.Word3].ToString();
+                            hfo.Text = hjj.Word5.ToString();
+                            hfn.Text = hjn[hjj.Word4];
+                            gyf.Text = hjj.Word2.ToString();
                         }
                         if (hjk != null)
                         {
-                            if ((hjk.ijl & 1) != 0) hfy.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(168144)); else hfy.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(168172));
-                            if ((hjk.ijl & 0xFF00) != 0) hfv.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(168200)); else hfv.Text = "";
-                            if ((hjk.ijl & 2) == 0)
+                            if ((hjk.secondValue & 1) != 0) hfy.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(168144)); else hfy.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(168172));
+                            if ((hjk.secondValue & 0xFF00) != 0) hfv.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(168200)); else hfv.Text = "";
+                            if ((hjk.secondValue & 2) == 0)
                                 hfv.Text += Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(168222));
-                            hfu.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(166962)).Replace(LicenseGuard.StringTable.imt(166998), (((float)(hjk.ijm - hjk.ijn) / 1024f)).ToString(LicenseGuard.StringTable.imt(13802)) + LicenseGuard.StringTable.imt(168258));
-                            hfw.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(167008)).Replace(LicenseGuard.StringTable.imt(166998), (((float)(hjk.ijn) / 1024f)).ToString(LicenseGuard.StringTable.imt(13802)) + LicenseGuard.StringTable.imt(168258));
-                            hfx.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(167044)).Replace(LicenseGuard.StringTable.imt(166998), (((float)(hjk.ijm) / 1024f)).ToString(LicenseGuard.StringTable.imt(13802)) + LicenseGuard.StringTable.imt(168258));
+                            hfu.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(166962)).Replace(LicenseGuard.StringTable.imt(166998), (((float)(hjk.firstCounter - hjk.secondCounter) / 1024f)).ToString(LicenseGuard.StringTable.imt(13802)) + LicenseGuard.StringTable.imt(168258));
+                            hfw.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(167008)).Replace(LicenseGuard.StringTable.imt(166998), (((float)(hjk.secondCounter) / 1024f)).ToString(LicenseGuard.StringTable.imt(13802)) + LicenseGuard.StringTable.imt(168258));
+                            hfx.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(167044)).Replace(LicenseGuard.StringTable.imt(166998), (((float)(hjk.firstCounter) / 1024f)).ToString(LicenseGuard.StringTable.imt(13802)) + LicenseGuard.StringTable.imt(168258));
                         }
                     }
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(164814)) // 监控界面
@@ -924,7 +924,7 @@ namespace Components
 
                                     if (hjt.Relay1.AccessStatus == 0)
                                     {
-                                        if (hjt.Relay1.RealTimePosition == 0)
+                                        if (hjt.Relay1.Position == 0)
                                         {
                                             hgr.Rows[0].Cells[1].Value = (Image)global::Seldazo_PC.Properties.Resources.relayPosition1;
                                         }
@@ -935,7 +935,7 @@ namespace Components
                                     }
                                     else
                                     {
-                                        if (hjt.Relay1.RealTimePosition == 0)
+                                        if (hjt.Relay1.Position == 0)
                                         {
                                             hgr.Rows[0].Cells[1].Value = (Image)global::Seldazo_PC.Properties.Resources.relayPosition3;
                                         }
@@ -946,7 +946,7 @@ namespace Components
                                     }
                                     if (hjt.Relay2.AccessStatus == 0)
                                     {
-                                        if (hjt.Relay2.RealTimePosition == 0)
+                                        if (hjt.Relay2.Position == 0)
                                         {
                                             hgr.Rows[0].Cells[2].Value = (Image)global::Seldazo_PC.Properties.Resources.relayPosition1;
                                         }
@@ -957,7 +957,7 @@ namespace Components
                                     }
                                     else
                                     {
-                                        if (hjt.Relay2.RealTimePosition == 0)
+                                        if (hjt.Relay2.Position == 0)
                                         {
                                             hgr.Rows[0].Cells[2].Value = (Image)global::Seldazo_PC.Properties.Resources.relayPosition3;
                                         }

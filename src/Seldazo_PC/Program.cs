@@ -24,6 +24,7 @@ namespace Seldazo_PC
             Application.EnableVisualStyles();
             switch (deviceType)
             {
+                case 0: Application.Run(new Components.ComponentForm(settings)); break;
             }
         }
     }
