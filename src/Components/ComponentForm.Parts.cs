@@ -86,8 +86,9 @@ namespace Components
             hgl.Rows.Add(hjs.Length);
             for (int a = 0; a < hjs.Length; a++) hgl.Rows[a].Cells[0].Value = hjs[a];
             hgr.Rows.Add(1);
-            foreach (Control c in new Control[] { gzn, gzm, gzl, gzk, gzj, hip })
-                ((ButtonBase)c).Click += (sender, e) => { hwh = hwj = hwk = hwl = hwm = true; };
+            EventHandler rebuildDials = (sender, e) => { hwh = hwj = hwk = hwl = hwm = true; };
+            foreach (RadioButton mode in new[] { gzn, gzm, gzl, gzk, gzj }) mode.CheckedChanged += rebuildDials;
+            hip.CheckedChanged += rebuildDials;
         }
 
         protected override void OnLoad(EventArgs e)
