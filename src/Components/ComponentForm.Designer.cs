@@ -47,6 +47,8 @@ namespace Components
         // outside the tabs
         private System.Windows.Forms.Panel gre;
         private System.Windows.Forms.PictureBox hdu, hdv;
+        private System.Windows.Forms.MenuStrip menuStrip;
+        private System.Windows.Forms.ToolStripMenuItem clockMenuItem, setupMenuItem, calibrationMenuItem, aboutMenuItem;
 
         private void InitializeComponent()
         {
@@ -331,10 +333,20 @@ namespace Components
             this.hdv.Location = new System.Drawing.Point(1015, 250);
             this.hdv.Size = new System.Drawing.Size(185, 130);
             // 
+            // menuStrip
+            // 
+            this.menuStrip = new System.Windows.Forms.MenuStrip();
+            this.clockMenuItem = new System.Windows.Forms.ToolStripMenuItem(StringTable.Get(990081), null, this.ClockMenuItem_Click);
+            this.setupMenuItem = new System.Windows.Forms.ToolStripMenuItem(StringTable.Get(990082), null, this.SetupMenuItem_Click);
+            this.calibrationMenuItem = new System.Windows.Forms.ToolStripMenuItem(StringTable.Get(990083), null, this.CalibrationMenuItem_Click);
+            this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem(StringTable.Get(990084), null, this.AboutMenuItem_Click);
+            this.menuStrip.Items.AddRange(new ToolStripItem[] { this.clockMenuItem, this.setupMenuItem, this.calibrationMenuItem, this.aboutMenuItem });
+            // 
             // ComponentForm
             // 
             this.ClientSize = new System.Drawing.Size(1210, 770);
-            this.Controls.AddRange(new Control[] { this.haf, this.gre, this.hdu, this.hdv });
+            this.Controls.AddRange(new Control[] { this.haf, this.gre, this.hdu, this.hdv, this.menuStrip });
+            this.MainMenuStrip = this.menuStrip;
             this.Text = StringTable.Get(990000);
             this.haf.ResumeLayout(false);
             this.ResumeLayout(false);

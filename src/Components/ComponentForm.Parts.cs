@@ -18,6 +18,7 @@ namespace Components
         private const ushort EnergyAddress = 3000;       // hus 100, hut 41, huu 18, huv 18, huw 4, hux 2
         private const ushort FlagsAddress = EnergyAddress + 181;
         private const ushort DeviceInfoAddress = 4000;   // hjj: 16 words (the clock at 10..15), then hjk: 6 words
+        private const ushort ClockAddress = DeviceInfoAddress + 10;
         private const ushort StatisticsAddress = 5000;   // sets hjd, hje, hjf, hjg x 4 records x 4 channels x (flag, seconds since 2000 hi/lo, float hi/lo)
         private const ushort AlarmAddress = 6000;        // hjo, hjp: enable bits [0], [1], event bits [0], [1]
         private const ushort RelayAddress = 6008;        // relay 1, relay 2: output order, position, access status
@@ -233,6 +234,32 @@ namespace Components
         public static void Execute(int target, ModbusRequest request)
         {
             lock (requests) requests.Enqueue(request);
+        }
+
+        /// <summary>Writes {yy-2000, MM, dd, HH, mm, ss} to the device clock (on the caller's thread).</summary>
+        public bool WriteDeviceTime(ushort[] plcTime)
+        {
+            return master.WriteMultipleRegisters(ClockAddress, plcTime);
+        }
+
+        private void ClockMenuItem_Click(object sender, EventArgs e)
+        {
+            new App.Ui2.DateSelectionForm(this).ShowDialog(this);
+        }
+
+        private void SetupMenuItem_Click(object sender, EventArgs e)
+        {
+            new App.DeviceSetup.DeviceSetupForm(settings.DeviceOrder).ShowDialog(this);
+        }
+
+        private void CalibrationMenuItem_Click(object sender, EventArgs e)
+        {
+            new CalibrationUi.CalibrationForm(settings).ShowDialog(this);
+        }
+
+        private void AboutMenuItem_Click(object sender, EventArgs e)
+        {
+            new AboutDialogs.AboutForm(0).ShowDialog(this);
         }
 
         private void iat()
