@@ -24,9 +24,10 @@ namespace Seldazo_PC
             Application.EnableVisualStyles();
             switch (deviceType)
             {
-                case 3: Application.Run(new Dashboard3.MainForm(settings)); break;
-                case 2: Application.Run(new Dashboard.DashboardForm(settings)); break;
+                case 0: Application.Run(new Components.ComponentForm(settings)); break;
                 case 1: Application.Run(new Dashboard2.MainForm(settings)); break;
+                case 2: Application.Run(new Dashboard.DashboardForm(settings)); break;
+                case 3: Application.Run(new Dashboard3.MainForm(settings)); break;
             }
         }
     }

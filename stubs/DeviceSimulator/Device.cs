@@ -230,6 +230,20 @@ namespace DeviceSimulator
             Registers[address + 1] = (ushort)value;
         }
 
+        /// <summary>Stores kWh as a 48-bit count of watt-seconds at address (high word first).</summary>
+        public void PutEnergy(int address, double kWh)
+        {
+            long wattSeconds = (long)Math.Round(kWh * 3.6e6);
+            Registers[address] = (ushort)(wattSeconds >> 32);
+            Put32(address + 1, wattSeconds);
+        }
+
+        /// <summary>A signed value, rounded, as the 16-bit word that holds it.</summary>
+        public static ushort Word(double value)
+        {
+            return (ushort)(short)Math.Round(value);
+        }
+
         /// <summary>Stores a float as its two 16-bit halves at address (high half first).</summary>
         public void PutFloat(int address, float value)
         {

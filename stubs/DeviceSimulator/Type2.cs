@@ -54,8 +54,8 @@ namespace DeviceSimulator
             {
                 Registers[b + 2 + p] = (ushort)Math.Round(Model.Voltage[p] * 10);
                 Registers[b + 5 + p] = (ushort)Math.Round(Model.Current[p] * 1000);
-                Registers[b + 8 + p] = (ushort)(short)Math.Round(Model.ActivePower(p));
-                Registers[b + 11 + p] = (ushort)(short)Math.Round(Model.ReactivePower(p));
+                Registers[b + 8 + p] = Word(Model.ActivePower(p));
+                Registers[b + 11 + p] = Word(Model.ReactivePower(p));
                 Registers[b + 14 + p] = (ushort)Math.Round(Model.ApparentPower(p));
                 Registers[b + 17 + p] = (ushort)Math.Round(Model.PowerFactor(p) * 100);
                 inductive[p] = Math.Max(0, Model.Energy(1, p));
@@ -68,14 +68,6 @@ namespace DeviceSimulator
             PutEnergy(b + 62, Model.Energy(0, -1));
             PutEnergy(b + 65, inductive[0] + inductive[1] + inductive[2]);
             PutEnergy(b + 68, capacitive[0] + capacitive[1] + capacitive[2]);
-        }
-
-        /// <summary>Stores kWh as watt-seconds in three registers (48 bits, high word first).</summary>
-        private void PutEnergy(int address, double kWh)
-        {
-            long count = (long)Math.Round(kWh * 3.6e6);
-            Registers[address] = (ushort)(count >> 32);
-            Put32(address + 1, count);
         }
     }
 }

@@ -58,15 +58,15 @@ namespace DeviceSimulator
             {
                 Registers[Type3Scores + 2 + p] = (ushort)Math.Round(m.Voltage[p] * 10);
                 Registers[Type3Scores + 5 + p] = (ushort)Math.Round(m.Current[p] * 1000 / ct);
-                Registers[Type3Scores + 8 + p] = (ushort)(short)Math.Round(m.ActivePower(p) / ct);
-                Registers[Type3Scores + 11 + p] = (ushort)(short)Math.Round(m.ReactivePower(p) / ct);
+                Registers[Type3Scores + 8 + p] = Word(m.ActivePower(p) / ct);
+                Registers[Type3Scores + 11 + p] = Word(m.ReactivePower(p) / ct);
                 Registers[Type3Scores + 14 + p] = (ushort)Math.Round(m.ApparentPower(p) / ct);
                 Registers[Type3Scores + 17 + p] = (ushort)Math.Round(m.PowerFactor(p) * 1000);
-                Registers[Type3Scores + 21 + p] = (ushort)(short)Math.Round(m.Current[p] * 20);
+                Registers[Type3Scores + 21 + p] = Word(m.Current[p] * 20);
                 Registers[Type3Scores + 90 + p] = (ushort)Math.Round(m.LineVoltage(p) * 10);
                 // Energy counters in W·s on the secondary side: active, inductive (reactive); no capacitive.
-                Put48(Type3Positions + 14 + 3 * p, m.Energy(0, p) * 3.6e6 / ct);
-                Put48(Type3Positions + 23 + 3 * p, m.Energy(1, p) * 3.6e6 / ct);
+                PutEnergy(Type3Positions + 14 + 3 * p, m.Energy(0, p) / ct);
+                PutEnergy(Type3Positions + 23 + 3 * p, m.Energy(1, p) / ct);
                 for (int h = 0; h < 16; h++)
                 {
                     // Index 0: fundamental (absolute tables) or total distortion (percent tables); h: order h + 1.
@@ -79,23 +79,15 @@ namespace DeviceSimulator
                 Registers[Type3Rms + 3 + p] = (ushort)Math.Round(m.Current[p] * Math.Sqrt(1 + Math.Pow(m.TotalDistortion(false) / 100, 2)) * 1000 / ct);
                 for (int k = 0; k < Type3Samples; k++)
                 {
-                    Registers[Type3Waveforms + Type3Samples * p + k] = (ushort)(short)Math.Round(m.Sample(true, p, k, Type3Samples / 2) * 10);
-                    Registers[Type3Waveforms + Type3Samples * (3 + p) + k] = (ushort)(short)Math.Round(m.Sample(false, p, k, Type3Samples / 2) * 1000 / ct);
+                    Registers[Type3Waveforms + Type3Samples * p + k] = Word(m.Sample(true, p, k, Type3Samples / 2) * 10);
+                    Registers[Type3Waveforms + Type3Samples * (3 + p) + k] = Word(m.Sample(false, p, k, Type3Samples / 2) * 1000 / ct);
                 }
             }
-            Put48(Type3Positions + 2, m.Energy(0, -1) * 3.6e6 / ct);
-            Put48(Type3Positions + 5, m.Energy(1, -1) * 3.6e6 / ct);
+            PutEnergy(Type3Positions + 2, m.Energy(0, -1) / ct);
+            PutEnergy(Type3Positions + 5, m.Energy(1, -1) / ct);
             Registers[Type3Scores + 30] = (ushort)Math.Round(m.Frequency * 10);
             Put32(Type3Scores + 44, (long)m.Hours);
             Put32(Type3Scores + 60, (long)(m.Hours * 60));
-        }
-
-        /// <summary>Stores value as a 48-bit counter at address (high word first).</summary>
-        private void Put48(int address, double value)
-        {
-            long v = (long)value;
-            Registers[address] = (ushort)(v >> 32);
-            Put32(address + 1, v);
         }
     }
 }
