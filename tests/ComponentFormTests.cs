@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using App.Connections;
+using App.DeviceSetup;
+using App.Modbus;
+using App.Ui2;
 using Components;
 using DeviceSimulator;
 using Xunit;
@@ -148,7 +153,8 @@ namespace Seldazo_PC.Tests
         {
             Run(5, (form, stub) =>
             {
-                Assert.True(StubDevice.WaitFor(() => Get<Label>(form, "gyd").Text == "100"));
+                Assert.True(StubDevice.WaitFor(() => Get<Label>(form, "hfx").Text != ""));
+                Assert.Equal("100", Get<Label>(form, "gyd").Text);
                 Assert.Equal("9600", Get<Label>(form, "hfp").Text);
                 Assert.Equal(Key(990052), Get<Label>(form, "hfn").Text);
                 Assert.Equal(Key(168074), Get<Label>(form, "hfk").Text);
@@ -270,6 +276,94 @@ namespace Seldazo_PC.Tests
                 form.Dispose();
                 device.Stop();
             }
+        }
+
+        /// <summary>
+        /// Pumps messages until condition holds while a helper thread ends every message box that
+        /// opens (boxes opened from a callback here block timers and callbacks of this thread).
+        /// </summary>
+        private static List<string> PumpClosingMessageBoxes(Control control, Func<bool> condition)
+        {
+            List<Form> boxes = new List<Form>();
+            bool done = false;
+            System.Threading.Thread closer = new System.Threading.Thread(() =>
+            {
+                while (!done)
+                {
+                    System.Threading.Thread.Sleep(100);
+                    Form[] open;
+                    try { open = Application.OpenForms.Cast<Form>().ToArray(); }
+                    catch (InvalidOperationException) { continue; } // changed by the window's thread meanwhile
+                    foreach (Form box in open.Where(f => f.GetType().Name.Contains("MessageBox")).Except(boxes).ToArray())
+                    {
+                        boxes.Add(box);
+                        box.DialogResult = DialogResult.OK;
+                        control.BeginInvoke(new MethodInvoker(() => { })); // wakes the box's loop
+                    }
+                }
+            }) { IsBackground = true };
+            closer.Start();
+            StubDevice.WaitFor(condition);
+            done = true;
+            closer.Join();
+            return boxes.Select(box => box.Text).ToList();
+        }
+
+        [Fact]
+        public void ClockSetReachesTheDeviceAndItsInformationTab()
+        {
+            Run(5, (form, stub) =>
+            {
+                DateSelectionForm dialog = new DateSelectionForm(form);
+                dialog.Show();
+                Get<DateTimePicker>(dialog, "dateTimePicker1").Value = new DateTime(2031, 2, 3, 4, 5, 6);
+                dialog.BeginInvoke(new MethodInvoker(() => Call(dialog, "SetButton_Click", null, EventArgs.Empty)));
+                List<string> captions = PumpClosingMessageBoxes(form, () => dialog.IsDisposed);
+                Assert.Single(captions);
+                Assert.True(dialog.IsDisposed);
+                Assert.Equal(new ushort[] { 31, 2, 3, 4, 5, 6 }, stub.Device.Registers.Skip(Device.T0Clock).Take(6));
+                Assert.True(StubDevice.WaitFor(() => Get<DeviceSettings.DeviceTimestamp>(form, "hjj").Timestamp == new DateTime(2031, 2, 3, 4, 5, 6)));
+            });
+        }
+
+        [Fact]
+        public void DeviceSetupReadsTheOptionsThroughTheQueue()
+        {
+            Run(0, (form, stub) =>
+            {
+                stub.Device.Options[1] = 1;
+                DeviceSetupForm setup = new DeviceSetupForm(1);
+                setup.Show();
+                Panel panel = Get<Panel>(setup, "mainPanel");
+                Assert.True(StubDevice.WaitFor(() => panel.Enabled));
+                Assert.Equal(new[] { 1, 1 }, new[] { Get<ComboBox>(setup, "firstOptionComboBox").SelectedIndex, Get<ComboBox>(setup, "secondOptionComboBox").SelectedIndex });
+                setup.Close();
+            });
+        }
+
+        [Fact]
+        public void ExecuteKeepsTheOrderAndFinishesEachRequestOnce()
+        {
+            Run(0, (form, stub) =>
+            {
+                List<int> finished = new List<int>();
+                ModbusRequest[] requests =
+                {
+                    new ModbusRequest(16, 40100, 1, new ushort[] { 11 }), new ModbusRequest(3, 40100, 1, new ushort[1]),
+                    new ModbusRequest(16, 40100, 1, new ushort[] { 22 }), new ModbusRequest(3, 40100, 1, new ushort[1])
+                };
+                for (int n = 0; n < requests.Length; n++)
+                {
+                    int index = n;
+                    requests[n].Finished += r => finished.Add(index);
+                    ComponentForm.Execute(0, requests[n]);
+                }
+                Assert.True(StubDevice.WaitFor(() => finished.Count == 4));
+                StubDevice.WaitFor(() => false, 500);
+                Assert.Equal(new[] { 0, 1, 2, 3 }, finished);
+                Assert.True(requests.All(r => r.Success && r.Completed));
+                Assert.Equal(new ushort[] { 11, 22 }, new[] { requests[1].Values[0], requests[3].Values[0] });
+            });
         }
     }
 }
