@@ -171,7 +171,8 @@ namespace Seldazo_PC.Tests
             {
                 DataGridView grid = Get<DataGridView>(form, "hfc");
                 double voltageL2 = Math.Round((float)(stub.Device.Model.Voltage[1] * 0.97), 2);
-                Assert.True(StubDevice.WaitFor(() => voltageL2.Equals(grid.Rows[1].Cells[3].Value)));
+                // The loop fills the grid row by row: wait for its first and its last cell.
+                Assert.True(StubDevice.WaitFor(() => voltageL2.Equals(grid.Rows[1].Cells[3].Value) && i.ItemNames.gik[3].Equals(grid.Rows[12].Cells[1].Value)));
                 Assert.Equal(i.ItemNames.gih[0], grid.Rows[1].Cells[0].Value);
                 Assert.Equal(i.ItemNames.gij[3], grid.Rows[4].Cells[1].Value);
                 Assert.Equal(Math.Round((float)(stub.Device.Model.Frequency * 1.03), 2), grid.Rows[8].Cells[9].Value);
