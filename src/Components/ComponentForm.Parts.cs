@@ -320,17 +320,7 @@ namespace Components
         /// <summary>Copies the scale of g1 to g2 and g3 and sets the ticks of all three as parts of the span.</summary>
         private void hxv(Gauges.DialGauge g1, Gauges.DialGauge g2, Gauges.DialGauge g3, double large, double small, double tiny)
         {
-            float span = g1.MaxValue - g1.MinValue;
-            foreach (Gauges.DialGauge g in new[] { g1, g2, g3 })
-            {
-                g.ScalashiftLR = g1.ScalashiftLR;
-                g.Coefficent = g1.Coefficent;
-                g.MinValue = g1.MinValue;
-                g.MaxValue = g1.MaxValue;
-                g.TickLargeFrequency = (float)(large * span);
-                g.TickSmallFrequency = (float)(small * span);
-                g.TickTinyFrequency = (float)(tiny * span);
-            }
+            Gauges.DialGauge.ShareScale(g1, g2, g3, large, small, tiny);
         }
 
         /// <summary>Clears the surface and draws the arc from start over sweep degrees with ticks up to end.</summary>

@@ -240,17 +240,7 @@ namespace Dashboard3
         /// <summary>Gives b and c the scale of a, and all three ticks at the given fractions of the span.</summary>
         private void cns(DialGauge a, DialGauge b, DialGauge c, double large, double small, double tiny)
         {
-            float span = a.MaxValue - a.MinValue;
-            foreach (DialGauge dial in new[] { a, b, c })
-            {
-                dial.ScalashiftLR = a.ScalashiftLR;
-                dial.Coefficent = a.Coefficent;
-                dial.MinValue = a.MinValue;
-                dial.MaxValue = a.MaxValue;
-                dial.TickLargeFrequency = (float)(span * large);
-                dial.TickSmallFrequency = (float)(span * small);
-                dial.TickTinyFrequency = (float)(span * tiny);
-            }
+            DialGauge.ShareScale(a, b, c, large, small, tiny);
         }
 
         /// <summary>Load gauge scale: an upper half circle in red with the band a0..a1 (degrees, clockwise from 3 o'clock) in green.</summary>

@@ -29,6 +29,24 @@ namespace Gauges
         public float ScalashiftLR { get { return scaleShift; } set { scaleShift = value; Invalidate(); } }
         public float Coefficent { get { return coefficent; } set { coefficent = value; Invalidate(); } }
 
+        /// <summary>
+        /// Gives g2 and g3 the scale of g1, and all three their ticks at the given fractions of the span.
+        /// </summary>
+        public static void ShareScale(DialGauge g1, DialGauge g2, DialGauge g3, double large, double small, double tiny)
+        {
+            float span = g1.MaxValue - g1.MinValue;
+            foreach (DialGauge g in new[] { g1, g2, g3 })
+            {
+                g.ScalashiftLR = g1.ScalashiftLR;
+                g.Coefficent = g1.Coefficent;
+                g.MinValue = g1.MinValue;
+                g.MaxValue = g1.MaxValue;
+                g.TickLargeFrequency = (float)(large * span);
+                g.TickSmallFrequency = (float)(small * span);
+                g.TickTinyFrequency = (float)(tiny * span);
+            }
+        }
+
         /// <summary>Angle in degrees (0 = right, counter-clockwise) of a value on the scale.</summary>
         public double AngleOf(double v)
         {
