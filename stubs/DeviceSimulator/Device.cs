@@ -238,6 +238,27 @@ namespace DeviceSimulator
             Put32(address + 1, wattSeconds);
         }
 
+        /// <summary>
+        /// The measurement block of device types 0 and 1 at register 0: per phase U (0.1 V), I (mA),
+        /// P, Q, S, PF and cos phi (thousandths), the total PF and cos phi, and the frequency (0.1 Hz).
+        /// </summary>
+        private void PutMeasurements()
+        {
+            for (int p = 0; p < 3; p++)
+            {
+                Registers[3 + p] = Word(Model.Voltage[p] * 10);
+                Registers[6 + p] = Word(Model.Current[p] * 1000);
+                Registers[9 + p] = Word(Model.ActivePower(p));
+                Registers[12 + p] = Word(Model.ReactivePower(p));
+                Registers[15 + p] = Word(Model.ApparentPower(p));
+                Registers[18 + p] = Word(Model.PowerFactor(p) * 1000);
+                Registers[22 + p] = Word(Model.CosPhi(p) * 1000);
+            }
+            Registers[21] = Word(Model.TotalPowerFactor * 1000);
+            Registers[25] = Word(Model.TotalCosPhi * 1000);
+            Registers[31] = Word(Model.Frequency * 10);
+        }
+
         /// <summary>A signed value, rounded, as the 16-bit word that holds it.</summary>
         public static ushort Word(double value)
         {

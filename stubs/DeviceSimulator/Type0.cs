@@ -28,25 +28,13 @@ namespace DeviceSimulator
                 new ushort[] { 0x7, 0x1FF, 0x1, 0x5, 0x3, 0x0F0, 0x0, 0x30 }.CopyTo(Registers, T0Alarms);
                 new ushort[] { 1, 0, 0, 2, 1, 0 }.CopyTo(Registers, T0Relays);
             }
-            // measurements: 0.1 V, mA, W, var, VA, thousandths, 0.1 Hz
             Registers[1] = 1;
+            PutMeasurements();
             for (int p = 0; p < 3; p++)
-            {
-                Registers[3 + p] = Word(m.Voltage[p] * 10);
-                Registers[6 + p] = Word(m.Current[p] * 1000);
-                Registers[9 + p] = Word(m.ActivePower(p));
-                Registers[12 + p] = Word(m.ReactivePower(p));
-                Registers[15 + p] = Word(m.ApparentPower(p));
-                Registers[18 + p] = Word(m.PowerFactor(p) * 1000);
-                Registers[22 + p] = Word(m.CosPhi(p) * 1000);
                 Registers[45 + p] = Word(m.LineVoltage(p) * 10);
-            }
-            Registers[21] = Word(m.TotalPowerFactor * 1000);
-            Registers[25] = Word(m.TotalCosPhi * 1000);
             Registers[26] = Word(m.TotalActivePower);
             Registers[27] = Word(m.TotalReactivePower);
             Registers[30] = Word(m.TotalApparentPower);
-            Registers[31] = Word(m.Frequency * 10);
             Registers[52] = 3;
             Registers[53] = 4;
             Put32(54, (long)m.Hours);

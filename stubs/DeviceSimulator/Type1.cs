@@ -23,15 +23,9 @@ namespace DeviceSimulator
                 Put32(Type1Counters, 1);
                 Put32(Type1Counters + 2, 2);
             }
+            PutMeasurements();
             for (int p = 0; p < 3; p++)
             {
-                Registers[3 + p] = Word(Model.Voltage[p] * 10);
-                Registers[6 + p] = Word(Model.Current[p] * 1000);
-                Registers[9 + p] = Word(Model.ActivePower(p));
-                Registers[12 + p] = Word(Model.ReactivePower(p));
-                Registers[15 + p] = Word(Model.ApparentPower(p));
-                Registers[18 + p] = Word(Model.PowerFactor(p) * 1000);
-                Registers[22 + p] = Word(Model.CosPhi(p) * 1000);
                 // Energy triples of L1..L3: active at word 14, inductive (the model's reactive) at 23;
                 // capacitive (32) and the block at +59 stay 0.
                 PutEnergy(Type1Energy + 14 + 3 * p, Model.Energy(0, p));
@@ -51,9 +45,6 @@ namespace DeviceSimulator
                     Registers[Type1Waveforms + (3 + p) * Type1Samples + k] = Word(Model.Sample(false, p, k, Type1Samples) * 1000);
                 }
             }
-            Registers[21] = Word(Model.TotalPowerFactor * 1000);
-            Registers[25] = Word(Model.TotalCosPhi * 1000);
-            Registers[31] = Word(Model.Frequency * 10);
             PutEnergy(Type1Energy + 2, Model.Energy(0, -1));
             PutEnergy(Type1Energy + 5, Model.Energy(1, -1));
         }
