@@ -130,7 +130,7 @@ namespace Seldazo_PC.Tests
         {
             OnTab(30070, (form, stub) =>
             {
-                Wait(() => form.configValue1Text.Text == "1.2" && form.configValue2Text.Text == "1" && form.configValue3Text.Text == form.deviceModes[2]);
+                Wait(() => form.configValue1Text.Text == "1.2" && form.configValue2Text.Text == "5" && form.configValue3Text.Text == form.deviceModes[2]);
                 Assert.True(form.statusFlag);
                 Assert.Equal(1u, form.counterValue1);
                 Assert.Equal(2u, form.counterValue2);

@@ -1091,6 +1091,7 @@ namespace Dashboard {
 
 				fqw = Convert.ToInt32(fqk) * 180;
 				fqw = fqw / 50;
+				fwv = fzn(5, 5, ffj.Size.Width - 10, ffj.Size.Height - 10, 5, Convert.ToString(fuw[2] / 10.0) + LicenseGuard.StringTable.imt(46272), fmz);
 				if (fuw[154] > -50 && fuw[154] < 50) {
 					fqv = Convert.ToInt32(90 + (fuw[154] * 90) / 50);
 				} else {

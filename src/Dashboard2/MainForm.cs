@@ -1396,7 +1396,7 @@ namespace Dashboard2 {
                 }
                 if (mainTabControl.SelectedTab.Name == StringTable.Get(30070)) {
                     configValue1Text.Text = System.Convert.ToString(measurements[0] * 0.1f);
-                    configValue2Text.Text = System.Convert.ToString(measurements[1]);
+                    configValue2Text.Text = System.Convert.ToString(measurements[1] * 5);
                 }
                 if (mainTabControl.SelectedTab.Name == StringTable.Get(30070)) {
                     configValue3Text.Text = System.Convert.ToString(deviceModes[2]);
