@@ -178,6 +178,11 @@ namespace Seldazo_PC.Tests
                 Assert.Equal(Math.Round((float)(stub.Device.Model.Frequency * 1.03), 2), grid.Rows[8].Cells[9].Value);
                 Assert.Null(grid.Rows[11].Cells[1].Value);
                 Assert.Equal(i.ItemNames.gik[3], grid.Rows[12].Cells[1].Value);
+                // Several passes while the window paints each change at once: the loop's writes must not end it, so it takes a new value.
+                for (var watch = System.Diagnostics.Stopwatch.StartNew(); watch.ElapsedMilliseconds < 5000; ) Application.DoEvents();
+                stub.Device.Model.Voltage[1] += 10;
+                double raised = Math.Round((float)(stub.Device.Model.Voltage[1] * 0.97), 2);
+                Assert.True(StubDevice.WaitFor(() => raised.Equals(grid.Rows[1].Cells[3].Value)));
             });
         }
 

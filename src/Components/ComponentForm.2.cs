@@ -795,7 +795,7 @@ namespace Components
                                 break;
                             }
                         }
-                        if (f)
+                        if (f) hfc.Invoke((MethodInvoker)delegate
                         {
                             int k = 0;
                             int channel = 0;
@@ -859,7 +859,7 @@ namespace Components
                                     channel++;
                                 }
                             }
-                        }
+                        });
                     }
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(165368)) // 继电器控制
                     {
