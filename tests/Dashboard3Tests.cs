@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Dashboard3;
 using DeviceSimulator;
@@ -151,6 +152,16 @@ namespace Seldazo_PC.Tests
                 Assert.True(form.bsi.Enabled);
                 Assert.False(form.bnu.Enabled);
                 Assert.True(form.btm.Enabled && form.bty.Enabled);
+                // The phase images of a usable stage (1) and of one marked off (5).
+                Assert.True(StubDevice.WaitFor(() => form.bpv.Image != null && form.bqm.Image != null));
+
+                // Masking alarm bit 9 greys the 10th single-alarm caption and the lamp beside it, not the 11th.
+                stub.Device.Registers[Device.Type3Tiles + 13] = 0x7FF & ~(1 << 9);
+                Assert.True(StubDevice.WaitFor(() => !form.bvg.Enabled));
+                Label tenth = form.stagesPage.Controls.OfType<Label>().Single(l => l.Text == T(990119));
+                Assert.False(tenth.Enabled);
+                Assert.Equal(tenth.Top, form.bvg.Top);
+                Assert.True(form.stagesPage.Controls.OfType<Label>().Single(l => l.Text == T(990120)).Enabled);
 
                 // Tiles[10] chooses the second table; a cleared mask switches the alarm rows off.
                 stub.Device.Registers[Device.Type3Tiles + 10] = 1;

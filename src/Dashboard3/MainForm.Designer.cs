@@ -287,8 +287,8 @@ namespace Dashboard3
                 this.bvm = new PictureBox(), this.bvj = new Label(), this.bvt = new PictureBox(), this.bvs = new Label(),
                 this.bvx = new PictureBox(), this.bvu = new Label(), this.bvz = new PictureBox(), this.bvr = new Label(),
                 this.bvv = new PictureBox(), this.bvn = new Label(), this.bvq = new PictureBox(), this.bvp = new Label(),
-                this.bvk = new PictureBox(), this.bvw = new Label(), this.bve = new PictureBox(), this.bvf = new Label(),
-                this.bvg = new PictureBox(), this.bvi = new Label() };
+                this.bvk = new PictureBox(), this.bvw = new Label(), this.bvg = new PictureBox(), this.bvi = new Label(),
+                this.bve = new PictureBox(), this.bvf = new Label() };
             Place(this.stagesPage, singleAlarms, 676, 300, 24, 24, 2, 28, 28);
             for (int i = 0; i < 21; i++)
             {
