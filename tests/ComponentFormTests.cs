@@ -89,8 +89,10 @@ namespace Seldazo_PC.Tests
                 Get<CheckBox>(form, "gsd").Checked = true;
                 Assert.True(StubDevice.WaitFor(() => thirdL1.Text == Key(71024) + "2"));
                 Assert.Equal(Key(71024) + "0.1", Get<Label>(form, "gxi").Text);
-                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(thirdL1, new object[] { EventArgs.Empty });
-                Assert.True(StubDevice.WaitFor(() => thirdL1.BackColor == Color.LightGray));
+                // A jump from row 0 to row 3 leaves row 3 alone grey.
+                StubDevice.Click(thirdL1);
+                Assert.True(StubDevice.WaitFor(() => thirdL1.BackColor == Color.LightGray
+                    && thirdL1.Parent.Controls.OfType<Label>().Count(l => l.BackColor == Color.LightGray) == 3));
                 Assert.Equal(Color.White, Get<Label>(form, "gvf").BackColor);
             });
         }

@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-using System.Reflection;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using App.Connections;
@@ -37,11 +37,6 @@ namespace Seldazo_PC.Tests
             Assert.True(StubDevice.WaitFor(condition), "condition of line " + line);
         }
 
-        private static void Click(Control control)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
-        }
-
         [Fact]
         public void WaveformTabTracesTheStubSamplesOfTheCheckedPhases()
         {
@@ -73,8 +68,9 @@ namespace Seldazo_PC.Tests
                 Wait(() => form.harmonicI4L3Label.Text == amperes + Math.Round(model.Harmonic(false, 2, 5), 3));
                 form.percentValuesCheck.Checked = true;
                 Wait(() => form.harmonicU0L3Label.Text == percent + "100" && form.harmonicI2L1Label.Text == percent + "10");
-                Click(form.harmonicU5L3Label);
-                Wait(() => form.harmonicU5L1Label.BackColor == Color.LightGray);
+                // A jump from row 0 to row 5 leaves row 5 alone grey.
+                StubDevice.Click(form.harmonicU5L3Label);
+                Wait(() => form.harmonicU5L1Label.BackColor == Color.LightGray && form.harmonicGrid.Count(l => l.BackColor == Color.LightGray) == 3);
                 Assert.Equal(Color.White, form.harmonicI5L1Label.BackColor);
                 Assert.Equal(Color.White, form.harmonicU4L1Label.BackColor);
             });

@@ -55,8 +55,10 @@ namespace Seldazo_PC.Tests
                 Assert.Equal(T(71008) + "4.6", form.cct.Text);
 
                 form.bxo.Checked = true;
-                form.CurrentIndex = 5;
-                Assert.True(StubDevice.WaitFor(() => form.cct.Text == T(71024) + "2" && form.ccp.BackColor == Color.LightGray));
+                // A jump from row 0 to row 5 leaves row 5 alone grey.
+                StubDevice.Click(form.ccp);
+                Assert.True(StubDevice.WaitFor(() => form.cct.Text == T(71024) + "2" && form.ccp.BackColor == Color.LightGray
+                    && form.harmonicLabels.Count(l => l.BackColor == Color.LightGray) == 3));
                 Assert.Equal(Color.White, form.can.BackColor);
                 Assert.Equal(Color.White, form.ccq.BackColor);
                 form.currentHarmonicsRadioButton.Checked = true;

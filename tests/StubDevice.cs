@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Reflection;
 using System.Windows.Forms;
 using App.Connections;
 using DeviceSimulator;
@@ -37,6 +38,12 @@ namespace Seldazo_PC.Tests
                 System.Threading.Thread.Sleep(20);
             }
             return true;
+        }
+
+        /// <summary>Raises control's Click as a mouse click does.</summary>
+        public static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
         }
     }
 }

@@ -140,7 +140,11 @@ namespace Components
                     harmonicLabels[h, c].BackColor = System.Drawing.Color.White;
                     harmonicLabels[h, c].Location = new System.Drawing.Point(5 + 100 * c, 28 + 19 * h);
                     harmonicLabels[h, c].Size = new System.Drawing.Size(95, 18);
-                    harmonicLabels[h, c].Click += (sender, e) => this.hvj = row;
+                    harmonicLabels[h, c].Click += (sender, e) =>
+                    {
+                        foreach (Label label in harmonicLabels) label.BackColor = System.Drawing.Color.White;
+                        this.hvj = row;
+                    };
                     this.harmonicsPage.Controls.Add(harmonicLabels[h, c]);
                 }
             }

@@ -420,6 +420,7 @@ namespace Dashboard2
 
         private void HarmonicLabel_Click(object sender, EventArgs e)
         {
+            foreach (Label label in harmonicGrid) label.BackColor = Color.White;
             selectedHarmonic = Array.IndexOf(harmonicGrid, sender) / 6;
         }
 

@@ -27,6 +27,7 @@ namespace Dashboard3
             ccl, cbu, cbd, cak, bzt, bzc, cck, cbt, cbc, cai, bzr, bza, ccj, cbs, cbb, cah, bzq, byz,
             ccg, cbp, cay, cag, bzp, byy, cci, cbr, cba, cad, bzm, byv, cch, cbq, caz, caf, bzo, byx,
             ccf, cbo, cav, cae, bzn, byw;
+        internal Label[] harmonicLabels;
         internal RadioButton bxa, currentHarmonicsRadioButton;
         internal CheckBox bxk, bxo;
         internal Panel ccw;
@@ -157,7 +158,7 @@ namespace Dashboard3
             // 
             Place(this.harmonicsPage, new Control[] { this.ccs = new Label(), this.ccb = new Label(), this.cbk = new Label(),
                 this.cap = new Label(), this.bzy = new Label(), this.bzh = new Label() }, 10, 8, 90, 20, 6, 95, 0);
-            Label[] harmonicLabels = {
+            this.harmonicLabels = new Label[] {
                 this.ccv = new Label(), this.cce = new Label(), this.cbn = new Label(), this.cac = new Label(), this.bzl = new Label(), this.byt = new Label(),
                 this.ccu = new Label(), this.ccd = new Label(), this.cbm = new Label(), this.cas = new Label(), this.cab = new Label(), this.bzk = new Label(),
                 this.cct = new Label(), this.ccc = new Label(), this.cbl = new Label(), this.car = new Label(), this.caa = new Label(), this.bzj = new Label(),

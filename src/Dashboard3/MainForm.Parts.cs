@@ -396,6 +396,7 @@ namespace Dashboard3
 
         private void harmonicLabel_Click(object sender, EventArgs e)
         {
+            foreach (Label label in harmonicLabels) label.BackColor = Color.White;
             CurrentIndex = (int)((Control)sender).Tag;
         }
 
