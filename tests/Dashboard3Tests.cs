@@ -1,10 +1,16 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
+using System.Reflection;
+using System.Resources;
+using System.Threading;
 using System.Windows.Forms;
 using Dashboard3;
 using DeviceSimulator;
 using LicenseGuard;
+using Seldazo_PC.Properties;
 using Xunit;
 
 namespace Seldazo_PC.Tests
@@ -172,6 +178,57 @@ namespace Seldazo_PC.Tests
                 Assert.True(StubDevice.WaitFor(() => form.Titles[0] == Convert.ToString(second + second + second) && !form.btm.Enabled));
                 Assert.False(form.bty.Enabled || form.buj.Enabled || form.bus.Enabled);
                 Assert.True(form.bvy.Enabled);
+            }
+        }
+
+        /// <summary>The program's images, each tagged with its name; notes an image fetched off the thread that made this.</summary>
+        private sealed class NamedImages : ResourceManager
+        {
+            private readonly Thread window = Thread.CurrentThread;
+            public volatile bool FetchedElsewhere;
+
+            public NamedImages() : base(typeof(Resources).FullName, typeof(Resources).Assembly) { }
+
+            public override object GetObject(string name, CultureInfo culture)
+            {
+                if (Thread.CurrentThread != window) FetchedElsewhere = true;
+                Image image = (Image)base.GetObject(name, culture);
+                image.Tag = name;
+                return image;
+            }
+        }
+
+        [Fact]
+        public void AlarmLampsFollowChangingWordsOnTheWindowsThreadWhileTheStagesPageIsPainted()
+        {
+            FieldInfo field = typeof(Resources).GetField("resourceMan", BindingFlags.Static | BindingFlags.NonPublic);
+            NamedImages images = new NamedImages();
+            field.SetValue(null, images);
+            try
+            {
+                using (StubDevice stub = new StubDevice(3))
+                using (MainForm form = Open(stub, f => f.stagesPage))
+                {
+                    ushort[] r = stub.Device.Registers;
+                    Random random = new Random(3);
+                    // New alarm words and masks every 0.4 s, the window painting each change at once as the idle window does.
+                    for (int pass = 0; pass < 15; pass++)
+                    {
+                        for (int i = 32; i <= 35; i++) r[i] = (ushort)random.Next(0x800);
+                        r[Device.Type3Tiles + 12] = (ushort)random.Next(0x400);
+                        r[Device.Type3Tiles + 13] = (ushort)random.Next(0x800);
+                        for (var watch = Stopwatch.StartNew(); watch.ElapsedMilliseconds < 400; ) Application.DoEvents();
+                    }
+                    r[32] = 1; r[33] = r[34] = 0; r[35] = 0x0200;
+                    r[Device.Type3Tiles + 12] = 0x3FF; r[Device.Type3Tiles + 13] = 0x7FF;
+                    Assert.True(StubDevice.WaitFor(() => "redimage".Equals(form.bvg.Image.Tag) && "greentick".Equals(form.bve.Image.Tag)
+                        && "redimage".Equals(form.bty.Image.Tag) && "greentick".Equals(form.buj.Image.Tag)));
+                    Assert.False(images.FetchedElsewhere);
+                }
+            }
+            finally
+            {
+                field.SetValue(null, null);
             }
         }
 

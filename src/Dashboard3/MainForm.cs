@@ -16,6 +16,7 @@ namespace Dashboard3
             Thread.CurrentThread.Priority = ThreadPriority.Lowest;
             while (true)
             {
+                this.Invoke((MethodInvoker)delegate {
                 if (ckn.SelectedTab.Name == StringTable.imt(70968))
                 {
                     if (this.cdh.Checked)
@@ -807,7 +808,9 @@ namespace Dashboard3
                 {
                     this.IsGameOver = false;
                 }
+                });
                 this.cmy();
+                this.Invoke((MethodInvoker)delegate {
                 if (this.Score != this.Speed)
                 {
                     this.cpa();
@@ -2451,6 +2454,7 @@ namespace Dashboard3
                 this.cne(8, this.bfl, this.bga, this.bvk, this.bvw);
                 this.cne(9, this.bfl, this.bga, this.bvg, this.bvi);
                 this.cne(10, this.bfl, this.bga, this.bve, this.bvf);
+                });
             }
         }
     }
