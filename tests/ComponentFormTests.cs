@@ -86,8 +86,12 @@ namespace Seldazo_PC.Tests
             {
                 Label fundamentalL1 = Get<Label>(form, "gxj"), thirdL1 = Get<Label>(form, "gxg");
                 Assert.True(StubDevice.WaitFor(() => fundamentalL1.Text == Key(71008) + "230"));
+                int writer = 0;
+                thirdL1.TextChanged += (sender, e) => writer = System.Threading.Thread.CurrentThread.ManagedThreadId;
                 Get<CheckBox>(form, "gsd").Checked = true;
                 Assert.True(StubDevice.WaitFor(() => thirdL1.Text == Key(71024) + "2"));
+                // The loop writes the labels on the window's thread.
+                Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, writer);
                 Assert.Equal(Key(71024) + "0.1", Get<Label>(form, "gxi").Text);
                 // A jump from row 0 to row 3 leaves row 3 alone grey.
                 StubDevice.Click(thirdL1);

@@ -39,6 +39,7 @@ namespace Components
                 // 开始运行主函数
                 else
                 {
+                    this.Invoke((MethodInvoker)delegate {
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(121036))
                     {
                         if (gxw.Checked) hmx[0] = true; else hmx[0] = false;
@@ -363,7 +364,9 @@ namespace Components
                         }
                     }
                     else hvm = false;
+                    });
                     hxe();
+                    this.Invoke((MethodInvoker)delegate {
                     if (hpz != hqc)
                     {
                         iat();
@@ -795,7 +798,7 @@ namespace Components
                                 break;
                             }
                         }
-                        if (f) hfc.Invoke((MethodInvoker)delegate
+                        if (f)
                         {
                             int k = 0;
                             int channel = 0;
@@ -859,7 +862,7 @@ namespace Components
                                     channel++;
                                 }
                             }
-                        });
+                        }
                     }
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(165368)) // 继电器控制
                     {
@@ -972,6 +975,7 @@ namespace Components
                         }
                     }
 
+                    });
                 }
             }
         }
