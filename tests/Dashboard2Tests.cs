@@ -130,8 +130,12 @@ namespace Seldazo_PC.Tests
                 Assert.True(form.statusFlag);
                 Assert.Equal(1u, form.counterValue1);
                 Assert.Equal(2u, form.counterValue2);
+                int writer = 0;
+                form.configValue1Text.TextChanged += (sender, e) => writer = System.Threading.Thread.CurrentThread.ManagedThreadId;
                 stub.Device.Registers[0] = 57;
                 Wait(() => form.configValue1Text.Text == "5.7");
+                // The loop writes the box on the window's thread.
+                Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, writer);
             });
         }
 

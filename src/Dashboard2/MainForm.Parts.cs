@@ -59,7 +59,6 @@ namespace Dashboard2
         private readonly ModbusMaster master;
         private readonly List<Graphics> surfaces = new List<Graphics>();
         private Thread worker;
-        private volatile bool closing;
 
         public MainForm(ConnectionSettings settings)
         {
@@ -131,17 +130,20 @@ namespace Dashboard2
             energyGraphics21 = Surface(energyCells[21]);
             energyGraphics22 = Surface(energyCells[22]);
             energyGraphics23 = Surface(energyCells[23]);
-            worker = new Thread(() => { try { UpdateDisplay(); } catch (OperationCanceledException) { } }) { IsBackground = true };
+            worker = new Thread(UpdateDisplay) { IsBackground = true };
             worker.Start();
         }
 
-        /// <summary>Stops the update loop at its next device read, then frees the link and the drawing objects.</summary>
+        /// <summary>Stops the update loop, also where it waits for the window's thread, then frees the link and the drawing objects.</summary>
         protected override void Dispose(bool disposing)
         {
             if (disposing)
             {
-                closing = true;
-                if (worker != null) worker.Join(5000);
+                if (worker != null)
+                {
+                    worker.Abort();
+                    worker.Join(5000);
+                }
                 master.Close();
                 foreach (Graphics g in surfaces) g.Dispose();
                 foreach (Pen pen in voltageWaveformPens.Concat(currentWaveformPens)) pen.Dispose();
@@ -165,7 +167,6 @@ namespace Dashboard2
         /// <summary>Polls the blocks the loop shows (harmonics and waveforms only while their tab is up) and paces the loop.</summary>
         private void ReadDeviceData()
         {
-            if (closing) throw new OperationCanceledException();
             Copy(master.ReadHoldingRegisters(MeasurementsAddress, measurements.Length), measurements, true);
             Copy(master.ReadHoldingRegisters(EnergyAddress, energyRegisters.Length), energyRegisters, false);
             Copy(master.ReadHoldingRegisters(CounterAddress, counterWords.Length), counterWords, false);

@@ -6,6 +6,7 @@ namespace Dashboard2 {
         public void UpdateDisplay() {
             System.Threading.Thread.CurrentThread.Priority = System.Threading.ThreadPriority.Lowest;
             while (true) {
+                this.Invoke((System.Windows.Forms.MethodInvoker)delegate {
                 if (mainTabControl.SelectedTab.Name == StringTable.Get(121036)) {
                     if (showVoltageL1Check.Checked) {
                         voltageTraceVisible[0] = true;
@@ -720,7 +721,9 @@ namespace Dashboard2 {
                 } else {
                     harmonicsUpdated = false;
                 }
+                });
                 ReadDeviceData();
+                this.Invoke((System.Windows.Forms.MethodInvoker)delegate {
                 if (appliedCurrentRatio != currentRatio) {
                     ApplyCurrentRatio();
                     appliedCurrentRatio = currentRatio;
@@ -1401,6 +1404,7 @@ namespace Dashboard2 {
                 if (mainTabControl.SelectedTab.Name == StringTable.Get(30070)) {
                     configValue3Text.Text = System.Convert.ToString(deviceModes[2]);
                 }
+                });
             }
         }
     }
