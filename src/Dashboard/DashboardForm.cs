@@ -341,7 +341,7 @@ namespace Dashboard {
 
 						}
 					}
-					if (fqb == fqd) {
+					if (fqb != fqd) {
 						fqd = fqb;
 						fwy = false;
 					} else {
