@@ -46,10 +46,10 @@ namespace App.Modbus
             get { return _completed; }
             set
             {
-                // Any assignment raises Finished, whatever the value, and the handlers run before
+                // Any assignment raises Finished, whatever the value, and the handlers run after
                 // _completed changes.
-                Finished(this);
                 _completed = value;
+                Finished(this);
             }
         }
 
