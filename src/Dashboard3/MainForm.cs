@@ -1591,7 +1591,7 @@ namespace Dashboard3
                                 this.Weights[2] *= (double)this.blr;
                                 this.Weights[3] *= (double)this.blr;
                             }
-                            else 
+                            else if (this.blq == 1 || this.blq == 2)
                             {
                                 this.Weights[1] *= (double)this.Scale;
                                 this.Weights[2] *= (double)this.Scale;
