@@ -355,6 +355,8 @@ namespace App.DeviceSetup
 
         private void ApplyButton_Click(object sender, EventArgs e)
         {
+            // Disabled until the write handshake ends, as in InitialData.
+            this.mainPanel.Enabled = false;
             WriteData();
         }
 
