@@ -999,7 +999,7 @@ namespace Dashboard2 {
                                     break;
                             }
                         }
-                        if (currentRatio == gaugeCurrentRatio) {
+                        if (currentRatio != gaugeCurrentRatio) {
                             gaugeCurrentRatio = currentRatio;
                             rebuildCurrentDial = false;
                         } else {
