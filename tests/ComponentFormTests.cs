@@ -178,12 +178,12 @@ namespace Seldazo_PC.Tests
                 DataGridView grid = Get<DataGridView>(form, "hfc");
                 double voltageL2 = Math.Round((float)(stub.Device.Model.Voltage[1] * 0.97), 2);
                 // The loop fills the grid row by row: wait for its first and its last cell.
-                Assert.True(StubDevice.WaitFor(() => voltageL2.Equals(grid.Rows[1].Cells[3].Value) && i.ItemNames.gik[3].Equals(grid.Rows[12].Cells[1].Value)));
-                Assert.Equal(i.ItemNames.gih[0], grid.Rows[1].Cells[0].Value);
-                Assert.Equal(i.ItemNames.gij[3], grid.Rows[4].Cells[1].Value);
+                Assert.True(StubDevice.WaitFor(() => voltageL2.Equals(grid.Rows[1].Cells[3].Value) && i.ItemNames.SingleItemChannelNames[3].Equals(grid.Rows[12].Cells[1].Value)));
+                Assert.Equal(i.ItemNames.ChannelNames[0], grid.Rows[1].Cells[0].Value);
+                Assert.Equal(i.ItemNames.ChannelItemNames[3], grid.Rows[4].Cells[1].Value);
                 Assert.Equal(Math.Round((float)(stub.Device.Model.Frequency * 1.03), 2), grid.Rows[8].Cells[9].Value);
                 Assert.Null(grid.Rows[11].Cells[1].Value);
-                Assert.Equal(i.ItemNames.gik[3], grid.Rows[12].Cells[1].Value);
+                Assert.Equal(i.ItemNames.SingleItemChannelNames[3], grid.Rows[12].Cells[1].Value);
                 // Several passes while the window paints each change at once: the loop's writes must not end it, so it takes a new value.
                 for (var watch = System.Diagnostics.Stopwatch.StartNew(); watch.ElapsedMilliseconds < 5000; ) Application.DoEvents();
                 stub.Device.Model.Voltage[1] += 10;
@@ -244,21 +244,21 @@ namespace Seldazo_PC.Tests
                 Assert.Equal(0xFFFFFFFFFFFFL, (long)Call(form, "hxp", -1, 0x1FFFF, 0xFFFF));
             }
             w.StatusRecord status = new w.StatusRecord { AlarmRelayEnableBits = new[] { 1, 2 }, AlarmEventBits = new[] { 3, 4 } }, copy = new w.StatusRecord();
-            Assert.False(status.epb(null));
-            Assert.False(status.epb(copy));
-            copy.epa(status);
-            Assert.True(status.epb(copy));
+            Assert.False(status.SameAs(null));
+            Assert.False(status.SameAs(copy));
+            copy.CopyFrom(status);
+            Assert.True(status.SameAs(copy));
             status.AlarmEventBits[1] = 5;
-            Assert.False(status.epb(copy));
+            Assert.False(status.SameAs(copy));
 
             RelayConfig.RelayPair relays = new RelayConfig.RelayPair();
             relays.Load(new[] { 1, 0, 0, 2, 1, 1 });
-            Assert.False(relays.ky());
-            relays.kx();
+            Assert.False(relays.IsShown());
+            relays.MarkShown();
             relays.Load(new[] { 1, 0, 0, 2, 1, 1 });
-            Assert.True(relays.ky());
+            Assert.True(relays.IsShown());
             relays.Load(new[] { 1, 1, 0, 2, 1, 1 });
-            Assert.False(relays.ky());
+            Assert.False(relays.IsShown());
             Assert.Equal(new[] { 1, 1 }, new[] { relays.Relay1.Position, relays.Relay2.AccessStatus });
         }
 

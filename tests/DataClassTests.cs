@@ -87,7 +87,7 @@ namespace Seldazo_PC.Tests
                 byte[] bytes = BitConverter.GetBytes(value);
                 int high = bytes[3] * 256 + bytes[2];
                 int low = bytes[1] * 256 + bytes[0];
-                Assert.Equal(value, az.ValueConverter.gma(high, low));
+                Assert.Equal(value, az.ValueConverter.ToFloat(high, low));
             }
         }
 

@@ -61,28 +61,28 @@ namespace Seldazo_PC.Tests
             using (StubDevice stub = new StubDevice(0))
             {
                 DeviceLink link = new DeviceLink(stub.Settings);
-                Assert.Equal(2, link.awj());
+                Assert.Equal(2, link.ReadChannelCount());
 
-                Assert.True(link.awk(2, 7) && link.awl(1));
-                Assert.Equal(1, link.awm());
-                Assert.Equal(4, link.awm());
-                int[] result = link.awn();
+                Assert.True(link.WriteChannelItem(2, 7) && link.WriteCommand(1));
+                Assert.Equal(1, link.ReadStatus());
+                Assert.Equal(4, link.ReadStatus());
+                int[] result = link.ReadResult();
                 Assert.Equal(new[] { 2, 7, 3 }, new[] { result[0], result[1], result[2] });
-                Assert.Equal(207.5f, az.ValueConverter.gma(result[3], result[4]));
+                Assert.Equal(207.5f, az.ValueConverter.ToFloat(result[3], result[4]));
 
-                Assert.True(link.awp(2, 0x3F80, 0, 0, 0) && link.awl(3));
-                Assert.Equal(3, link.awm());
-                Assert.Equal(6, link.awm());
-                Assert.Equal(new[] { 3, 3, 7, 2 }, link.awo());
+                Assert.True(link.WriteSettingWords(2, 0x3F80, 0, 0, 0) && link.WriteCommand(3));
+                Assert.Equal(3, link.ReadStatus());
+                Assert.Equal(6, link.ReadStatus());
+                Assert.Equal(new[] { 3, 3, 7, 2 }, link.ReadAssignment());
 
-                Assert.True(link.awk(9, 7) && link.awl(1));
-                link.awm();
-                Assert.Equal(5, link.awm());
-                Assert.True(link.awk(1, 7) && link.awl(8));
-                link.awm();
-                Assert.Equal(5, link.awm());
+                Assert.True(link.WriteChannelItem(9, 7) && link.WriteCommand(1));
+                link.ReadStatus();
+                Assert.Equal(5, link.ReadStatus());
+                Assert.True(link.WriteChannelItem(1, 7) && link.WriteCommand(8));
+                link.ReadStatus();
+                Assert.Equal(5, link.ReadStatus());
             }
-            Assert.Equal(-1, new DeviceLink(new ConnectionSettings(1, null, "127.0.0.1", 1, 0, 1, 0)).awm());
+            Assert.Equal(-1, new DeviceLink(new ConnectionSettings(1, null, "127.0.0.1", 1, 0, 1, 0)).ReadStatus());
         }
 
         [Fact]
@@ -104,7 +104,7 @@ namespace Seldazo_PC.Tests
                 Control<ComboBox>(form, "modeComboBox").SelectedIndex = 2;
                 Assert.True(Call(form, "WriteSetting"));
                 Assert.Equal(2, stub.Device.Settings[1, 5, 0]);
-                Assert.Equal(42.25f, az.ValueConverter.gma(stub.Device.Settings[1, 5, 1], stub.Device.Settings[1, 5, 2]));
+                Assert.Equal(42.25f, az.ValueConverter.ToFloat(stub.Device.Settings[1, 5, 1], stub.Device.Settings[1, 5, 2]));
                 Assert.Equal(5, stub.Device.Registers[33011]);
             }
         }

@@ -1,9 +1,9 @@
 /*
  * A form that reads and writes the setting of one selected channel and item through deviceLink,
  * and shows the item and mode currently used by two channels. Reading sends the channel and item,
- * calls awl with 1 and then polls the device status once a second until it is -1 or at least 4. On
+ * calls WriteCommand with 1 and then polls the device status once a second until it is -1 or at least 4. On
  * status 4 it fills the mode and two float values. Writing splits each float into two 16-bit
- * halves, calls awl with 3 and succeeds only on final status 6. The settings group becomes
+ * halves, calls WriteCommand with 3 and succeeds only on final status 6. The settings group becomes
  * editable only after a successful read and is disabled again whenever the channel or item
  * changes, so a write always follows a read of the current selection.
  */
@@ -467,7 +467,7 @@ namespace CalibrationUi
         /// </summary>
         private void UpdateLayoutInfo()
         {
-            int channelCount = deviceLink.awj();
+            int channelCount = deviceLink.ReadChannelCount();
 
             channelCountTextBox.Text = channelCount.ToString();
 
@@ -567,9 +567,9 @@ namespace CalibrationUi
                 ushort channel = (ushort)(channelComboBox.SelectedIndex + 1);
                 ushort item = (ushort)itemComboBox.SelectedIndex;
 
-                // Because && short-circuits, awl(1) runs only when awk accepts the channel and
+                // Because && short-circuits, WriteCommand(1) runs only when WriteChannelItem accepts the channel and
                 // item.
-                if (deviceLink.awk(channel, item) && deviceLink.awl(1))
+                if (deviceLink.WriteChannelItem(channel, item) && deviceLink.WriteCommand(1))
                 {
                     int status = -1;
                     // The loop always sleeps before the first check and has no timeout. It keeps
@@ -583,14 +583,14 @@ namespace CalibrationUi
 
                     if (status == 4)
                     {
-                        int[] values = deviceLink.awn();
+                        int[] values = deviceLink.ReadResult();
                         if (values != null)
                         {
                             // values[2] must be a valid index into the mode list, or this
                             // assignment throws.
                             modeComboBox.SelectedIndex = values[2];
-                            float firstValue = az.ValueConverter.gma(values[3], values[4]);
-                            float secondValue = az.ValueConverter.gma(values[5], values[6]);
+                            float firstValue = az.ValueConverter.ToFloat(values[3], values[4]);
+                            float secondValue = az.ValueConverter.ToFloat(values[5], values[6]);
                             // NumericUpDown throws ArgumentOutOfRangeException for values outside
                             // 0 to 100000, the range set in InitializeComponent. Casting NaN to
                             // decimal throws OverflowException.
@@ -633,9 +633,9 @@ namespace CalibrationUi
                 secondLow = (ushort)(bytes[1] * 256 + bytes[0]);
 
                 // The high half of each value is passed before its low half.
-                if (deviceLink.awp(mode, firstHigh, firstLow, secondHigh, secondLow) == true)
+                if (deviceLink.WriteSettingWords(mode, firstHigh, firstLow, secondHigh, secondLow) == true)
                 {
-                    if (deviceLink.awl(3))
+                    if (deviceLink.WriteCommand(3))
                     {
                         int status = -1;
                         do
@@ -662,7 +662,7 @@ namespace CalibrationUi
 
             if (deviceLink != null)
             {
-                status = deviceLink.awm();
+                status = deviceLink.ReadStatus();
             }
 
             return status;
@@ -705,7 +705,7 @@ namespace CalibrationUi
             // Layout of the array: [0] channel 1 item, [1] channel 1 mode, [2] channel 2 item, [3]
             // channel 2 mode. Each value is used directly as an index into the name arrays, so an
             // out-of-range value throws.
-            int[] values = deviceLink.awo();
+            int[] values = deviceLink.ReadAssignment();
 
             if (values != null)
             {

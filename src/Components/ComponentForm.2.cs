@@ -826,9 +826,9 @@ namespace Components
                                         if (hjb == 0) hfc.Rows[k + j].Cells[n + 6].Value = hjg[j].DateTimeValues[channel];
                                         hfc.Rows[k + j].Cells[n + 7].Value = hxg(hjg[j].FloatValues[channel], channel, true);
                                     }
-                                    hfc.Rows[k + j].Cells[1].Value = i.ItemNames.gij[j + 3 * channel];
+                                    hfc.Rows[k + j].Cells[1].Value = i.ItemNames.ChannelItemNames[j + 3 * channel];
                                 }
-                                hfc.Rows[k + 1].Cells[0].Value = i.ItemNames.gih[channel];  // 通道
+                                hfc.Rows[k + 1].Cells[0].Value = i.ItemNames.ChannelNames[channel];  // 通道
                                 k = k + 4;
                                 channel++;
                             }
@@ -858,7 +858,7 @@ namespace Components
                                         if (hjb == 0) hfc.Rows[h].Cells[n + 6].Value = hjg[3].DateTimeValues[channel];
                                         hfc.Rows[h].Cells[n + 7].Value = hxg(hjg[3].FloatValues[channel], channel, false);
                                     }
-                                    hfc.Rows[h].Cells[1].Value = i.ItemNames.gik[channel];
+                                    hfc.Rows[h].Cells[1].Value = i.ItemNames.SingleItemChannelNames[channel];
                                     channel++;
                                 }
                             }
@@ -886,7 +886,7 @@ namespace Components
                                 bool en1 = false;
                                 bool ev1 = false;
 
-                                if (hjo.epb(hjq) == false || hjp.epb(hjr) == false)
+                                if (hjo.SameAs(hjq) == false || hjp.SameAs(hjr) == false)
                                 {
                                     for (int row = 0; row < hjs.Length; row++)
                                     {
@@ -917,11 +917,11 @@ namespace Components
                                     }
                                     if (hjq == null) { hjq = new w.StatusRecord(); }
                                     if (hjr == null) { hjr = new w.StatusRecord(); }
-                                    hjq.epa(hjo);
-                                    hjr.epa(hjp);
+                                    hjq.CopyFrom(hjo);
+                                    hjr.CopyFrom(hjp);
 
                                 }
-                                if (hjt.ky() == false)
+                                if (hjt.IsShown() == false)
                                 {
 
 
@@ -969,7 +969,7 @@ namespace Components
                                             hgr.Rows[0].Cells[2].Value = (Image)global::Seldazo_PC.Properties.Resources.relayPosition4;
                                         }
                                     }
-                                    hjt.kx();
+                                    hjt.MarkShown();
                                 }
                             }
                         }

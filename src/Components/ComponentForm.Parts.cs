@@ -52,7 +52,7 @@ namespace Components
         private int[] hjm = { 1200, 2400, 4800, 9600, 19200, 38400, 57600, 115200 };
         private string[] hjn = { StringTable.Get(990051), StringTable.Get(990052), StringTable.Get(990053) };
         private StatRecord[] hjd = new StatRecord[4], hje = new StatRecord[4], hjf = new StatRecord[4], hjg = new StatRecord[4];
-        private int hjb, hjh = 4 * i.ItemNames.gih.Length, hji = 4;
+        private int hjb, hjh = 4 * i.ItemNames.ChannelNames.Length, hji = 4;
         private w.StatusRecord hjo, hjp, hjq, hjr;
         private string[] hjs = new string[12];
         private RelayConfig.RelayPair hjt = new RelayConfig.RelayPair();

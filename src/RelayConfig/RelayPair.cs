@@ -1,7 +1,7 @@
 /*
  * The two relay channels of the relay control tab. Load takes the device's six words (order,
- * position and access status of relay 1, then relay 2); ky() is false while a changed state has not
- * been shown yet, kx() marks it shown.
+ * position and access status of relay 1, then relay 2); IsShown() is false while a changed state
+ * has not been shown yet, MarkShown() marks it shown.
  */
 using System.Linq;
 
@@ -22,12 +22,12 @@ namespace RelayConfig
             Relay2.LoadStatus(words.Skip(3).ToArray());
         }
 
-        public bool ky()
+        public bool IsShown()
         {
             return shown;
         }
 
-        public void kx()
+        public void MarkShown()
         {
             shown = true;
         }

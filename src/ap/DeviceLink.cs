@@ -25,40 +25,40 @@ namespace ap
         }
 
         /// <summary>Number of channels, 0 when the device does not answer.</summary>
-        public int awj()
+        public int ReadChannelCount()
         {
             int[] values = Read(ChannelCountRegister, 1);
             return values == null ? 0 : values[0];
         }
 
-        public bool awk(ushort channel, ushort item)
+        public bool WriteChannelItem(ushort channel, ushort item)
         {
             return master.WriteMultipleRegisters(ChannelRegister, new ushort[] { channel, item });
         }
 
-        public bool awl(ushort command)
+        public bool WriteCommand(ushort command)
         {
             return master.WriteMultipleRegisters(CommandRegister, new ushort[] { command });
         }
 
         /// <summary>Status of the last command, -1 when the exchange fails.</summary>
-        public int awm()
+        public int ReadStatus()
         {
             int[] values = Read(CommandRegister, 1);
             return values == null ? -1 : values[0];
         }
 
-        public int[] awn()
+        public int[] ReadResult()
         {
             return Read(ResultRegister, 7);
         }
 
-        public int[] awo()
+        public int[] ReadAssignment()
         {
             return Read(AssignmentRegister, 4);
         }
 
-        public bool awp(ushort mode, ushort firstHigh, ushort firstLow, ushort secondHigh, ushort secondLow)
+        public bool WriteSettingWords(ushort mode, ushort firstHigh, ushort firstLow, ushort secondHigh, ushort secondLow)
         {
             return master.WriteMultipleRegisters(SettingRegister, new ushort[] { mode, firstHigh, firstLow, secondHigh, secondLow });
         }

@@ -1,15 +1,15 @@
 /*
- * Names of the monitoring grid's rows: the channels of the per-phase block (gih), their items per
- * phase (gij, [phase + 3 * channel]) and the channels of the single-item block (gik). The texts are
- * hidden ones of the string table.
+ * Names of the monitoring grid's rows: the channels of the per-phase block, their items per phase
+ * ([phase + 3 * channel]) and the channels of the single-item block. The texts are hidden ones of
+ * the string table.
  */
 namespace i
 {
     static class ItemNames
     {
-        public static readonly string[] gih = Names(990101, 2);
-        public static readonly string[] gij = Names(990111, 6);
-        public static readonly string[] gik = Names(990121, 4);
+        public static readonly string[] ChannelNames = Names(990101, 2);
+        public static readonly string[] ChannelItemNames = Names(990111, 6);
+        public static readonly string[] SingleItemChannelNames = Names(990121, 4);
 
         private static string[] Names(int first, int count)
         {
