@@ -42,10 +42,10 @@ namespace Seldazo_PC.Tests
                 for (int p = 0; p < 3; p++)
                     for (int k = 0; k < MainForm.SampleCount; k++)
                         peak = Math.Max(peak, (int)Math.Abs(Math.Round(m.Sample(true, p, k, MainForm.SampleCount / 2) * 10)));
-                Assert.True(StubDevice.WaitFor(() => form.firstIndices[0] == peak && form.activeFlags[0] != null && !form.visibleFlags[1] && form.anchorPoints[1] != null));
-                Assert.Equal(Math.Round(m.Sample(true, 2, 5, MainForm.SampleCount / 2) * 10), form.PrimaryGrid[2, 5]);
-                Assert.Null(form.activeFlags[1]);
-                Assert.Equal(MainForm.SampleCount, form.anchorPoints[1].Length);
+                Assert.True(StubDevice.WaitFor(() => form.voltageWaveformBounds[0] == peak && form.voltageWaveformPaths[0] != null && !form.voltageTraceVisible[1] && form.currentWaveformPoints[1] != null));
+                Assert.Equal(Math.Round(m.Sample(true, 2, 5, MainForm.SampleCount / 2) * 10), form.voltageWaveform[2, 5]);
+                Assert.Null(form.voltageWaveformPaths[1]);
+                Assert.Equal(MainForm.SampleCount, form.currentWaveformPoints[1].Length);
             }
         }
 
@@ -57,7 +57,7 @@ namespace Seldazo_PC.Tests
             {
                 Assert.True(StubDevice.WaitFor(() => form.ccs.Text == T(71008) + "230" && form.ccv.Text != ""));
                 Assert.Equal(T(71016) + "4.2", form.bzy.Text);
-                Assert.Equal(T(71008) + Convert.ToString(form.Angles[0]), form.ccv.Text);
+                Assert.Equal(T(71008) + Convert.ToString(form.voltageRms[0]), form.ccv.Text);
                 Assert.Equal(T(71008) + "4.6", form.cct.Text);
 
                 form.bxo.Checked = true;
@@ -81,7 +81,7 @@ namespace Seldazo_PC.Tests
                 Model m = stub.Device.Model;
                 Assert.True(StubDevice.WaitFor(() => form.ciw.Value == 230f && form.chp.Value == 229f && form.bhm > 0));
                 Assert.Equal(300f, form.ciw.MaxValue);
-                Assert.Equal(T(35940), form.chv.Text);
+                Assert.Equal(T(35940), form.activePowerUnitLabel.Text);
                 Assert.InRange(form.bhr, m.Energy(0, 0) - 0.01, m.Energy(0, 0) + 0.01);
                 Assert.InRange(form.bhm, m.Energy(1, -1) - 0.01, m.Energy(1, -1) + 0.01);
 
@@ -151,33 +151,33 @@ namespace Seldazo_PC.Tests
             {
                 // Stage 1: three phases of 1000 x 0.1 x CT ratio 5; stage 4 single-phase; stage 5 marked off; 12 stages.
                 double phase = 1000 * 0.1 * 5.0;
-                Assert.True(StubDevice.WaitFor(() => form.Titles[17] != null && form.Titles[0] == Convert.ToString(phase + phase + phase)));
-                Assert.Equal(Convert.ToString(phase + 0.0 + 0.0), form.Titles[3]);
-                Assert.Equal(Color.DarkGreen, form.Grid[3, 0]);
-                Assert.Equal(Color.Gray, form.Grid[3, 1]);
-                Assert.Equal(T(76304), form.Titles[4]);
-                Assert.Equal(T(76304), form.Titles[12]);
+                Assert.True(StubDevice.WaitFor(() => form.stageValueTexts[17] != null && form.stageValueTexts[0] == Convert.ToString(phase + phase + phase)));
+                Assert.Equal(Convert.ToString(phase + 0.0 + 0.0), form.stageValueTexts[3]);
+                Assert.Equal(Color.DarkGreen, form.stagePhaseColors[3, 0]);
+                Assert.Equal(Color.Gray, form.stagePhaseColors[3, 1]);
+                Assert.Equal(T(76304), form.stageValueTexts[4]);
+                Assert.Equal(T(76304), form.stageValueTexts[12]);
                 Assert.True(form.bsi.Enabled);
                 Assert.False(form.bnu.Enabled);
-                Assert.True(form.btm.Enabled && form.bty.Enabled);
+                Assert.True(form.phaseAlarm0Caption.Enabled && form.phaseAlarm0L1Lamp.Enabled);
                 // The phase images of a usable stage (1) and of one marked off (5).
                 Assert.True(StubDevice.WaitFor(() => form.bpv.Image != null && form.bqm.Image != null));
 
                 // Masking alarm bit 9 greys the 10th single-alarm caption and the lamp beside it, not the 11th.
-                stub.Device.Registers[Device.Type3Tiles + 13] = 0x7FF & ~(1 << 9);
-                Assert.True(StubDevice.WaitFor(() => !form.bvg.Enabled));
+                stub.Device.Registers[Device.Type3Settings + 13] = 0x7FF & ~(1 << 9);
+                Assert.True(StubDevice.WaitFor(() => !form.alarm9Lamp.Enabled));
                 Label tenth = form.stagesPage.Controls.OfType<Label>().Single(l => l.Text == T(990119));
                 Assert.False(tenth.Enabled);
-                Assert.Equal(tenth.Top, form.bvg.Top);
+                Assert.Equal(tenth.Top, form.alarm9Lamp.Top);
                 Assert.True(form.stagesPage.Controls.OfType<Label>().Single(l => l.Text == T(990120)).Enabled);
 
-                // Tiles[10] chooses the second table; a cleared mask switches the alarm rows off.
-                stub.Device.Registers[Device.Type3Tiles + 10] = 1;
-                stub.Device.Registers[Device.Type3Tiles + 12] = 0;
+                // settingWords[10] chooses the second table; a cleared mask switches the alarm rows off.
+                stub.Device.Registers[Device.Type3Settings + 10] = 1;
+                stub.Device.Registers[Device.Type3Settings + 12] = 0;
                 double second = 900 * 0.1 * 5.0;
-                Assert.True(StubDevice.WaitFor(() => form.Titles[0] == Convert.ToString(second + second + second) && !form.btm.Enabled));
-                Assert.False(form.bty.Enabled || form.buj.Enabled || form.bus.Enabled);
-                Assert.True(form.bvy.Enabled);
+                Assert.True(StubDevice.WaitFor(() => form.stageValueTexts[0] == Convert.ToString(second + second + second) && !form.phaseAlarm0Caption.Enabled));
+                Assert.False(form.phaseAlarm0L1Lamp.Enabled || form.phaseAlarm0L2Lamp.Enabled || form.phaseAlarm0L3Lamp.Enabled);
+                Assert.True(form.alarm0Caption.Enabled);
             }
         }
 
@@ -215,14 +215,14 @@ namespace Seldazo_PC.Tests
                     for (int pass = 0; pass < 15; pass++)
                     {
                         for (int i = 32; i <= 35; i++) r[i] = (ushort)random.Next(0x800);
-                        r[Device.Type3Tiles + 12] = (ushort)random.Next(0x400);
-                        r[Device.Type3Tiles + 13] = (ushort)random.Next(0x800);
+                        r[Device.Type3Settings + 12] = (ushort)random.Next(0x400);
+                        r[Device.Type3Settings + 13] = (ushort)random.Next(0x800);
                         for (var watch = Stopwatch.StartNew(); watch.ElapsedMilliseconds < 400; ) Application.DoEvents();
                     }
                     r[32] = 1; r[33] = r[34] = 0; r[35] = 0x0200;
-                    r[Device.Type3Tiles + 12] = 0x3FF; r[Device.Type3Tiles + 13] = 0x7FF;
-                    Assert.True(StubDevice.WaitFor(() => "redimage".Equals(form.bvg.Image.Tag) && "greentick".Equals(form.bve.Image.Tag)
-                        && "redimage".Equals(form.bty.Image.Tag) && "greentick".Equals(form.buj.Image.Tag)));
+                    r[Device.Type3Settings + 12] = 0x3FF; r[Device.Type3Settings + 13] = 0x7FF;
+                    Assert.True(StubDevice.WaitFor(() => "redimage".Equals(form.alarm9Lamp.Image.Tag) && "greentick".Equals(form.alarm10Lamp.Image.Tag)
+                        && "redimage".Equals(form.phaseAlarm0L1Lamp.Image.Tag) && "greentick".Equals(form.phaseAlarm0L2Lamp.Image.Tag)));
                     Assert.False(images.FetchedElsewhere);
                 }
             }
@@ -267,20 +267,20 @@ namespace Seldazo_PC.Tests
             using (MainForm form = new MainForm(stub.Settings))
             {
                 double[] v = { 0, 1500, -200, 900 };
-                Assert.Equal(1, form.cnn(v, 0));
+                Assert.Equal(1, form.ScaleToUnit(v, 0));
                 Assert.Equal(new double[] { 1, 1.5, -0.2, 0.9 }, v);
                 v[1] *= 1e6;
-                Assert.Equal(3, form.cnn(v, 0));
-                Assert.Equal(0, form.cnn(new double[] { 0, 4, 4.2, 3.8 }, 30));
+                Assert.Equal(3, form.ScaleToUnit(v, 0));
+                Assert.Equal(0, form.ScaleToUnit(new double[] { 0, 4, 4.2, 3.8 }, 30));
 
                 Label unit = new Label();
-                form.cnr(1, T(13194), unit);
+                form.ShowUnit(1, T(13194), unit);
                 Assert.Equal(T(35764), unit.Text);
-                form.cnr(2, T(36030), unit);
+                form.ShowUnit(2, T(36030), unit);
                 Assert.Equal(T(36014), unit.Text);
-                form.cnr(0, T(35886), unit);
+                form.ShowUnit(0, T(35886), unit);
                 Assert.Equal(T(35886), unit.Text);
-                form.cnp(1, T(36096));
+                form.ShowMeterUnits(1, T(36096));
                 Assert.Equal(T(36096), form.chi.Text);
 
                 // A model with a voltage ratio shows primary kilovolts.
@@ -288,7 +288,7 @@ namespace Seldazo_PC.Tests
                 form.blr = 100;
                 form.ckn.SelectedTab = form.mainPage;
                 form.Show();
-                Assert.True(StubDevice.WaitFor(() => form.ciw.Value == 23f && form.chx.Text == T(35764)
+                Assert.True(StubDevice.WaitFor(() => form.ciw.Value == 23f && form.voltageUnitLabel.Text == T(35764)
                     && Math.Abs(form.bhr - 100 * stub.Device.Model.Energy(0, 0)) < 1));
             }
         }
@@ -299,20 +299,20 @@ namespace Seldazo_PC.Tests
             using (StubDevice stub = new StubDevice(3))
             using (MainForm form = new MainForm(stub.Settings))
             {
-                Assert.Equal(300f, form.cna(new double[] { 0, 230, 231, 229 }));
-                Assert.Equal(5.5f, form.cna(new double[] { 0, 4, 4.2, 3.8 }));
-                Assert.Equal(1f, form.cna(new double[4]));
-                Assert.Equal(-3f, form.cnb(new double[] { 0, 5, -3, 2 }));
-                Assert.Equal(0f, form.cnb(new double[] { 0, 1, 2, 3 }));
-                Assert.Equal((1L << 32) + (2 << 16) + 3, form.cnl(1, 2, 3));
-                Assert.Equal(0xFFFFFFFFFFFFL, form.cnl(65535, 65535, 65535));
+                Assert.Equal(300f, form.DialMaximum(new double[] { 0, 230, 231, 229 }));
+                Assert.Equal(5.5f, form.DialMaximum(new double[] { 0, 4, 4.2, 3.8 }));
+                Assert.Equal(1f, form.DialMaximum(new double[4]));
+                Assert.Equal(-3f, form.DialMinimum(new double[] { 0, 5, -3, 2 }));
+                Assert.Equal(0f, form.DialMinimum(new double[] { 0, 1, 2, 3 }));
+                Assert.Equal((1L << 32) + (2 << 16) + 3, form.CombineRegisters(1, 2, 3));
+                Assert.Equal(0xFFFFFFFFFFFFL, form.CombineRegisters(65535, 65535, 65535));
 
                 // Reactive power is signed, the status word and the counters are not.
                 stub.Device.Model.AngleDegrees[0] = -18;
                 form.Show();
-                Assert.True(StubDevice.WaitFor(() => form.Scores[11] < 0 && form.RandomState == 1234 && form.bfx != 0));
+                Assert.True(StubDevice.WaitFor(() => form.Scores[11] < 0 && form.counterValue1 == 1234 && form.bfx != 0));
                 Assert.Equal(0xE001, form.Scores[1]);
-                Assert.Equal(56u, form.ElapsedTicks);
+                Assert.Equal(56u, form.counterValue2);
                 Assert.Equal((uint)stub.Device.Model.Hours, form.bfx);
             }
         }

@@ -14,11 +14,11 @@ namespace Dashboard3
         internal Button aboutButton;
         // status line
         internal Label bnn, bpe, bwj, bwk, bwl, bwm, bwn, bwo, bwp;
-        internal Panel btg, bth;
+        internal Panel btg, frequencyPanel;
         // waveforms
         internal CheckBox cdh, cdf, cdi, cda, cdc, cdb;
-        internal TrackBar cdg, cdd;
-        internal Panel ccy;
+        internal TrackBar voltageZoomBar, currentZoomBar;
+        internal Panel waveformPanel;
         // harmonics
         internal Label ccs, ccb, cbk, cap, bzy, bzh;
         internal Label ccv, cce, cbn, cac, bzl, byt, ccu, ccd, cbm, cas, cab, bzk, cct, ccc, cbl, car, caa, bzj,
@@ -29,20 +29,20 @@ namespace Dashboard3
             ccf, cbo, cav, cae, bzn, byw;
         internal Label[] harmonicLabels;
         internal RadioButton bxa, currentHarmonicsRadioButton;
-        internal CheckBox bxk, bxo;
-        internal Panel ccw;
+        internal CheckBox harmonicsScaleCheck, bxo;
+        internal Panel harmonicsChartPanel;
         // main values and meter
         internal CheckBox cmi;
-        internal Panel ciu, cir, cip, cil, cih, ciq, cii, cim, cik, cig, cij, cin, cio, cit, cis, cgg, cgf, cge;
-        internal Label chx, chw, chv, chu, cht;
-        internal Panel cgl, cgm, cgk;
+        internal Panel voltageL1Panel, voltageL2Panel, voltageL3Panel, currentL1Panel, currentL2Panel, currentL3Panel, activePowerL1Panel, activePowerL2Panel, activePowerL3Panel, reactivePowerL1Panel, reactivePowerL2Panel, reactivePowerL3Panel, apparentPowerL1Panel, apparentPowerL2Panel, apparentPowerL3Panel, powerFactorL1Panel, powerFactorL2Panel, powerFactorL3Panel;
+        internal Label voltageUnitLabel, currentUnitLabel, activePowerUnitLabel, reactivePowerUnitLabel, apparentPowerUnitLabel;
+        internal Panel loadGaugeL1Panel, loadGaugeL2Panel, loadGaugeL3Panel;
         internal RadioButton cif, cie, cid, cic, cib;
-        internal Panel civ, chq, cho;
+        internal Panel meterL1Panel, meterL2Panel, meterL3Panel;
         internal DialGauge ciw, chr, chp;
         internal Label chk, chj, chi, chn, chm, chl;
-        internal Panel cgt, cgv, cgs, cgx, cgz, chb, chd, chf, chg, che, chc, cha;
+        internal Panel inductiveEnergyL1Panel, capacitiveEnergyL1Panel, activeEnergyL1Panel, inductiveEnergyL2Panel, capacitiveEnergyL2Panel, activeEnergyL2Panel, inductiveEnergyL3Panel, capacitiveEnergyL3Panel, activeEnergyL3Panel, inductiveEnergyTotalPanel, capacitiveEnergyTotalPanel, activeEnergyTotalPanel;
         // compensation
-        internal Panel ckg, ckf, ckj, ckh, cke, cki, cji, cjk, cjl, cju, cjm, cjj, cjh, cjt;
+        internal Panel compensationReactiveL1Panel, compensationReactiveL2Panel, compensationReactiveL3Panel, compensationLoadL1Panel, compensationLoadL2Panel, compensationLoadL3Panel, inductiveRatioL1Panel, inductiveRatioL2Panel, inductiveRatioL3Panel, inductiveRatioTotalPanel, capacitiveRatioL1Panel, capacitiveRatioL2Panel, capacitiveRatioL3Panel, capacitiveRatioTotalPanel;
         internal Label reactiveUnitL1, reactiveUnitL2, reactiveUnitL3;
         internal LimitBar ckk, ckl, ckm, cjv, cjw;
         internal Label cjc, cjb, cja, cjs;
@@ -56,14 +56,14 @@ namespace Dashboard3
         internal PictureBox bpv, bpw, bpt, brt, bru, brs, brl, brm, brk, bqz, bra, bqy, bqm, bqn, bql, bpz, bqa, bpy,
             bqg, bqi, bqf, bqs, bqu, bqr, brf, brg, brd, brz, bsa, bry, bsf, bsg, bse, bsm, bsn, bsl,
             bnx, bnz, bnw, bod, bof, boc, bok, bol, boi, boq, bor, bop, bow, box, bov, bpc, bpd, bpb;
-        internal Panel bsk;
+        internal Panel stage12ValuePanel;
         internal Panel[] stageValuePanels;
-        // alarm rows: three phase lamps and a caption (cnd), one lamp and a caption (cne)
-        internal PictureBox bty, buj, bus, btz, buh, buq, bua, bug, bup, btw, buk, but, btu, bum, buv,
-            btr, bun, buw, bto, bul, buu, btl, bui, bur, bub, buf, buo, bvc, bvb, bva;
-        internal Label btm, btt, bts, btn, btx, btv, btq, btp, buc, bvd;
-        internal PictureBox bvh, bvo, bvm, bvt, bvx, bvz, bvv, bvq, bvk, bvg, bve;
-        internal Label bvy, bvl, bvj, bvs, bvu, bvr, bvn, bvp, bvw, bvi, bvf;
+        // alarm rows: three phase lamps and a caption (ShowPhaseAlarmRow), one lamp and a caption (ShowAlarmRow)
+        internal PictureBox phaseAlarm0L1Lamp, phaseAlarm0L2Lamp, phaseAlarm0L3Lamp, phaseAlarm1L1Lamp, phaseAlarm1L2Lamp, phaseAlarm1L3Lamp, phaseAlarm2L1Lamp, phaseAlarm2L2Lamp, phaseAlarm2L3Lamp, phaseAlarm3L1Lamp, phaseAlarm3L2Lamp, phaseAlarm3L3Lamp, phaseAlarm4L1Lamp, phaseAlarm4L2Lamp, phaseAlarm4L3Lamp,
+            phaseAlarm5L1Lamp, phaseAlarm5L2Lamp, phaseAlarm5L3Lamp, phaseAlarm6L1Lamp, phaseAlarm6L2Lamp, phaseAlarm6L3Lamp, phaseAlarm7L1Lamp, phaseAlarm7L2Lamp, phaseAlarm7L3Lamp, phaseAlarm8L1Lamp, phaseAlarm8L2Lamp, phaseAlarm8L3Lamp, phaseAlarm9L1Lamp, phaseAlarm9L2Lamp, phaseAlarm9L3Lamp;
+        internal Label phaseAlarm0Caption, phaseAlarm1Caption, phaseAlarm2Caption, phaseAlarm3Caption, phaseAlarm4Caption, phaseAlarm5Caption, phaseAlarm6Caption, phaseAlarm7Caption, phaseAlarm8Caption, phaseAlarm9Caption;
+        internal PictureBox alarm0Lamp, alarm1Lamp, alarm2Lamp, alarm3Lamp, alarm4Lamp, alarm5Lamp, alarm6Lamp, alarm7Lamp, alarm8Lamp, alarm9Lamp, alarm10Lamp;
+        internal Label alarm0Caption, alarm1Caption, alarm2Caption, alarm3Caption, alarm4Caption, alarm5Caption, alarm6Caption, alarm7Caption, alarm8Caption, alarm9Caption, alarm10Caption;
 
         private void InitializeComponent()
         {
@@ -110,7 +110,7 @@ namespace Dashboard3
             // btf
             // 
             this.btf.Interval = 1000;
-            this.btf.Tick += new System.EventHandler(this.btf_Tick);
+            this.btf.Tick += new System.EventHandler(this.RunLampTimer_Tick);
             // 
             // aboutButton
             // 
@@ -124,14 +124,14 @@ namespace Dashboard3
             // 
             Place(this, new Control[] { this.bnn = new Label() }, 8, 6, 20, 20, 1, 0, 0);
             Place(this, new Control[] { this.bpe = new Label() }, 32, 8, 120, 20, 1, 0, 0);
-            Place(this, new Control[] { this.btg = new Panel(), this.bth = new Panel() }, 160, 2, 70, 28, 2, 75, 0);
+            Place(this, new Control[] { this.btg = new Panel(), this.frequencyPanel = new Panel() }, 160, 2, 70, 28, 2, 75, 0);
             Place(this, new Control[] { this.bwj = new Label(), this.bwk = new Label(), this.bwl = new Label(), this.bwm = new Label(),
                 this.bwn = new Label(), this.bwo = new Label(), this.bwp = new Label() }, 8, 34, 135, 20, 7, 140, 0);
             // 
             // waveforms: drawing area, voltage and current traces per phase, two zooms
             // 
-            Place(this.waveformPage, new Control[] { this.ccy = new Panel() }, 10, 10, 800, 560, 1, 0, 0);
-            this.ccy.BackColor = Color.White;
+            Place(this.waveformPage, new Control[] { this.waveformPanel = new Panel() }, 10, 10, 800, 560, 1, 0, 0);
+            this.waveformPanel.BackColor = Color.White;
             CheckBox[] traces = { this.cdh = new CheckBox(), this.cdf = new CheckBox(), this.cdi = new CheckBox(),
                 this.cda = new CheckBox(), this.cdc = new CheckBox(), this.cdb = new CheckBox() };
             Place(this.waveformPage, traces, 825, 10, 150, 24, 1, 0, 28);
@@ -140,19 +140,19 @@ namespace Dashboard3
                 traces[i].Checked = true;
                 traces[i].Text = StringTable.Get(990010 + i);
             }
-            this.cdg = new TrackBar();
-            this.cdd = new TrackBar();
-            ((System.ComponentModel.ISupportInitialize)(this.cdg)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cdd)).BeginInit();
-            foreach (TrackBar zoom in new[] { this.cdg, this.cdd })
+            this.voltageZoomBar = new TrackBar();
+            this.currentZoomBar = new TrackBar();
+            ((System.ComponentModel.ISupportInitialize)(this.voltageZoomBar)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.currentZoomBar)).BeginInit();
+            foreach (TrackBar zoom in new[] { this.voltageZoomBar, this.currentZoomBar })
             {
                 zoom.Minimum = 1;
                 zoom.Maximum = 50;
                 zoom.Value = 10;
             }
-            Place(this.waveformPage, new Control[] { this.cdg, this.cdd }, 825, 190, 150, 45, 1, 0, 50);
-            ((System.ComponentModel.ISupportInitialize)(this.cdg)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cdd)).EndInit();
+            Place(this.waveformPage, new Control[] { this.voltageZoomBar, this.currentZoomBar }, 825, 190, 150, 45, 1, 0, 50);
+            ((System.ComponentModel.ISupportInitialize)(this.voltageZoomBar)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.currentZoomBar)).EndInit();
             // 
             // harmonics: fundamentals, a grid of 16 orders (U L1..L3, I L1..L3), chart and its options
             // 
@@ -181,28 +181,28 @@ namespace Dashboard3
                 harmonicLabels[i].Tag = i / 6;
                 harmonicLabels[i].Click += new System.EventHandler(this.harmonicLabel_Click);
             }
-            Place(this.harmonicsPage, new Control[] { this.ccw = new Panel() }, 590, 8, 390, 380, 1, 0, 0);
+            Place(this.harmonicsPage, new Control[] { this.harmonicsChartPanel = new Panel() }, 590, 8, 390, 380, 1, 0, 0);
             Place(this.harmonicsPage, new Control[] { this.bxa = new RadioButton(), this.currentHarmonicsRadioButton = new RadioButton(),
-                this.bxk = new CheckBox(), this.bxo = new CheckBox() }, 590, 395, 125, 24, 2, 130, 28);
+                this.harmonicsScaleCheck = new CheckBox(), this.bxo = new CheckBox() }, 590, 395, 125, 24, 2, 130, 28);
             this.bxa.Checked = true;
             this.bxa.Text = StringTable.Get(990020);
             this.currentHarmonicsRadioButton.Text = StringTable.Get(990021);
-            this.bxk.Text = StringTable.Get(990022);
+            this.harmonicsScaleCheck.Text = StringTable.Get(990022);
             this.bxo.Text = StringTable.Get(990023);
             // 
             // main values: U, I, P, Q, S, PF per phase with units, load gauges, energy table, meter
             // 
-            Place(this.mainPage, new Control[] { this.ciu = new Panel(), this.cir = new Panel(), this.cip = new Panel(), this.chx = new Label(),
-                this.cil = new Panel(), this.cih = new Panel(), this.ciq = new Panel(), this.chw = new Label(),
-                this.cii = new Panel(), this.cim = new Panel(), this.cik = new Panel(), this.chv = new Label(),
-                this.cig = new Panel(), this.cij = new Panel(), this.cin = new Panel(), this.chu = new Label(),
-                this.cio = new Panel(), this.cit = new Panel(), this.cis = new Panel(), this.cht = new Label(),
-                this.cgg = new Panel(), this.cgf = new Panel(), this.cge = new Panel() }, 10, 10, 110, 30, 4, 115, 35);
+            Place(this.mainPage, new Control[] { this.voltageL1Panel = new Panel(), this.voltageL2Panel = new Panel(), this.voltageL3Panel = new Panel(), this.voltageUnitLabel = new Label(),
+                this.currentL1Panel = new Panel(), this.currentL2Panel = new Panel(), this.currentL3Panel = new Panel(), this.currentUnitLabel = new Label(),
+                this.activePowerL1Panel = new Panel(), this.activePowerL2Panel = new Panel(), this.activePowerL3Panel = new Panel(), this.activePowerUnitLabel = new Label(),
+                this.reactivePowerL1Panel = new Panel(), this.reactivePowerL2Panel = new Panel(), this.reactivePowerL3Panel = new Panel(), this.reactivePowerUnitLabel = new Label(),
+                this.apparentPowerL1Panel = new Panel(), this.apparentPowerL2Panel = new Panel(), this.apparentPowerL3Panel = new Panel(), this.apparentPowerUnitLabel = new Label(),
+                this.powerFactorL1Panel = new Panel(), this.powerFactorL2Panel = new Panel(), this.powerFactorL3Panel = new Panel() }, 10, 10, 110, 30, 4, 115, 35);
             Place(this.mainPage, new Control[] { this.cmi = new CheckBox() }, 410, 10, 100, 30, 1, 0, 0);
-            Place(this.mainPage, new Control[] { this.cgl = new Panel(), this.cgm = new Panel(), this.cgk = new Panel() }, 10, 225, 110, 90, 3, 115, 0);
-            Place(this.mainPage, new Control[] { this.cgt = new Panel(), this.cgv = new Panel(), this.cgs = new Panel(),
-                this.cgx = new Panel(), this.cgz = new Panel(), this.chb = new Panel(), this.chd = new Panel(), this.chf = new Panel(), this.chg = new Panel(),
-                this.che = new Panel(), this.chc = new Panel(), this.cha = new Panel() }, 10, 330, 140, 28, 3, 145, 32);
+            Place(this.mainPage, new Control[] { this.loadGaugeL1Panel = new Panel(), this.loadGaugeL2Panel = new Panel(), this.loadGaugeL3Panel = new Panel() }, 10, 225, 110, 90, 3, 115, 0);
+            Place(this.mainPage, new Control[] { this.inductiveEnergyL1Panel = new Panel(), this.capacitiveEnergyL1Panel = new Panel(), this.activeEnergyL1Panel = new Panel(),
+                this.inductiveEnergyL2Panel = new Panel(), this.capacitiveEnergyL2Panel = new Panel(), this.activeEnergyL2Panel = new Panel(), this.inductiveEnergyL3Panel = new Panel(), this.capacitiveEnergyL3Panel = new Panel(), this.activeEnergyL3Panel = new Panel(),
+                this.inductiveEnergyTotalPanel = new Panel(), this.capacitiveEnergyTotalPanel = new Panel(), this.activeEnergyTotalPanel = new Panel() }, 10, 330, 140, 28, 3, 145, 32);
             Place(this.mainPage, new Control[] { this.cif = new RadioButton(), this.cie = new RadioButton(), this.cid = new RadioButton(),
                 this.cic = new RadioButton(), this.cib = new RadioButton() }, 520, 8, 85, 24, 5, 90, 0);
             this.cif.Checked = true;
@@ -213,17 +213,17 @@ namespace Dashboard3
             this.cib.Text = StringTable.Get(990034);
             Place(this.mainPage, new Control[] { this.chn = new Label(), this.chm = new Label(), this.chl = new Label() }, 520, 36, 150, 20, 3, 155, 0);
             Place(this.mainPage, new Control[] { this.ciw = new DialGauge(), this.chr = new DialGauge(), this.chp = new DialGauge() }, 520, 58, 150, 130, 3, 155, 0);
-            Place(this.mainPage, new Control[] { this.civ = new Panel(), this.chq = new Panel(), this.cho = new Panel() }, 520, 192, 150, 30, 3, 155, 0);
+            Place(this.mainPage, new Control[] { this.meterL1Panel = new Panel(), this.meterL2Panel = new Panel(), this.meterL3Panel = new Panel() }, 520, 192, 150, 30, 3, 155, 0);
             Place(this.mainPage, new Control[] { this.chk = new Label(), this.chj = new Label(), this.chi = new Label() }, 520, 226, 150, 20, 3, 155, 0);
             // 
             // compensation: Q and load per phase, load limit bars, inductive and capacitive ratios, verdicts
             // 
-            Place(this.compensationPage, new Control[] { this.ckg = new Panel(), this.ckf = new Panel(), this.ckj = new Panel() }, 10, 10, 110, 30, 3, 160, 0);
+            Place(this.compensationPage, new Control[] { this.compensationReactiveL1Panel = new Panel(), this.compensationReactiveL2Panel = new Panel(), this.compensationReactiveL3Panel = new Panel() }, 10, 10, 110, 30, 3, 160, 0);
             Place(this.compensationPage, new Control[] { this.reactiveUnitL1 = new Label(), this.reactiveUnitL2 = new Label(), this.reactiveUnitL3 = new Label() }, 125, 10, 40, 30, 3, 160, 0);
-            Place(this.compensationPage, new Control[] { this.ckh = new Panel(), this.cke = new Panel(), this.cki = new Panel(), null,
+            Place(this.compensationPage, new Control[] { this.compensationLoadL1Panel = new Panel(), this.compensationLoadL2Panel = new Panel(), this.compensationLoadL3Panel = new Panel(), null,
                 this.ckk = new LimitBar(), this.ckl = new LimitBar(), this.ckm = new LimitBar(), null,
-                this.cji = new Panel(), this.cjk = new Panel(), this.cjl = new Panel(), this.cju = new Panel(),
-                this.cjm = new Panel(), this.cjj = new Panel(), this.cjh = new Panel(), this.cjt = new Panel(),
+                this.inductiveRatioL1Panel = new Panel(), this.inductiveRatioL2Panel = new Panel(), this.inductiveRatioL3Panel = new Panel(), this.inductiveRatioTotalPanel = new Panel(),
+                this.capacitiveRatioL1Panel = new Panel(), this.capacitiveRatioL2Panel = new Panel(), this.capacitiveRatioL3Panel = new Panel(), this.capacitiveRatioTotalPanel = new Panel(),
                 this.cjc = new Label(), this.cjb = new Label(), this.cja = new Label(), this.cjs = new Label() }, 10, 50, 150, 30, 4, 160, 40);
             Place(this.compensationPage, new Control[] { this.cjv = new LimitBar(), this.cjw = new LimitBar() }, 10, 260, 310, 30, 2, 320, 0);
             Place(this.compensationPage, new Control[] { this.bmr = new PictureBox(), this.bmq = new PictureBox() }, 650, 263, 24, 24, 2, 30, 0);
@@ -260,12 +260,12 @@ namespace Dashboard3
                 this.bnx = new PictureBox(), this.bnz = new PictureBox(), this.bnw = new PictureBox(), this.bod = new PictureBox(), this.bof = new PictureBox(), this.boc = new PictureBox(),
                 this.bok = new PictureBox(), this.bol = new PictureBox(), this.boi = new PictureBox(), this.boq = new PictureBox(), this.bor = new PictureBox(), this.bop = new PictureBox(),
                 this.bow = new PictureBox(), this.box = new PictureBox(), this.bov = new PictureBox(), this.bpc = new PictureBox(), this.bpd = new PictureBox(), this.bpb = new PictureBox() };
-            this.bsk = new Panel();
+            this.stage12ValuePanel = new Panel();
             this.stageValuePanels = new Panel[18];
             for (int s = 0; s < 18; s++)
             {
                 Place(this.stagesPage, new Control[] { stageRows[s] }, 10 + s / 9 * 300, 10 + s % 9 * 44, 290, 40, 1, 0, 0);
-                this.stageValuePanels[s] = s == 11 ? this.bsk : new Panel();
+                this.stageValuePanels[s] = s == 11 ? this.stage12ValuePanel : new Panel();
                 Place(stageRows[s], new Control[] { stageIcons[s] }, 4, 8, 24, 24, 1, 0, 0);
                 Place(stageRows[s], new Control[] { this.stageValuePanels[s] }, 32, 5, 120, 30, 1, 0, 0);
                 Place(stageRows[s], new Control[] { phaseIcons[3 * s], phaseIcons[3 * s + 1], phaseIcons[3 * s + 2] }, 160, 8, 24, 24, 3, 30, 0);
@@ -273,23 +273,23 @@ namespace Dashboard3
             // 
             // alarm rows: ten with three phase lamps and a caption, eleven with one lamp and a caption
             // 
-            Control[] phaseAlarms = { this.bty = new PictureBox(), this.buj = new PictureBox(), this.bus = new PictureBox(), this.btm = new Label(),
-                this.btz = new PictureBox(), this.buh = new PictureBox(), this.buq = new PictureBox(), this.btt = new Label(),
-                this.bua = new PictureBox(), this.bug = new PictureBox(), this.bup = new PictureBox(), this.bts = new Label(),
-                this.btw = new PictureBox(), this.buk = new PictureBox(), this.but = new PictureBox(), this.btn = new Label(),
-                this.btu = new PictureBox(), this.bum = new PictureBox(), this.buv = new PictureBox(), this.btx = new Label(),
-                this.btr = new PictureBox(), this.bun = new PictureBox(), this.buw = new PictureBox(), this.btv = new Label(),
-                this.bto = new PictureBox(), this.bul = new PictureBox(), this.buu = new PictureBox(), this.btq = new Label(),
-                this.btl = new PictureBox(), this.bui = new PictureBox(), this.bur = new PictureBox(), this.btp = new Label(),
-                this.bub = new PictureBox(), this.buf = new PictureBox(), this.buo = new PictureBox(), this.buc = new Label(),
-                this.bvc = new PictureBox(), this.bvb = new PictureBox(), this.bva = new PictureBox(), this.bvd = new Label() };
+            Control[] phaseAlarms = { this.phaseAlarm0L1Lamp = new PictureBox(), this.phaseAlarm0L2Lamp = new PictureBox(), this.phaseAlarm0L3Lamp = new PictureBox(), this.phaseAlarm0Caption = new Label(),
+                this.phaseAlarm1L1Lamp = new PictureBox(), this.phaseAlarm1L2Lamp = new PictureBox(), this.phaseAlarm1L3Lamp = new PictureBox(), this.phaseAlarm1Caption = new Label(),
+                this.phaseAlarm2L1Lamp = new PictureBox(), this.phaseAlarm2L2Lamp = new PictureBox(), this.phaseAlarm2L3Lamp = new PictureBox(), this.phaseAlarm2Caption = new Label(),
+                this.phaseAlarm3L1Lamp = new PictureBox(), this.phaseAlarm3L2Lamp = new PictureBox(), this.phaseAlarm3L3Lamp = new PictureBox(), this.phaseAlarm3Caption = new Label(),
+                this.phaseAlarm4L1Lamp = new PictureBox(), this.phaseAlarm4L2Lamp = new PictureBox(), this.phaseAlarm4L3Lamp = new PictureBox(), this.phaseAlarm4Caption = new Label(),
+                this.phaseAlarm5L1Lamp = new PictureBox(), this.phaseAlarm5L2Lamp = new PictureBox(), this.phaseAlarm5L3Lamp = new PictureBox(), this.phaseAlarm5Caption = new Label(),
+                this.phaseAlarm6L1Lamp = new PictureBox(), this.phaseAlarm6L2Lamp = new PictureBox(), this.phaseAlarm6L3Lamp = new PictureBox(), this.phaseAlarm6Caption = new Label(),
+                this.phaseAlarm7L1Lamp = new PictureBox(), this.phaseAlarm7L2Lamp = new PictureBox(), this.phaseAlarm7L3Lamp = new PictureBox(), this.phaseAlarm7Caption = new Label(),
+                this.phaseAlarm8L1Lamp = new PictureBox(), this.phaseAlarm8L2Lamp = new PictureBox(), this.phaseAlarm8L3Lamp = new PictureBox(), this.phaseAlarm8Caption = new Label(),
+                this.phaseAlarm9L1Lamp = new PictureBox(), this.phaseAlarm9L2Lamp = new PictureBox(), this.phaseAlarm9L3Lamp = new PictureBox(), this.phaseAlarm9Caption = new Label() };
             Place(this.stagesPage, phaseAlarms, 620, 10, 24, 24, 4, 28, 28);
-            Control[] singleAlarms = { this.bvh = new PictureBox(), this.bvy = new Label(), this.bvo = new PictureBox(), this.bvl = new Label(),
-                this.bvm = new PictureBox(), this.bvj = new Label(), this.bvt = new PictureBox(), this.bvs = new Label(),
-                this.bvx = new PictureBox(), this.bvu = new Label(), this.bvz = new PictureBox(), this.bvr = new Label(),
-                this.bvv = new PictureBox(), this.bvn = new Label(), this.bvq = new PictureBox(), this.bvp = new Label(),
-                this.bvk = new PictureBox(), this.bvw = new Label(), this.bvg = new PictureBox(), this.bvi = new Label(),
-                this.bve = new PictureBox(), this.bvf = new Label() };
+            Control[] singleAlarms = { this.alarm0Lamp = new PictureBox(), this.alarm0Caption = new Label(), this.alarm1Lamp = new PictureBox(), this.alarm1Caption = new Label(),
+                this.alarm2Lamp = new PictureBox(), this.alarm2Caption = new Label(), this.alarm3Lamp = new PictureBox(), this.alarm3Caption = new Label(),
+                this.alarm4Lamp = new PictureBox(), this.alarm4Caption = new Label(), this.alarm5Lamp = new PictureBox(), this.alarm5Caption = new Label(),
+                this.alarm6Lamp = new PictureBox(), this.alarm6Caption = new Label(), this.alarm7Lamp = new PictureBox(), this.alarm7Caption = new Label(),
+                this.alarm8Lamp = new PictureBox(), this.alarm8Caption = new Label(), this.alarm9Lamp = new PictureBox(), this.alarm9Caption = new Label(),
+                this.alarm10Lamp = new PictureBox(), this.alarm10Caption = new Label() };
             Place(this.stagesPage, singleAlarms, 676, 300, 24, 24, 2, 28, 28);
             for (int i = 0; i < 21; i++)
             {

@@ -1,8 +1,8 @@
 /*
  * The rest of the type-3 main window around its update loop (MainForm.cs): its data, the device
- * read cmy() that fills them and paces the loop, the drawing helpers, unit, gauge, stage and alarm
- * helpers that the loop calls, and the start: the drawing surfaces once the handles exist, the
- * timer on the UI thread, one poll and then RefreshDisplay on a background thread.
+ * read ReadDeviceData() that fills them and paces the loop, the drawing helpers, unit, gauge, stage
+ * and alarm helpers that the loop calls, and the start: the drawing surfaces once the handles exist,
+ * the timer on the UI thread, one poll and then RefreshDisplay on a background thread.
  */
 using System;
 using System.Drawing;
@@ -19,8 +19,8 @@ namespace Dashboard3
     public partial class MainForm : Form
     {
         // The register map of the device read (the stub serves the same addresses).
-        private const ushort ScoresAddress = 0, TilesAddress = 100, PositionsAddress = 140, CodesAddress = 190, BonusesAddress = 194,
-            FramesAddress = 200, FrameDurationsAddress = 280, HarmonicsAddress = 400, RmsAddress = 600, MapLength = 606,
+        private const ushort MeasurementsAddress = 0, SettingsAddress = 100, EnergyAddress = 140, CounterAddress = 190, StageCountAddress = 194,
+            FirstStageAddress = 200, SecondStageAddress = 280, HarmonicsAddress = 400, RmsAddress = 600, MapLength = 606,
             WaveformAddress = 1000;
         internal const int SampleCount = 128;
         private const int PollPause = 250;
@@ -32,44 +32,53 @@ namespace Dashboard3
         private readonly ModbusMaster master;
         private Thread worker;
 
-        internal Graphics bdh, bdi, bdf, bdg, bbw, bbx, bby, bbz, bca, bcb, bcf, bcg, bch, bci, bcj, bck, bcl, bcm, bcn, bdc, bdd, bde,
-            ber, bes, bet, bcc, bcd, bce, bee, beh, bek, bef, bei, bel, beg, bej, bem, ben, beo, bep, bcw, bcx, bcy, bcz, bda, bdb,
-            bco, bcp, bcq, bcu, bcr, bcs, bct, bcv;
+        internal Graphics waveformGraphics, harmonicsChartGraphics, bdf, frequencyGraphics, voltageL1Graphics, voltageL2Graphics,
+            voltageL3Graphics, currentL1Graphics, currentL2Graphics, currentL3Graphics, activePowerL1Graphics,
+            activePowerL2Graphics, activePowerL3Graphics, reactivePowerL1Graphics, reactivePowerL2Graphics,
+            reactivePowerL3Graphics, apparentPowerL1Graphics, apparentPowerL2Graphics, apparentPowerL3Graphics,
+            powerFactorL1Graphics, powerFactorL2Graphics, powerFactorL3Graphics, loadGaugeL1Graphics, loadGaugeL2Graphics,
+            loadGaugeL3Graphics, meterL1Graphics, meterL2Graphics, meterL3Graphics, inductiveEnergyL1Graphics,
+            capacitiveEnergyL1Graphics, activeEnergyL1Graphics, inductiveEnergyL2Graphics, capacitiveEnergyL2Graphics,
+            activeEnergyL2Graphics, inductiveEnergyL3Graphics, capacitiveEnergyL3Graphics, activeEnergyL3Graphics,
+            inductiveEnergyTotalGraphics, capacitiveEnergyTotalGraphics, activeEnergyTotalGraphics,
+            compensationReactiveL1Graphics, compensationReactiveL2Graphics, compensationReactiveL3Graphics,
+            compensationLoadL1Graphics, compensationLoadL2Graphics, compensationLoadL3Graphics, inductiveRatioL1Graphics,
+            inductiveRatioL2Graphics, inductiveRatioL3Graphics, inductiveRatioTotalGraphics, capacitiveRatioL1Graphics,
+            capacitiveRatioL2Graphics, capacitiveRatioL3Graphics, capacitiveRatioTotalGraphics;
         internal Graphics[] drawSurfaces = new Graphics[18];
-        internal int[,] PrimaryGrid = new int[3, SampleCount], SecondaryGrid = new int[3, SampleCount];
-        internal bool[] visibleFlags = new bool[3], selectedFlags = new bool[3];
-        internal int[] firstIndices = new int[1], secondIndices = new int[1];
-        internal Point[][] endPoints = new Point[3][], anchorPoints = new Point[3][], activeFlags = new Point[3][], pausedFlags = new Point[3][];
-        internal Pen[] startPoints = new Pen[3], controlPoints = new Pen[3];
+        internal int[,] voltageWaveform = new int[3, SampleCount], currentWaveform = new int[3, SampleCount];
+        internal bool[] voltageTraceVisible = new bool[3], currentTraceVisible = new bool[3];
+        internal int[] voltageWaveformBounds = new int[1], currentWaveformBounds = new int[1];
+        internal Point[][] voltageWaveformPoints = new Point[3][], currentWaveformPoints = new Point[3][], voltageWaveformPaths = new Point[3][], currentWaveformPaths = new Point[3][];
+        internal Pen[] voltageWaveformPens = new Pen[3], currentWaveformPens = new Pen[3];
         internal double[,] XCoordinates = new double[3, 16], YCoordinates = new double[3, 16], Velocities = new double[3, 16], Accelerations = new double[3, 16];
-        internal double[] Angles = new double[3], Distances = new double[3];
-        internal int CurrentIndex;
-        internal bool IsSoundOn, IsGameOver;
-        internal int[] Scores = new int[93], Tiles = new int[36], Positions = new int[41], Codes = new int[4], Bonuses = new int[1],
-            Frames = new int[72], FrameDurations = new int[72];
-        internal int Speed, Score;
-        internal double Lives;
-        /// <summary>Voltage ratio; hides Form.Scale so that the loop's this.Scale is this field.</summary>
-        internal new double Scale = 1;
-        internal double Offset;
+        internal double[] voltageRms = new double[3], currentRms = new double[3];
+        internal int selectedHarmonic;
+        internal bool harmonicsVisible, harmonicsUpdated;
+        internal int[] Scores = new int[93], settingWords = new int[36], energyRegisters = new int[41], counterWords = new int[4], stageCountWords = new int[1],
+            firstStageWords = new int[72], secondStageWords = new int[72];
+        internal int currentRatio, appliedCurrentRatio;
+        internal double gaugeCurrentRatio;
+        internal double voltageRatio = 1;
+        internal double gaugeVoltageRatio;
         internal double blr = 1;
         internal int blq, blp, blt;
         internal string bku = "";
-        internal uint RandomState, ElapsedTicks, bfx, bfy;
-        internal bool IsEnabled;
-        internal int bft, bfr, bfq, bfk, bfl, bfm, bfs, bfw, bfv, bgc, bgd, bga;
-        internal int[] Ranks = new int[3];
+        internal uint counterValue1, counterValue2, bfx, bfy;
+        internal bool statusFlag;
+        internal int bft, bfr, bfq, phaseAlarmMask, alarmMask, bfm, bfs, bfw, bfv, bgc, bgd, alarmWord;
+        internal int[] phaseAlarmWords = new int[3];
         internal double[] Weights = new double[4];
-        internal bool IsGridVisible = true, IsTimerVisible = true, IsHintVisible = true, IsSoundEnabled = true, IsMusicEnabled = true;
-        internal int bld;
-        internal string biy, biz, bja, bko, bkp, bkq, bjc, bjd, bje, bjf, bjg, bjh, bji, bjj, bjk, bjl, bjm, bjn;
+        internal bool rebuildVoltageDial = true, rebuildCurrentDial = true, rebuildActiveDial = true, rebuildReactiveDial = true, rebuildApparentDial = true;
+        internal int drawResult;
+        internal string powerFactorL1Text, powerFactorL2Text, powerFactorL3Text, bko, bkp, bkq, bjc, bjd, bje, bjf, bjg, bjh, bji, bjj, bjk, bjl, bjm, bjn;
         internal double bgf, bgg, bgh, bgi, bgj, bgk, bgl, bgm, big, bii, bik, bie, bih, bij, bil, bif;
         internal int bhv, bhw, bhx, bhy, bhz, bia, bib, bic, bid;
         internal double bhj, bhk, bhl, bhm, bhn, bho, bhp, bhq, bhr, bhs, bht, bhu;
-        internal int Level;
-        internal double[,] MinValues = new double[18, 4], MaxValues = new double[18, 4], DefaultValues = new double[18, 4];
-        internal string[] Titles = new string[18];
-        internal Color[,] Grid = new Color[18, 3];
+        internal int stageCount;
+        internal double[,] firstStageTable = new double[18, 4], secondStageTable = new double[18, 4], stageTable = new double[18, 4];
+        internal string[] stageValueTexts = new string[18];
+        internal Color[,] stagePhaseColors = new Color[18, 3];
 
         public MainForm(App.Connections.ConnectionSettings settings)
         {
@@ -79,35 +88,35 @@ namespace Dashboard3
             Color[] colors = { Color.Red, Color.Goldenrod, Color.Blue };
             for (int p = 0; p < 3; p++)
             {
-                this.startPoints[p] = new Pen(colors[p], 2);
-                this.controlPoints[p] = new Pen(colors[p], 2) { DashStyle = DashStyle.Dash };
+                this.voltageWaveformPens[p] = new Pen(colors[p], 2);
+                this.currentWaveformPens[p] = new Pen(colors[p], 2) { DashStyle = DashStyle.Dash };
             }
         }
 
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            bdh = ccy.CreateGraphics(); bdi = ccw.CreateGraphics(); bdf = btg.CreateGraphics(); bdg = bth.CreateGraphics();
-            bbw = ciu.CreateGraphics(); bbx = cir.CreateGraphics(); bby = cip.CreateGraphics();
-            bbz = cil.CreateGraphics(); bca = cih.CreateGraphics(); bcb = ciq.CreateGraphics();
-            bcf = cii.CreateGraphics(); bcg = cim.CreateGraphics(); bch = cik.CreateGraphics();
-            bci = cig.CreateGraphics(); bcj = cij.CreateGraphics(); bck = cin.CreateGraphics();
-            bcl = cio.CreateGraphics(); bcm = cit.CreateGraphics(); bcn = cis.CreateGraphics();
-            bdc = cgg.CreateGraphics(); bdd = cgf.CreateGraphics(); bde = cge.CreateGraphics();
-            ber = cgl.CreateGraphics(); bes = cgm.CreateGraphics(); bet = cgk.CreateGraphics();
-            bcc = civ.CreateGraphics(); bcd = chq.CreateGraphics(); bce = cho.CreateGraphics();
-            bee = cgt.CreateGraphics(); beh = cgv.CreateGraphics(); bek = cgs.CreateGraphics();
-            bef = cgx.CreateGraphics(); bei = cgz.CreateGraphics(); bel = chb.CreateGraphics();
-            beg = chd.CreateGraphics(); bej = chf.CreateGraphics(); bem = chg.CreateGraphics();
-            ben = che.CreateGraphics(); beo = chc.CreateGraphics(); bep = cha.CreateGraphics();
-            bcw = ckg.CreateGraphics(); bcx = ckf.CreateGraphics(); bcy = ckj.CreateGraphics();
-            bcz = ckh.CreateGraphics(); bda = cke.CreateGraphics(); bdb = cki.CreateGraphics();
-            bco = cji.CreateGraphics(); bcp = cjk.CreateGraphics(); bcq = cjl.CreateGraphics(); bcu = cju.CreateGraphics();
-            bcr = cjm.CreateGraphics(); bcs = cjj.CreateGraphics(); bct = cjh.CreateGraphics(); bcv = cjt.CreateGraphics();
+            waveformGraphics = waveformPanel.CreateGraphics(); harmonicsChartGraphics = harmonicsChartPanel.CreateGraphics(); bdf = btg.CreateGraphics(); frequencyGraphics = frequencyPanel.CreateGraphics();
+            voltageL1Graphics = voltageL1Panel.CreateGraphics(); voltageL2Graphics = voltageL2Panel.CreateGraphics(); voltageL3Graphics = voltageL3Panel.CreateGraphics();
+            currentL1Graphics = currentL1Panel.CreateGraphics(); currentL2Graphics = currentL2Panel.CreateGraphics(); currentL3Graphics = currentL3Panel.CreateGraphics();
+            activePowerL1Graphics = activePowerL1Panel.CreateGraphics(); activePowerL2Graphics = activePowerL2Panel.CreateGraphics(); activePowerL3Graphics = activePowerL3Panel.CreateGraphics();
+            reactivePowerL1Graphics = reactivePowerL1Panel.CreateGraphics(); reactivePowerL2Graphics = reactivePowerL2Panel.CreateGraphics(); reactivePowerL3Graphics = reactivePowerL3Panel.CreateGraphics();
+            apparentPowerL1Graphics = apparentPowerL1Panel.CreateGraphics(); apparentPowerL2Graphics = apparentPowerL2Panel.CreateGraphics(); apparentPowerL3Graphics = apparentPowerL3Panel.CreateGraphics();
+            powerFactorL1Graphics = powerFactorL1Panel.CreateGraphics(); powerFactorL2Graphics = powerFactorL2Panel.CreateGraphics(); powerFactorL3Graphics = powerFactorL3Panel.CreateGraphics();
+            loadGaugeL1Graphics = loadGaugeL1Panel.CreateGraphics(); loadGaugeL2Graphics = loadGaugeL2Panel.CreateGraphics(); loadGaugeL3Graphics = loadGaugeL3Panel.CreateGraphics();
+            meterL1Graphics = meterL1Panel.CreateGraphics(); meterL2Graphics = meterL2Panel.CreateGraphics(); meterL3Graphics = meterL3Panel.CreateGraphics();
+            inductiveEnergyL1Graphics = inductiveEnergyL1Panel.CreateGraphics(); capacitiveEnergyL1Graphics = capacitiveEnergyL1Panel.CreateGraphics(); activeEnergyL1Graphics = activeEnergyL1Panel.CreateGraphics();
+            inductiveEnergyL2Graphics = inductiveEnergyL2Panel.CreateGraphics(); capacitiveEnergyL2Graphics = capacitiveEnergyL2Panel.CreateGraphics(); activeEnergyL2Graphics = activeEnergyL2Panel.CreateGraphics();
+            inductiveEnergyL3Graphics = inductiveEnergyL3Panel.CreateGraphics(); capacitiveEnergyL3Graphics = capacitiveEnergyL3Panel.CreateGraphics(); activeEnergyL3Graphics = activeEnergyL3Panel.CreateGraphics();
+            inductiveEnergyTotalGraphics = inductiveEnergyTotalPanel.CreateGraphics(); capacitiveEnergyTotalGraphics = capacitiveEnergyTotalPanel.CreateGraphics(); activeEnergyTotalGraphics = activeEnergyTotalPanel.CreateGraphics();
+            compensationReactiveL1Graphics = compensationReactiveL1Panel.CreateGraphics(); compensationReactiveL2Graphics = compensationReactiveL2Panel.CreateGraphics(); compensationReactiveL3Graphics = compensationReactiveL3Panel.CreateGraphics();
+            compensationLoadL1Graphics = compensationLoadL1Panel.CreateGraphics(); compensationLoadL2Graphics = compensationLoadL2Panel.CreateGraphics(); compensationLoadL3Graphics = compensationLoadL3Panel.CreateGraphics();
+            inductiveRatioL1Graphics = inductiveRatioL1Panel.CreateGraphics(); inductiveRatioL2Graphics = inductiveRatioL2Panel.CreateGraphics(); inductiveRatioL3Graphics = inductiveRatioL3Panel.CreateGraphics(); inductiveRatioTotalGraphics = inductiveRatioTotalPanel.CreateGraphics();
+            capacitiveRatioL1Graphics = capacitiveRatioL1Panel.CreateGraphics(); capacitiveRatioL2Graphics = capacitiveRatioL2Panel.CreateGraphics(); capacitiveRatioL3Graphics = capacitiveRatioL3Panel.CreateGraphics(); capacitiveRatioTotalGraphics = capacitiveRatioTotalPanel.CreateGraphics();
             for (int s = 0; s < 18; s++)
                 drawSurfaces[s] = stageValuePanels[s].CreateGraphics();
             btf.Start();
-            worker = new Thread(() => { cmy(); RefreshDisplay(); }) { IsBackground = true };
+            worker = new Thread(() => { ReadDeviceData(); RefreshDisplay(); }) { IsBackground = true };
             worker.Start();
         }
 
@@ -125,7 +134,7 @@ namespace Dashboard3
         }
 
         /// <summary>Reads the measurement map and the waveforms; keeps the old values when a read fails. Then pauses.</summary>
-        private void cmy()
+        private void ReadDeviceData()
         {
             ushort[] r = master.ReadHoldingRegisters(0, MapLength);
             ushort[] w = r == null ? null : master.ReadHoldingRegisters(WaveformAddress, 6 * SampleCount);
@@ -133,13 +142,13 @@ namespace Dashboard3
             {
                 // Signed: powers P, Q, S, the per-phase loads and their limits.
                 for (int i = 0; i < Scores.Length; i++)
-                    Scores[i] = (i >= 8 && i <= 16) || (i >= 21 && i <= 23) || (i >= 70 && i <= 75) ? (short)r[ScoresAddress + i] : r[ScoresAddress + i];
-                Copy(r, TilesAddress, Tiles);
-                Copy(r, PositionsAddress, Positions);
-                Copy(r, CodesAddress, Codes);
-                Copy(r, BonusesAddress, Bonuses);
-                Copy(r, FramesAddress, Frames);
-                Copy(r, FrameDurationsAddress, FrameDurations);
+                    Scores[i] = (i >= 8 && i <= 16) || (i >= 21 && i <= 23) || (i >= 70 && i <= 75) ? (short)r[MeasurementsAddress + i] : r[MeasurementsAddress + i];
+                Copy(r, SettingsAddress, settingWords);
+                Copy(r, EnergyAddress, energyRegisters);
+                Copy(r, CounterAddress, counterWords);
+                Copy(r, StageCountAddress, stageCountWords);
+                Copy(r, FirstStageAddress, firstStageWords);
+                Copy(r, SecondStageAddress, secondStageWords);
                 double ampere = Scores[0] / 1000.0;
                 for (int p = 0; p < 3; p++)
                 {
@@ -150,12 +159,12 @@ namespace Dashboard3
                         Velocities[p, h] = r[HarmonicsAddress + 96 + 16 * p + h] / 10.0;
                         Accelerations[p, h] = r[HarmonicsAddress + 144 + 16 * p + h] / 10.0;
                     }
-                    Angles[p] = r[RmsAddress + p] / 10.0;
-                    Distances[p] = r[RmsAddress + 3 + p] * ampere;
+                    voltageRms[p] = r[RmsAddress + p] / 10.0;
+                    currentRms[p] = r[RmsAddress + 3 + p] * ampere;
                     for (int k = 0; k < SampleCount; k++)
                     {
-                        PrimaryGrid[p, k] = (short)w[SampleCount * p + k];
-                        SecondaryGrid[p, k] = (short)w[SampleCount * (3 + p) + k];
+                        voltageWaveform[p, k] = (short)w[SampleCount * p + k];
+                        currentWaveform[p, k] = (short)w[SampleCount * (3 + p) + k];
                     }
                 }
             }
@@ -169,13 +178,13 @@ namespace Dashboard3
         }
 
         /// <summary>The CT ratio changed: the current and power dials need new scales.</summary>
-        private void cpa()
+        private void ApplyCurrentRatio()
         {
-            IsTimerVisible = IsHintVisible = IsSoundEnabled = IsMusicEnabled = true;
+            rebuildCurrentDial = rebuildActiveDial = rebuildReactiveDial = rebuildApparentDial = true;
         }
 
         /// <summary>Clears the box and writes text in it, the font sized for chars characters.</summary>
-        private int cod(int x, int y, int w, int h, int chars, string text, Graphics g)
+        private int DrawValue(int x, int y, int w, int h, int chars, string text, Graphics g)
         {
             g.FillRectangle(Brushes.White, x, y, w, h);
             using (Font font = new Font(FontFamily.GenericSansSerif, Math.Max(1f, Math.Min(0.7f * h, 1.7f * w / chars)), GraphicsUnit.Pixel))
@@ -189,7 +198,7 @@ namespace Dashboard3
         }
 
         /// <summary>Scales v[1..3] to a power of 1000 chosen from fullScale (or their peak) and adds its exponent to v[0].</summary>
-        internal double cnn(double[] v, double fullScale)
+        internal double ScaleToUnit(double[] v, double fullScale)
         {
             double peak = fullScale > 0 ? fullScale : Peak(v);
             int exponent = peak >= 1e6 ? 2 : peak >= 1e3 ? 1 : 0;
@@ -207,23 +216,23 @@ namespace Dashboard3
             return baseUnit;
         }
 
-        internal void cnr(double unit, string baseUnit, Label target)
+        internal void ShowUnit(double unit, string baseUnit, Label target)
         {
             target.Text = UnitText(unit, baseUnit, ValueUnits);
         }
 
-        internal void cnp(double unit, string baseUnit)
+        internal void ShowMeterUnits(double unit, string baseUnit)
         {
             chk.Text = chj.Text = chi.Text = UnitText(unit, baseUnit, MeterUnits);
         }
 
-        private void cnq(double unit, string baseUnit)
+        private void ShowReactiveUnits(double unit, string baseUnit)
         {
             reactiveUnitL1.Text = reactiveUnitL2.Text = reactiveUnitL3.Text = UnitText(unit, baseUnit, ReactiveUnits);
         }
 
         /// <summary>Dial maximum: 1.25 times the peak of v[1..3], rounded up to a half step of its decade.</summary>
-        internal float cna(double[] v)
+        internal float DialMaximum(double[] v)
         {
             double top = 1.25 * Peak(v);
             if (top <= 0)
@@ -232,19 +241,19 @@ namespace Dashboard3
             return (float)(Math.Ceiling(top / decade * 2) / 2 * decade);
         }
 
-        internal float cnb(double[] v)
+        internal float DialMinimum(double[] v)
         {
             return (float)Math.Min(0, Math.Min(v[1], Math.Min(v[2], v[3])));
         }
 
         /// <summary>Gives b and c the scale of a, and all three ticks at the given fractions of the span.</summary>
-        private void cns(DialGauge a, DialGauge b, DialGauge c, double large, double small, double tiny)
+        private void ShareDialScale(DialGauge a, DialGauge b, DialGauge c, double large, double small, double tiny)
         {
             DialGauge.ShareScale(a, b, c, large, small, tiny);
         }
 
         /// <summary>Load gauge scale: an upper half circle in red with the band a0..a1 (degrees, clockwise from 3 o'clock) in green.</summary>
-        private void cnu(int cx, int cy, int r, int w, int z, int a0, int a1, int sweep, int pen, Graphics g)
+        private void DrawGaugeScale(int cx, int cy, int r, int w, int z, int a0, int a1, int sweep, int pen, Graphics g)
         {
             g.FillRectangle(Brushes.White, cx - r - w, cy - r - w, 2 * (r + w), r + 2 * w);
             Rectangle arc = new Rectangle(cx - r, cy - r, 2 * r, 2 * r);
@@ -257,7 +266,7 @@ namespace Dashboard3
         }
 
         /// <summary>Load gauge needle at gauge angle needle (0: left end, 180: right end).</summary>
-        private void cnt(int cx, int cy, int r, int w, int z, int a0, int a1, int sweep, int pen, int needle, Graphics g)
+        private void DrawGaugeNeedle(int cx, int cy, int r, int w, int z, int a0, int a1, int sweep, int pen, int needle, Graphics g)
         {
             double angle = (needle + z - 180) * Math.PI / 180;
             using (Pen hand = new Pen(Color.Black, pen))
@@ -265,13 +274,13 @@ namespace Dashboard3
         }
 
         /// <summary>Load in % (0..100) as gauge degrees 0..180.</summary>
-        private int cog(int value)
+        private int GaugeValueAngle(int value)
         {
             return Math.Max(0, Math.Min(180, value * 9 / 5));
         }
 
         /// <summary>Waveform points: the peak of all phases, divided by zoom, reaches the margin; bounds[0] is that value.</summary>
-        private void cnx(int[,] data, double zoom, int w, int h, int margin, bool[] visible, int[] bounds, Point[][] pts)
+        private void ComputeWaveform(int[,] data, double zoom, int w, int h, int margin, bool[] visible, int[] bounds, Point[][] pts)
         {
             int n = data.GetLength(1), peak = 1;
             foreach (int sample in data)
@@ -286,7 +295,7 @@ namespace Dashboard3
         }
 
         /// <summary>Erases the traces drawn last time and draws the visible ones, which are kept in prev.</summary>
-        private void cnw(Pen[] pens, Point[][] pts, Point[][] prev, bool[] visible, bool isVoltage, Graphics g)
+        private void DrawWaveform(Pen[] pens, Point[][] pts, Point[][] prev, bool[] visible, bool isVoltage, Graphics g)
         {
             using (Pen eraser = new Pen(Color.White, pens[0].Width))
                 foreach (Point[] line in prev)
@@ -301,7 +310,7 @@ namespace Dashboard3
         }
 
         /// <summary>Waveform grid, and the peak voltage (left) and current (right) that the edges stand for.</summary>
-        private void cnv(int w, int h, int[] vBounds, int[] iBounds, int margin, Graphics g)
+        private void DrawWaveformGrid(int w, int h, int[] vBounds, int[] iBounds, int margin, Graphics g)
         {
             for (int i = 0; i <= 8; i++)
                 g.DrawLine(Pens.LightGray, margin + i * (w - 2 * margin) / 8, margin, margin + i * (w - 2 * margin) / 8, h - margin);
@@ -310,11 +319,11 @@ namespace Dashboard3
             g.FillRectangle(Brushes.White, margin + 1, margin + 1, 70, 14);
             g.FillRectangle(Brushes.White, w - margin - 71, margin + 1, 70, 14);
             g.DrawString(Convert.ToString(vBounds[0] / 10.0), SystemFonts.DefaultFont, Brushes.Black, margin + 1, margin + 1);
-            g.DrawString(Convert.ToString(iBounds[0] * Speed / 1000.0), SystemFonts.DefaultFont, Brushes.Black, w - margin - 71, margin + 1);
+            g.DrawString(Convert.ToString(iBounds[0] * currentRatio / 1000.0), SystemFonts.DefaultFont, Brushes.Black, w - margin - 71, margin + 1);
         }
 
         /// <summary>Bars of the 16 orders of three phases in % (of 100, or of the largest order above 0 when scale), selected order shaded.</summary>
-        private void coc(double[,] h, int w, int hgt, int sel, int margin, bool scale, Graphics g)
+        private void DrawHarmonicsChart(double[,] h, int w, int hgt, int sel, int margin, bool scale, Graphics g)
         {
             double full = 100;
             if (scale)
@@ -337,35 +346,35 @@ namespace Dashboard3
         }
 
         /// <summary>Joins three 16-bit words, high word first.</summary>
-        internal long cnl(int hi, int mid, int lo)
+        internal long CombineRegisters(int hi, int mid, int lo)
         {
             return ((long)hi << 32) | ((long)mid << 16) | (long)lo;
         }
 
         /// <summary>Stage 1..18 is usable: within the stage count and marked in word 0 of its row.</summary>
-        internal bool cnh(int stage)
+        internal bool IsStageOk(int stage)
         {
-            return stage <= Level && DefaultValues[stage - 1, 0] != 0;
+            return stage <= stageCount && stageTable[stage - 1, 0] != 0;
         }
 
         /// <summary>Stage value: the sum of its three phases.</summary>
-        internal double cni(int stage)
+        internal double StageValue(int stage)
         {
-            return DefaultValues[stage - 1, 1] + DefaultValues[stage - 1, 2] + DefaultValues[stage - 1, 3];
+            return stageTable[stage - 1, 1] + stageTable[stage - 1, 2] + stageTable[stage - 1, 3];
         }
 
-        internal Color cnj(int stage, int phase, double[,] t)
+        internal Color StagePhaseColor(int stage, int phase, double[,] t)
         {
             return t[stage - 1, phase + 1] != 0 ? Color.DarkGreen : Color.Gray;
         }
 
         private void cng(PictureBox p, int stage, int phase)
         {
-            p.Image = Grid[stage - 1, phase] == Color.DarkGreen ? Resources.V18kademegreen : Resources.V18kademegray;
+            p.Image = stagePhaseColors[stage - 1, phase] == Color.DarkGreen ? Resources.V18kademegreen : Resources.V18kademegray;
         }
 
         /// <summary>Alarm row bit, enabled by mask: one lamp per phase word, and the caption.</summary>
-        internal void cnd(int bit, int mask, int[] words, PictureBox a, PictureBox b, PictureBox c, Label d)
+        internal void ShowPhaseAlarmRow(int bit, int mask, int[] words, PictureBox a, PictureBox b, PictureBox c, Label d)
         {
             bool on = (mask >> bit & 1) != 0;
             Lamp(a, on, words[0], bit);
@@ -374,7 +383,7 @@ namespace Dashboard3
             d.Enabled = on;
         }
 
-        internal void cne(int bit, int mask, int word, PictureBox a, Label b)
+        internal void ShowAlarmRow(int bit, int mask, int word, PictureBox a, Label b)
         {
             bool on = (mask >> bit & 1) != 0;
             Lamp(a, on, word, bit);
@@ -389,15 +398,15 @@ namespace Dashboard3
         }
 
         /// <summary>The run lamp blinks while the device runs.</summary>
-        private void btf_Tick(object sender, EventArgs e)
+        private void RunLampTimer_Tick(object sender, EventArgs e)
         {
-            bnn.Visible = !IsEnabled || !bnn.Visible;
+            bnn.Visible = !statusFlag || !bnn.Visible;
         }
 
         private void harmonicLabel_Click(object sender, EventArgs e)
         {
             foreach (Label label in harmonicLabels) label.BackColor = Color.White;
-            CurrentIndex = (int)((Control)sender).Tag;
+            selectedHarmonic = (int)((Control)sender).Tag;
         }
 
         private void aboutButton_Click(object sender, EventArgs e)

@@ -21,57 +21,57 @@ namespace Dashboard3
                 {
                     if (this.cdh.Checked)
                     {
-                        this.visibleFlags[0] = true;
+                        this.voltageTraceVisible[0] = true;
                     }
                     else
                     {
-                        this.visibleFlags[0] = false;
+                        this.voltageTraceVisible[0] = false;
                     }
                     if (this.cdf.Checked)
                     {
-                        this.visibleFlags[1] = true;
+                        this.voltageTraceVisible[1] = true;
                     }
                     else
                     {
-                        this.visibleFlags[1] = false;
+                        this.voltageTraceVisible[1] = false;
                     }
                     if (this.cdi.Checked)
                     {
-                        this.visibleFlags[2] = true;
+                        this.voltageTraceVisible[2] = true;
                     }
                     else
                     {
-                        this.visibleFlags[2] = false;
+                        this.voltageTraceVisible[2] = false;
                     }
                     if (this.cda.Checked)
                     {
-                        this.selectedFlags[0] = true;
+                        this.currentTraceVisible[0] = true;
                     }
                     else
                     {
-                        this.selectedFlags[0] = false;
+                        this.currentTraceVisible[0] = false;
                     }
                     if (this.cdc.Checked)
                     {
-                        this.selectedFlags[1] = true;
+                        this.currentTraceVisible[1] = true;
                     }
                     else
                     {
-                        this.selectedFlags[1] = false;
+                        this.currentTraceVisible[1] = false;
                     }
                     if (this.cdb.Checked)
                     {
-                        this.selectedFlags[2] = true;
+                        this.currentTraceVisible[2] = true;
                     }
                     else
                     {
-                        this.selectedFlags[2] = false;
+                        this.currentTraceVisible[2] = false;
                     }
-                    this.cnx(this.PrimaryGrid, (double)this.cdg.Value * 0.1, this.ccy.Size.Width, this.ccy.Size.Height, 5, this.visibleFlags, this.firstIndices, this.endPoints);
-                    this.cnw(this.startPoints, this.endPoints, this.activeFlags, this.visibleFlags, true, this.bdh);
-                    this.cnx(this.SecondaryGrid, (double)this.cdd.Value * 0.1 * 3.0 / 4.0, this.ccy.Size.Width, this.ccy.Size.Height, 5, this.selectedFlags, this.secondIndices, this.anchorPoints);
-                    this.cnw(this.controlPoints, this.anchorPoints, this.pausedFlags, this.selectedFlags, false, this.bdh);
-                    this.cnv(this.ccy.Size.Width, this.ccy.Size.Height, this.firstIndices, this.secondIndices, 5, this.bdh);
+                    this.ComputeWaveform(this.voltageWaveform, (double)this.voltageZoomBar.Value * 0.1, this.waveformPanel.Size.Width, this.waveformPanel.Size.Height, 5, this.voltageTraceVisible, this.voltageWaveformBounds, this.voltageWaveformPoints);
+                    this.DrawWaveform(this.voltageWaveformPens, this.voltageWaveformPoints, this.voltageWaveformPaths, this.voltageTraceVisible, true, this.waveformGraphics);
+                    this.ComputeWaveform(this.currentWaveform, (double)this.currentZoomBar.Value * 0.1 * 3.0 / 4.0, this.waveformPanel.Size.Width, this.waveformPanel.Size.Height, 5, this.currentTraceVisible, this.currentWaveformBounds, this.currentWaveformPoints);
+                    this.DrawWaveform(this.currentWaveformPens, this.currentWaveformPoints, this.currentWaveformPaths, this.currentTraceVisible, false, this.waveformGraphics);
+                    this.DrawWaveformGrid(this.waveformPanel.Size.Width, this.waveformPanel.Size.Height, this.voltageWaveformBounds, this.currentWaveformBounds, 5, this.waveformGraphics);
                 }
                 if (ckn.SelectedTab.Name == StringTable.imt(70988))
                 {
@@ -81,7 +81,7 @@ namespace Dashboard3
                     this.cap.Text = StringTable.imt(71016) + Convert.ToString(this.YCoordinates[0, 0]);
                     this.bzy.Text = StringTable.imt(71016) + Convert.ToString(this.YCoordinates[1, 0]);
                     this.bzh.Text = StringTable.imt(71016) + Convert.ToString(this.YCoordinates[2, 0]);
-                    switch (this.CurrentIndex)
+                    switch (this.selectedHarmonic)
                     {
                         case 0:
                             this.ccf.BackColor = Color.White;
@@ -596,14 +596,14 @@ namespace Dashboard3
                             this.byt.BackColor = Color.White;
                             break;
                     }
-                    this.IsSoundOn = true;
+                    this.harmonicsVisible = true;
                     if (this.bxa.Checked)
                     {
-                        this.coc(this.Velocities, this.ccw.Size.Width, this.ccw.Size.Height, this.CurrentIndex, 5, this.bxk.Checked, this.bdi);
+                        this.DrawHarmonicsChart(this.Velocities, this.harmonicsChartPanel.Size.Width, this.harmonicsChartPanel.Size.Height, this.selectedHarmonic, 5, this.harmonicsScaleCheck.Checked, this.harmonicsChartGraphics);
                     }
                     else
                     {
-                        this.coc(this.Accelerations, this.ccw.Size.Width, this.ccw.Size.Height, this.CurrentIndex, 5, this.bxk.Checked, this.bdi);
+                        this.DrawHarmonicsChart(this.Accelerations, this.harmonicsChartPanel.Size.Width, this.harmonicsChartPanel.Size.Height, this.selectedHarmonic, 5, this.harmonicsScaleCheck.Checked, this.harmonicsChartGraphics);
                     }
                     if (this.bxo.Checked)
                     {
@@ -706,9 +706,9 @@ namespace Dashboard3
                     }
                     else
                     {
-                        this.ccv.Text = StringTable.imt(71008) + Convert.ToString(this.Angles[0]);
-                        this.cce.Text = StringTable.imt(71008) + Convert.ToString(this.Angles[1]);
-                        this.cbn.Text = StringTable.imt(71008) + Convert.ToString(this.Angles[2]);
+                        this.ccv.Text = StringTable.imt(71008) + Convert.ToString(this.voltageRms[0]);
+                        this.cce.Text = StringTable.imt(71008) + Convert.ToString(this.voltageRms[1]);
+                        this.cbn.Text = StringTable.imt(71008) + Convert.ToString(this.voltageRms[2]);
                         this.ccu.Text = StringTable.imt(71008) + Convert.ToString(this.XCoordinates[0, 1]);
                         this.ccd.Text = StringTable.imt(71008) + Convert.ToString(this.XCoordinates[1, 1]);
                         this.cbm.Text = StringTable.imt(71008) + Convert.ToString(this.XCoordinates[2, 1]);
@@ -754,9 +754,9 @@ namespace Dashboard3
                         this.ccf.Text = StringTable.imt(71008) + Convert.ToString(this.XCoordinates[0, 15]);
                         this.cbo.Text = StringTable.imt(71008) + Convert.ToString(this.XCoordinates[1, 15]);
                         this.cav.Text = StringTable.imt(71008) + Convert.ToString(this.XCoordinates[2, 15]);
-                        this.cac.Text = StringTable.imt(71016) + Convert.ToString(this.Distances[0]);
-                        this.bzl.Text = StringTable.imt(71016) + Convert.ToString(this.Distances[1]);
-                        this.byt.Text = StringTable.imt(71016) + Convert.ToString(this.Distances[2]);
+                        this.cac.Text = StringTable.imt(71016) + Convert.ToString(this.currentRms[0]);
+                        this.bzl.Text = StringTable.imt(71016) + Convert.ToString(this.currentRms[1]);
+                        this.byt.Text = StringTable.imt(71016) + Convert.ToString(this.currentRms[2]);
                         this.cas.Text = StringTable.imt(71016) + Convert.ToString(this.YCoordinates[0, 1]);
                         this.cab.Text = StringTable.imt(71016) + Convert.ToString(this.YCoordinates[1, 1]);
                         this.bzk.Text = StringTable.imt(71016) + Convert.ToString(this.YCoordinates[2, 1]);
@@ -806,28 +806,28 @@ namespace Dashboard3
                 }
                 else
                 {
-                    this.IsGameOver = false;
+                    this.harmonicsUpdated = false;
                 }
                 });
-                this.cmy();
+                this.ReadDeviceData();
                 this.Invoke((MethodInvoker)delegate {
-                if (this.Score != this.Speed)
+                if (this.appliedCurrentRatio != this.currentRatio)
                 {
-                    this.cpa();
-                    this.Score = this.Speed;
+                    this.ApplyCurrentRatio();
+                    this.appliedCurrentRatio = this.currentRatio;
                 }
-                this.Speed = this.Scores[0];
-                this.RandomState = ((Convert.ToUInt32(this.Codes[0]) << 16) | Convert.ToUInt32(this.Codes[1]));
-                this.ElapsedTicks = ((Convert.ToUInt32(this.Codes[2]) << 16) | Convert.ToUInt32(this.Codes[3]));
+                this.currentRatio = this.Scores[0];
+                this.counterValue1 = ((Convert.ToUInt32(this.counterWords[0]) << 16) | Convert.ToUInt32(this.counterWords[1]));
+                this.counterValue2 = ((Convert.ToUInt32(this.counterWords[2]) << 16) | Convert.ToUInt32(this.counterWords[3]));
                 if ((this.Scores[1] & 1) == 0)
                 {
-                    this.IsEnabled = false;
+                    this.statusFlag = false;
                 }
                 else
                 {
-                    this.IsEnabled = true;
+                    this.statusFlag = true;
                 }
-                if (this.IsEnabled)
+                if (this.statusFlag)
                 {
                     this.bpe.Text = Language.getInstance().GetString(StringTable.imt(71032));
                     this.bnn.BackColor = Color.Maroon;
@@ -978,8 +978,8 @@ namespace Dashboard3
                 this.bfy = ((Convert.ToUInt32(this.Scores[60]) << 16) | Convert.ToUInt32(this.Scores[61]));
                 this.btf.Interval = 1000;
                 this.btf.Start();
-                this.bld = this.cod(3, 3, this.btg.Size.Width - 2, this.btg.Size.Height - 3, 3, Convert.ToString(this.Scores[31]) + StringTable.imt(46272), this.bdf);
-                this.bld = this.cod(3, 3, this.bth.Size.Width - 2, this.bth.Size.Height - 3, 4, Convert.ToString((double)this.Scores[30] / 10.0) + StringTable.imt(46272), this.bdg);
+                this.drawResult = this.DrawValue(3, 3, this.btg.Size.Width - 2, this.btg.Size.Height - 3, 3, Convert.ToString(this.Scores[31]) + StringTable.imt(46272), this.bdf);
+                this.drawResult = this.DrawValue(3, 3, this.frequencyPanel.Size.Width - 2, this.frequencyPanel.Size.Height - 3, 4, Convert.ToString((double)this.Scores[30] / 10.0) + StringTable.imt(46272), this.frequencyGraphics);
                 if (this.bku.Contains(StringTable.imt(71710)))
                 {
                     this.cmi.Visible = true;
@@ -1018,13 +1018,13 @@ namespace Dashboard3
                 });
                 Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(72188), new object[]
                 {
-                    this.Scale,
+                    this.voltageRatio,
                     this.blt,
                     this.blr
                 });
                 Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(72322), new object[]
                 {
-                    this.Speed
+                    this.currentRatio
                 });
                 Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(72382), new object[]
                 {
@@ -1052,7 +1052,7 @@ namespace Dashboard3
                         this.Weights[2],
                         this.Weights[3]
                     });
-                    this.cnn(this.Weights, 0.0);
+                    this.ScaleToUnit(this.Weights, 0.0);
                 }
                 else
                 {
@@ -1067,7 +1067,7 @@ namespace Dashboard3
                         this.Weights[2],
                         this.Weights[3]
                     });
-                    this.cnn(this.Weights, 0.0);
+                    this.ScaleToUnit(this.Weights, 0.0);
                 }
                 if (this.bku == StringTable.imt(20754))
                 {
@@ -1079,11 +1079,11 @@ namespace Dashboard3
                     }
                     else if (this.blq == 1 || this.blq == 2)
                     {
-                        this.Weights[1] *= (double)this.Scale;
-                        this.Weights[2] *= (double)this.Scale;
-                        this.Weights[3] *= (double)this.Scale;
+                        this.Weights[1] *= (double)this.voltageRatio;
+                        this.Weights[2] *= (double)this.voltageRatio;
+                        this.Weights[3] *= (double)this.voltageRatio;
                     }
-                    this.cnn(this.Weights, 0.0);
+                    this.ScaleToUnit(this.Weights, 0.0);
                 }
                 Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(72800), new object[]
                 {
@@ -1091,12 +1091,12 @@ namespace Dashboard3
                     this.Weights[2],
                     this.Weights[3]
                 });
-                this.cnr(this.Weights[0], StringTable.imt(13194), this.chx);
+                this.ShowUnit(this.Weights[0], StringTable.imt(13194), this.voltageUnitLabel);
                 if (ckn.SelectedTab.Name == StringTable.imt(31546))
                 {
-                    this.bld = this.cod(5, 5, this.ciu.Size.Width - 10, this.ciu.Size.Height - 10, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(35804), this.bbw);
-                    this.bld = this.cod(5, 5, this.cir.Size.Width - 10, this.cir.Size.Height - 10, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(35804), this.bbx);
-                    this.bld = this.cod(5, 5, this.cip.Size.Width - 10, this.cip.Size.Height - 10, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(35804), this.bby);
+                    this.drawResult = this.DrawValue(5, 5, this.voltageL1Panel.Size.Width - 10, this.voltageL1Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(35804), this.voltageL1Graphics);
+                    this.drawResult = this.DrawValue(5, 5, this.voltageL2Panel.Size.Width - 10, this.voltageL2Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(35804), this.voltageL2Graphics);
+                    this.drawResult = this.DrawValue(5, 5, this.voltageL3Panel.Size.Width - 10, this.voltageL3Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(35804), this.voltageL3Graphics);
                 }
                 Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(72878), new object[]
                 {
@@ -1105,22 +1105,22 @@ namespace Dashboard3
                     this.Scores[7]
                 });
                 this.Weights = new double[4];
-                this.Weights[1] = (double)this.Scores[5] * this.Speed / 1000.0;
-                this.Weights[2] = (double)this.Scores[6] * this.Speed / 1000.0;
-                this.Weights[3] = (double)this.Scores[7] * this.Speed / 1000.0;
+                this.Weights[1] = (double)this.Scores[5] * this.currentRatio / 1000.0;
+                this.Weights[2] = (double)this.Scores[6] * this.currentRatio / 1000.0;
+                this.Weights[3] = (double)this.Scores[7] * this.currentRatio / 1000.0;
                 Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(72972), new object[]
                 {
                     this.Weights[1],
                     this.Weights[2],
                     this.Weights[3]
                 });
-                this.cnn(this.Weights, this.Speed * 6.0);
-                this.cnr(this.Weights[0], StringTable.imt(35886), this.chw);
+                this.ScaleToUnit(this.Weights, this.currentRatio * 6.0);
+                this.ShowUnit(this.Weights[0], StringTable.imt(35886), this.currentUnitLabel);
                 if (ckn.SelectedTab.Name == StringTable.imt(31546))
                 {
-                    this.bld = this.cod(5, 5, this.cil.Size.Width - 10, this.cil.Size.Height - 10, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(35804), this.bbz);
-                    this.bld = this.cod(5, 5, this.cih.Size.Width - 10, this.cih.Size.Height - 10, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(35804), this.bca);
-                    this.bld = this.cod(5, 5, this.ciq.Size.Width - 10, this.ciq.Size.Height - 10, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(35804), this.bcb);
+                    this.drawResult = this.DrawValue(5, 5, this.currentL1Panel.Size.Width - 10, this.currentL1Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(35804), this.currentL1Graphics);
+                    this.drawResult = this.DrawValue(5, 5, this.currentL2Panel.Size.Width - 10, this.currentL2Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(35804), this.currentL2Graphics);
+                    this.drawResult = this.DrawValue(5, 5, this.currentL3Panel.Size.Width - 10, this.currentL3Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(35804), this.currentL3Graphics);
                 }
                 Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(73062), new object[]
                 {
@@ -1129,9 +1129,9 @@ namespace Dashboard3
                     this.Scores[10]
                 });
                 this.Weights = new double[4];
-                this.Weights[1] = (double)this.Scores[8] * this.Speed;
-                this.Weights[2] = (double)this.Scores[9] * this.Speed;
-                this.Weights[3] = (double)this.Scores[10] * this.Speed;
+                this.Weights[1] = (double)this.Scores[8] * this.currentRatio;
+                this.Weights[2] = (double)this.Scores[9] * this.currentRatio;
+                this.Weights[3] = (double)this.Scores[10] * this.currentRatio;
                 if (this.bku == StringTable.imt(20754))
                 {
                     if (this.blq == 0)
@@ -1142,25 +1142,25 @@ namespace Dashboard3
                     }
                     else if (this.blq == 1 || this.blq == 2)
                     {
-                        this.Weights[1] *= (double)this.Scale;
-                        this.Weights[2] *= (double)this.Scale;
-                        this.Weights[3] *= (double)this.Scale;
+                        this.Weights[1] *= (double)this.voltageRatio;
+                        this.Weights[2] *= (double)this.voltageRatio;
+                        this.Weights[3] *= (double)this.voltageRatio;
                     }
-                    this.cnn(this.Weights, 0.0);
+                    this.ScaleToUnit(this.Weights, 0.0);
                 } else
-                    this.cnn(this.Weights, 0.0);
+                    this.ScaleToUnit(this.Weights, 0.0);
                 Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(73172), new object[]
                 {
                     this.Weights[1],
                     this.Weights[2],
                     this.Weights[3]
                 });
-                this.cnr(this.Weights[0], StringTable.imt(35940), this.chv);
+                this.ShowUnit(this.Weights[0], StringTable.imt(35940), this.activePowerUnitLabel);
                 if (ckn.SelectedTab.Name == StringTable.imt(31546))
                 {
-                    this.bld = this.cod(5, 5, this.cii.Size.Width - 10, this.cii.Size.Height - 10, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(35804), this.bcf);
-                    this.bld = this.cod(5, 5, this.cim.Size.Width - 10, this.cim.Size.Height - 10, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(35804), this.bcg);
-                    this.bld = this.cod(5, 5, this.cik.Size.Width - 10, this.cik.Size.Height - 10, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(35804), this.bch);
+                    this.drawResult = this.DrawValue(5, 5, this.activePowerL1Panel.Size.Width - 10, this.activePowerL1Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(35804), this.activePowerL1Graphics);
+                    this.drawResult = this.DrawValue(5, 5, this.activePowerL2Panel.Size.Width - 10, this.activePowerL2Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(35804), this.activePowerL2Graphics);
+                    this.drawResult = this.DrawValue(5, 5, this.activePowerL3Panel.Size.Width - 10, this.activePowerL3Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(35804), this.activePowerL3Graphics);
                 }
                 this.Weights = new double[4];
                 Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(73266), new object[]
@@ -1169,9 +1169,9 @@ namespace Dashboard3
                     this.Scores[12],
                     this.Scores[13]
                 });
-                this.Weights[1] = (double)this.Scores[11] * this.Speed;
-                this.Weights[2] = (double)this.Scores[12] * this.Speed;
-                this.Weights[3] = (double)this.Scores[13] * this.Speed;
+                this.Weights[1] = (double)this.Scores[11] * this.currentRatio;
+                this.Weights[2] = (double)this.Scores[12] * this.currentRatio;
+                this.Weights[3] = (double)this.Scores[13] * this.currentRatio;
                 if (this.bku == StringTable.imt(20754))
                 {
                     if (this.blq == 0)
@@ -1182,32 +1182,32 @@ namespace Dashboard3
                     }
                     else if (this.blq == 1 || this.blq == 2)
                     {
-                        this.Weights[1] *= (double)this.Scale;
-                        this.Weights[2] *= (double)this.Scale;
-                        this.Weights[3] *= (double)this.Scale;
+                        this.Weights[1] *= (double)this.voltageRatio;
+                        this.Weights[2] *= (double)this.voltageRatio;
+                        this.Weights[3] *= (double)this.voltageRatio;
                     }
-                    this.Weights[0] = this.cnn(this.Weights, 0.0);
+                    this.Weights[0] = this.ScaleToUnit(this.Weights, 0.0);
                 } else
-                    this.Weights[0] = this.cnn(this.Weights, 0.0);
+                    this.Weights[0] = this.ScaleToUnit(this.Weights, 0.0);
                 Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(73380), new object[]
                 {
                     this.Weights[1],
                     this.Weights[2],
                     this.Weights[3]
                 });
-                this.cnr(this.Weights[0], StringTable.imt(1712), this.chu);
-                this.cnq(this.Weights[0], StringTable.imt(1712));
+                this.ShowUnit(this.Weights[0], StringTable.imt(1712), this.reactivePowerUnitLabel);
+                this.ShowReactiveUnits(this.Weights[0], StringTable.imt(1712));
                 if (ckn.SelectedTab.Name == StringTable.imt(31546))
                 {
-                    this.bld = this.cod(5, 5, this.cig.Size.Width - 10, this.cig.Size.Height - 10, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(35804), this.bci);
-                    this.bld = this.cod(5, 5, this.cij.Size.Width - 10, this.cij.Size.Height - 10, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(35804), this.bcj);
-                    this.bld = this.cod(5, 5, this.cin.Size.Width - 10, this.cin.Size.Height - 10, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(35804), this.bck);
+                    this.drawResult = this.DrawValue(5, 5, this.reactivePowerL1Panel.Size.Width - 10, this.reactivePowerL1Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(35804), this.reactivePowerL1Graphics);
+                    this.drawResult = this.DrawValue(5, 5, this.reactivePowerL2Panel.Size.Width - 10, this.reactivePowerL2Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(35804), this.reactivePowerL2Graphics);
+                    this.drawResult = this.DrawValue(5, 5, this.reactivePowerL3Panel.Size.Width - 10, this.reactivePowerL3Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(35804), this.reactivePowerL3Graphics);
                 }
                 if (ckn.SelectedTab.Name == StringTable.imt(73478))
                 {
-                    this.bld = this.cod(3, 3, this.ckg.Size.Width - 2, this.ckg.Size.Height - 2, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(46272), this.bcw);
-                    this.bld = this.cod(3, 3, this.ckf.Size.Width - 2, this.ckf.Size.Height - 2, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(46272), this.bcx);
-                    this.bld = this.cod(3, 3, this.ckj.Size.Width - 2, this.ckj.Size.Height - 2, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(46272), this.bcy);
+                    this.drawResult = this.DrawValue(3, 3, this.compensationReactiveL1Panel.Size.Width - 2, this.compensationReactiveL1Panel.Size.Height - 2, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(46272), this.compensationReactiveL1Graphics);
+                    this.drawResult = this.DrawValue(3, 3, this.compensationReactiveL2Panel.Size.Width - 2, this.compensationReactiveL2Panel.Size.Height - 2, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(46272), this.compensationReactiveL2Graphics);
+                    this.drawResult = this.DrawValue(3, 3, this.compensationReactiveL3Panel.Size.Width - 2, this.compensationReactiveL3Panel.Size.Height - 2, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(46272), this.compensationReactiveL3Graphics);
                 }
                 Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(73498), new object[]
                 {
@@ -1216,9 +1216,9 @@ namespace Dashboard3
                     this.Scores[16]
                 });
                 this.Weights = new double[4];
-                this.Weights[1] = (double)this.Scores[14] * this.Speed;
-                this.Weights[2] = (double)this.Scores[15] * this.Speed;
-                this.Weights[3] = (double)this.Scores[16] * this.Speed;
+                this.Weights[1] = (double)this.Scores[14] * this.currentRatio;
+                this.Weights[2] = (double)this.Scores[15] * this.currentRatio;
+                this.Weights[3] = (double)this.Scores[16] * this.currentRatio;
                 if (this.bku == StringTable.imt(20754))
                 {
                     if (this.blq == 0)
@@ -1229,32 +1229,32 @@ namespace Dashboard3
                     }
                     else if (this.blq == 1 || this.blq == 2)
                     {
-                        this.Weights[1] *= (double)this.Scale;
-                        this.Weights[2] *= (double)this.Scale;
-                        this.Weights[3] *= (double)this.Scale;
+                        this.Weights[1] *= (double)this.voltageRatio;
+                        this.Weights[2] *= (double)this.voltageRatio;
+                        this.Weights[3] *= (double)this.voltageRatio;
                     }
-                    this.cnn(this.Weights, 0.0);
+                    this.ScaleToUnit(this.Weights, 0.0);
                 }
                 else
-                    this.cnn(this.Weights, 0.0);
+                    this.ScaleToUnit(this.Weights, 0.0);
                 Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(73612), new object[]
                 {
                     this.Weights[1],
                     this.Weights[2],
                     this.Weights[3]
                 });
-                this.cnr(this.Weights[0], StringTable.imt(36030), this.cht);
+                this.ShowUnit(this.Weights[0], StringTable.imt(36030), this.apparentPowerUnitLabel);
                 if (ckn.SelectedTab.Name == StringTable.imt(31546))
                 {
-                    this.bld = this.cod(5, 5, this.cio.Size.Width - 10, this.cio.Size.Height - 10, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(35804), this.bcl);
-                    this.bld = this.cod(5, 5, this.cit.Size.Width - 10, this.cit.Size.Height - 10, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(35804), this.bcm);
-                    this.bld = this.cod(5, 5, this.cis.Size.Width - 10, this.cis.Size.Height - 10, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(35804), this.bcn);
+                    this.drawResult = this.DrawValue(5, 5, this.apparentPowerL1Panel.Size.Width - 10, this.apparentPowerL1Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(35804), this.apparentPowerL1Graphics);
+                    this.drawResult = this.DrawValue(5, 5, this.apparentPowerL2Panel.Size.Width - 10, this.apparentPowerL2Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(35804), this.apparentPowerL2Graphics);
+                    this.drawResult = this.DrawValue(5, 5, this.apparentPowerL3Panel.Size.Width - 10, this.apparentPowerL3Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(35804), this.apparentPowerL3Graphics);
                 }
                 if (ckn.SelectedTab.Name == StringTable.imt(73478))
                 {
-                    this.bld = this.cod(3, 3, this.ckh.Size.Width - 2, this.ckh.Size.Height - 2, 5, StringTable.imt(71024) + Convert.ToString(this.Scores[21]) + StringTable.imt(46272), this.bcz);
-                    this.bld = this.cod(3, 3, this.cke.Size.Width - 2, this.cke.Size.Height - 2, 5, StringTable.imt(71024) + Convert.ToString(this.Scores[22]) + StringTable.imt(46272), this.bda);
-                    this.bld = this.cod(3, 3, this.cki.Size.Width - 2, this.cki.Size.Height - 2, 5, StringTable.imt(71024) + Convert.ToString(this.Scores[23]) + StringTable.imt(46272), this.bdb);
+                    this.drawResult = this.DrawValue(3, 3, this.compensationLoadL1Panel.Size.Width - 2, this.compensationLoadL1Panel.Size.Height - 2, 5, StringTable.imt(71024) + Convert.ToString(this.Scores[21]) + StringTable.imt(46272), this.compensationLoadL1Graphics);
+                    this.drawResult = this.DrawValue(3, 3, this.compensationLoadL2Panel.Size.Width - 2, this.compensationLoadL2Panel.Size.Height - 2, 5, StringTable.imt(71024) + Convert.ToString(this.Scores[22]) + StringTable.imt(46272), this.compensationLoadL2Graphics);
+                    this.drawResult = this.DrawValue(3, 3, this.compensationLoadL3Panel.Size.Width - 2, this.compensationLoadL3Panel.Size.Height - 2, 5, StringTable.imt(71024) + Convert.ToString(this.Scores[23]) + StringTable.imt(46272), this.compensationLoadL3Graphics);
                 }
                 Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(73710), new object[]
                 {
@@ -1262,31 +1262,31 @@ namespace Dashboard3
                     this.Scores[18],
                     this.Scores[19]
                 });
-                this.biy = Convert.ToString((double)this.Scores[17] / 1000.0);
-                this.biz = Convert.ToString((double)this.Scores[18] / 1000.0);
-                this.bja = Convert.ToString((double)this.Scores[19] / 1000.0);
+                this.powerFactorL1Text = Convert.ToString((double)this.Scores[17] / 1000.0);
+                this.powerFactorL2Text = Convert.ToString((double)this.Scores[18] / 1000.0);
+                this.powerFactorL3Text = Convert.ToString((double)this.Scores[19] / 1000.0);
                 if (ckn.SelectedTab.Name == StringTable.imt(31546))
                 {
-                    this.bld = this.cod(5, 5, this.cgg.Size.Width - 10, this.cgg.Size.Height - 10, 6, Convert.ToString((double)this.Scores[17] / 1000.0) + StringTable.imt(46272), this.bdc);
-                    this.bld = this.cod(5, 5, this.cgf.Size.Width - 10, this.cgf.Size.Height - 10, 6, Convert.ToString((double)this.Scores[18] / 1000.0) + StringTable.imt(46272), this.bdd);
-                    this.bld = this.cod(5, 5, this.cge.Size.Width - 10, this.cge.Size.Height - 10, 6, Convert.ToString((double)this.Scores[19] / 1000.0) + StringTable.imt(46272), this.bde);
+                    this.drawResult = this.DrawValue(5, 5, this.powerFactorL1Panel.Size.Width - 10, this.powerFactorL1Panel.Size.Height - 10, 6, Convert.ToString((double)this.Scores[17] / 1000.0) + StringTable.imt(46272), this.powerFactorL1Graphics);
+                    this.drawResult = this.DrawValue(5, 5, this.powerFactorL2Panel.Size.Width - 10, this.powerFactorL2Panel.Size.Height - 10, 6, Convert.ToString((double)this.Scores[18] / 1000.0) + StringTable.imt(46272), this.powerFactorL2Graphics);
+                    this.drawResult = this.DrawValue(5, 5, this.powerFactorL3Panel.Size.Width - 10, this.powerFactorL3Panel.Size.Height - 10, 6, Convert.ToString((double)this.Scores[19] / 1000.0) + StringTable.imt(46272), this.powerFactorL3Graphics);
                 }
                 Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(73812), new object[]
                 {
-                    this.biy,
-                    this.biz,
-                    this.bja
+                    this.powerFactorL1Text,
+                    this.powerFactorL2Text,
+                    this.powerFactorL3Text
                 });
-                this.bgc = this.Tiles[3];
-                this.bgd = this.Tiles[4];
+                this.bgc = this.settingWords[3];
+                this.bgd = this.settingWords[4];
                 int selectedThreshold = 0;
                 if ((this.Scores[1] >> 5 & 1) == 0)
                 {
-                    selectedThreshold = this.Tiles[0];
+                    selectedThreshold = this.settingWords[0];
                 }
                 else
                 {
-                    selectedThreshold = this.Tiles[1];
+                    selectedThreshold = this.settingWords[1];
                 }
                 Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(73890), new object[]
                 {
@@ -1296,12 +1296,12 @@ namespace Dashboard3
                 });
                 if (ckn.SelectedTab.Name == StringTable.imt(31546))
                 {
-                    this.cnu(this.cgl.Width / 2, this.cgl.Height / 2, this.cgl.Height / 3, this.cgl.Height / 10, 0, this.cog(this.Scores[70]) - 180 - 5, this.cog(this.Scores[71]) - 180 + 5, 180, 2, this.ber);
-                    this.cnt(this.cgl.Width / 2, this.cgl.Height / 2, this.cgl.Height / 3, this.cgl.Height / 10, 0, this.cog(this.Scores[70]) - 180 - 5, this.cog(this.Scores[71]) - 180 + 5, 180, 3, this.cog(this.Scores[21]) - 1, this.ber);
-                    this.cnu(this.cgm.Width / 2, this.cgm.Height / 2, this.cgm.Height / 3, this.cgm.Height / 10, 0, this.cog(this.Scores[72]) - 180 - 5, this.cog(this.Scores[73]) - 180 + 5, 180, 2, this.bes);
-                    this.cnt(this.cgm.Width / 2, this.cgm.Height / 2, this.cgm.Height / 3, this.cgm.Height / 10, 0, this.cog(this.Scores[72]) - 180 - 5, this.cog(this.Scores[73]) - 180 + 5, 180, 3, this.cog(this.Scores[22]) - 1, this.bes);
-                    this.cnu(this.cgk.Width / 2, this.cgk.Height / 2, this.cgk.Height / 3, this.cgk.Height / 10, 0, this.cog(this.Scores[74]) - 180 - 5, this.cog(this.Scores[75]) - 180 + 5, 180, 2, this.bet);
-                    this.cnt(this.cgk.Width / 2, this.cgk.Height / 2, this.cgk.Height / 3, this.cgk.Height / 10, 0, this.cog(this.Scores[74]) - 180 - 5, this.cog(this.Scores[75]) - 180 + 5, 180, 3, this.cog(this.Scores[23]) - 1, this.bet);
+                    this.DrawGaugeScale(this.loadGaugeL1Panel.Width / 2, this.loadGaugeL1Panel.Height / 2, this.loadGaugeL1Panel.Height / 3, this.loadGaugeL1Panel.Height / 10, 0, this.GaugeValueAngle(this.Scores[70]) - 180 - 5, this.GaugeValueAngle(this.Scores[71]) - 180 + 5, 180, 2, this.loadGaugeL1Graphics);
+                    this.DrawGaugeNeedle(this.loadGaugeL1Panel.Width / 2, this.loadGaugeL1Panel.Height / 2, this.loadGaugeL1Panel.Height / 3, this.loadGaugeL1Panel.Height / 10, 0, this.GaugeValueAngle(this.Scores[70]) - 180 - 5, this.GaugeValueAngle(this.Scores[71]) - 180 + 5, 180, 3, this.GaugeValueAngle(this.Scores[21]) - 1, this.loadGaugeL1Graphics);
+                    this.DrawGaugeScale(this.loadGaugeL2Panel.Width / 2, this.loadGaugeL2Panel.Height / 2, this.loadGaugeL2Panel.Height / 3, this.loadGaugeL2Panel.Height / 10, 0, this.GaugeValueAngle(this.Scores[72]) - 180 - 5, this.GaugeValueAngle(this.Scores[73]) - 180 + 5, 180, 2, this.loadGaugeL2Graphics);
+                    this.DrawGaugeNeedle(this.loadGaugeL2Panel.Width / 2, this.loadGaugeL2Panel.Height / 2, this.loadGaugeL2Panel.Height / 3, this.loadGaugeL2Panel.Height / 10, 0, this.GaugeValueAngle(this.Scores[72]) - 180 - 5, this.GaugeValueAngle(this.Scores[73]) - 180 + 5, 180, 3, this.GaugeValueAngle(this.Scores[22]) - 1, this.loadGaugeL2Graphics);
+                    this.DrawGaugeScale(this.loadGaugeL3Panel.Width / 2, this.loadGaugeL3Panel.Height / 2, this.loadGaugeL3Panel.Height / 3, this.loadGaugeL3Panel.Height / 10, 0, this.GaugeValueAngle(this.Scores[74]) - 180 - 5, this.GaugeValueAngle(this.Scores[75]) - 180 + 5, 180, 2, this.loadGaugeL3Graphics);
+                    this.DrawGaugeNeedle(this.loadGaugeL3Panel.Width / 2, this.loadGaugeL3Panel.Height / 2, this.loadGaugeL3Panel.Height / 3, this.loadGaugeL3Panel.Height / 10, 0, this.GaugeValueAngle(this.Scores[74]) - 180 - 5, this.GaugeValueAngle(this.Scores[75]) - 180 + 5, 180, 3, this.GaugeValueAngle(this.Scores[23]) - 1, this.loadGaugeL3Graphics);
                 }
                 if (ckn.SelectedTab.Name == StringTable.imt(31546))
                 {
@@ -1319,7 +1319,7 @@ namespace Dashboard3
                             this.Weights[1] = (float)((double)this.Scores[90] / 10.0);
                             this.Weights[2] = (float)((double)this.Scores[91] / 10.0);
                             this.Weights[3] = (float)((double)this.Scores[92] / 10.0);
-                            this.cnn(this.Weights, 0.0);
+                            this.ScaleToUnit(this.Weights, 0.0);
                         }
                         else
                         {
@@ -1329,7 +1329,7 @@ namespace Dashboard3
                             this.Weights[1] = (float)((double)this.Scores[2] / 10.0);
                             this.Weights[2] = (float)((double)this.Scores[3] / 10.0);
                             this.Weights[3] = (float)((double)this.Scores[4] / 10.0);
-                            this.cnn(this.Weights, 0.0);
+                            this.ScaleToUnit(this.Weights, 0.0);
                         }
                         if (this.bku == StringTable.imt(20754))
                         {
@@ -1341,11 +1341,11 @@ namespace Dashboard3
                             }
                             else if (this.blq == 1 || this.blq == 2)
                             {
-                                this.Weights[1] *= (double)this.Scale;
-                                this.Weights[2] *= (double)this.Scale;
-                                this.Weights[3] *= (double)this.Scale;
+                                this.Weights[1] *= (double)this.voltageRatio;
+                                this.Weights[2] *= (double)this.voltageRatio;
+                                this.Weights[3] *= (double)this.voltageRatio;
                             }
-                            this.cnn(this.Weights, 0.0);
+                            this.ScaleToUnit(this.Weights, 0.0);
                         }
                         Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(74018), new object[]
                         {
@@ -1353,18 +1353,18 @@ namespace Dashboard3
                             this.Weights[2],
                             this.Weights[3]
                         });
-                        this.cnp(this.Weights[0], StringTable.imt(36096));
-                        this.bld = this.cod(5, 5, this.civ.Size.Width - 10, this.civ.Size.Height - 10, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(46272), this.bcc);
-                        this.bld = this.cod(5, 5, this.chq.Size.Width - 10, this.chq.Size.Height - 10, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(46272), this.bcd);
-                        this.bld = this.cod(5, 5, this.cho.Size.Width - 10, this.cho.Size.Height - 10, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(46272), this.bce);
-                        if (this.IsGridVisible)
+                        this.ShowMeterUnits(this.Weights[0], StringTable.imt(36096));
+                        this.drawResult = this.DrawValue(5, 5, this.meterL1Panel.Size.Width - 10, this.meterL1Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(46272), this.meterL1Graphics);
+                        this.drawResult = this.DrawValue(5, 5, this.meterL2Panel.Size.Width - 10, this.meterL2Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(46272), this.meterL2Graphics);
+                        this.drawResult = this.DrawValue(5, 5, this.meterL3Panel.Size.Width - 10, this.meterL3Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(46272), this.meterL3Graphics);
+                        if (this.rebuildVoltageDial)
                         {
                             this.ciw.ScalashiftLR = 60f;
                             this.ciw.Coefficent = -1f;
                             this.ciw.MinValue = 0f;
                             if (this.cmi.Checked)
                             {
-                                float maximum = this.cna(this.Weights);
+                                float maximum = this.DialMaximum(this.Weights);
                                 Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(74122), new object[]
                                 {
                                     maximum
@@ -1374,7 +1374,7 @@ namespace Dashboard3
                             }
                             else
                             {
-                                float maximum = this.cna(this.Weights);
+                                float maximum = this.DialMaximum(this.Weights);
                                 Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(74202), new object[]
                                 {
                                     maximum
@@ -1382,16 +1382,16 @@ namespace Dashboard3
                                 this.cmi.Text = Language.getInstance().GetString(StringTable.imt(70898));
                                 this.ciw.MaxValue = (float)maximum;
                             }
-                            this.cns(this.ciw, this.chr, this.chp, 0.2, 0.04, 0.02);
+                            this.ShareDialScale(this.ciw, this.chr, this.chp, 0.2, 0.04, 0.02);
                         }
-                        if (this.Scale != this.Offset)
+                        if (this.voltageRatio != this.gaugeVoltageRatio)
                         {
-                            this.Offset = this.Scale;
-                            this.IsGridVisible = true;
+                            this.gaugeVoltageRatio = this.voltageRatio;
+                            this.rebuildVoltageDial = true;
                         }
                         else
                         {
-                            this.IsGridVisible = true;
+                            this.rebuildVoltageDial = true;
                         }
                         this.ciw.Value = (float)this.Weights[1];
                         this.chr.Value = (float)this.Weights[2];
@@ -1403,41 +1403,41 @@ namespace Dashboard3
                         this.chm.Text = StringTable.imt(29204);
                         this.chl.Text = StringTable.imt(29178);
                         this.Weights = new double[4];
-                        this.Weights[1] = (double)this.Scores[5] * this.Speed * 0.001;
-                        this.Weights[2] = (double)this.Scores[6] * this.Speed * 0.001;
-                        this.Weights[3] = (double)this.Scores[7] * this.Speed * 0.001;
+                        this.Weights[1] = (double)this.Scores[5] * this.currentRatio * 0.001;
+                        this.Weights[2] = (double)this.Scores[6] * this.currentRatio * 0.001;
+                        this.Weights[3] = (double)this.Scores[7] * this.currentRatio * 0.001;
                         Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(74284), new object[]
                         {
                             this.Weights[1],
                             this.Weights[2],
                             this.Weights[3]
                         });
-                        this.Weights[0] = this.cnn(this.Weights, 0.0);
-                        this.cnp(this.Weights[0], StringTable.imt(36118));
-                        this.bld = this.cod(5, 5, this.civ.Size.Width - 10, this.civ.Size.Height - 10, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(46272), this.bcc);
-                        this.bld = this.cod(5, 5, this.chq.Size.Width - 10, this.chq.Size.Height - 10, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(46272), this.bcd);
-                        this.bld = this.cod(5, 5, this.cho.Size.Width - 10, this.cho.Size.Height - 10, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(46272), this.bce);
-                        if (this.IsTimerVisible)
+                        this.Weights[0] = this.ScaleToUnit(this.Weights, 0.0);
+                        this.ShowMeterUnits(this.Weights[0], StringTable.imt(36118));
+                        this.drawResult = this.DrawValue(5, 5, this.meterL1Panel.Size.Width - 10, this.meterL1Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(46272), this.meterL1Graphics);
+                        this.drawResult = this.DrawValue(5, 5, this.meterL2Panel.Size.Width - 10, this.meterL2Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(46272), this.meterL2Graphics);
+                        this.drawResult = this.DrawValue(5, 5, this.meterL3Panel.Size.Width - 10, this.meterL3Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(46272), this.meterL3Graphics);
+                        if (this.rebuildCurrentDial)
                         {
                             this.ciw.ScalashiftLR = 60f;
                             this.ciw.Coefficent = -1f;
-                            float maximum = this.cna(this.Weights);
+                            float maximum = this.DialMaximum(this.Weights);
                             Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(74388), new object[]
                             {
                                 maximum
                             });
                             this.ciw.MaxValue = (float)maximum;
                             this.ciw.MinValue = 0f;
-                            this.cns(this.ciw, this.chr, this.chp, 0.25, 0.04, 0.02);
+                            this.ShareDialScale(this.ciw, this.chr, this.chp, 0.25, 0.04, 0.02);
                         }
-                        if ((double)this.Speed != this.Lives)
+                        if ((double)this.currentRatio != this.gaugeCurrentRatio)
                         {
-                            this.Lives = (double)this.Speed;
-                            this.IsTimerVisible = true;
+                            this.gaugeCurrentRatio = (double)this.currentRatio;
+                            this.rebuildCurrentDial = true;
                         }
                         else
                         {
-                            this.IsTimerVisible = true;
+                            this.rebuildCurrentDial = true;
                         }
                         this.ciw.Value = (float)this.Weights[1];
                         this.chr.Value = (float)this.Weights[2];
@@ -1449,9 +1449,9 @@ namespace Dashboard3
                         this.chm.Text = StringTable.imt(29204);
                         this.chl.Text = StringTable.imt(29178);
                         this.Weights = new double[4];
-                        this.Weights[1] = (double)this.Scores[8] * this.Speed;
-                        this.Weights[2] = (double)this.Scores[9] * this.Speed;
-                        this.Weights[3] = (double)this.Scores[10] * this.Speed;
+                        this.Weights[1] = (double)this.Scores[8] * this.currentRatio;
+                        this.Weights[2] = (double)this.Scores[9] * this.currentRatio;
+                        this.Weights[3] = (double)this.Scores[10] * this.currentRatio;
                         if (this.bku == StringTable.imt(20754))
                         {
                             if (this.blq == 0)
@@ -1462,26 +1462,26 @@ namespace Dashboard3
                             }
                             else if (this.blq == 1 || this.blq == 2)
                             {
-                                this.Weights[1] *= (double)this.Scale;
-                                this.Weights[2] *= (double)this.Scale;
-                                this.Weights[3] *= (double)this.Scale;
+                                this.Weights[1] *= (double)this.voltageRatio;
+                                this.Weights[2] *= (double)this.voltageRatio;
+                                this.Weights[3] *= (double)this.voltageRatio;
                             }
-                            this.cnn(this.Weights, 0.0);
+                            this.ScaleToUnit(this.Weights, 0.0);
                         } else
-                            this.cnn(this.Weights, 0.0);
+                            this.ScaleToUnit(this.Weights, 0.0);
                         Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(74452), new object[]
                         {
                             this.Weights[1],
                             this.Weights[2],
                             this.Weights[3]
                         });
-                        this.cnp(this.Weights[0], StringTable.imt(36140));
-                        this.bld = this.cod(5, 5, this.civ.Size.Width - 10, this.civ.Size.Height - 10, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(46272), this.bcc);
-                        this.bld = this.cod(5, 5, this.chq.Size.Width - 10, this.chq.Size.Height - 10, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(46272), this.bcd);
-                        this.bld = this.cod(5, 5, this.cho.Size.Width - 10, this.cho.Size.Height - 10, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(46272), this.bce);
-                        if (this.IsHintVisible)
+                        this.ShowMeterUnits(this.Weights[0], StringTable.imt(36140));
+                        this.drawResult = this.DrawValue(5, 5, this.meterL1Panel.Size.Width - 10, this.meterL1Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(46272), this.meterL1Graphics);
+                        this.drawResult = this.DrawValue(5, 5, this.meterL2Panel.Size.Width - 10, this.meterL2Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(46272), this.meterL2Graphics);
+                        this.drawResult = this.DrawValue(5, 5, this.meterL3Panel.Size.Width - 10, this.meterL3Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(46272), this.meterL3Graphics);
+                        if (this.rebuildActiveDial)
                         {
-                            float maximum = this.cna(this.Weights);
+                            float maximum = this.DialMaximum(this.Weights);
                             Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(74574), new object[]
                             {
                                 maximum
@@ -1490,16 +1490,16 @@ namespace Dashboard3
                             this.ciw.Coefficent = -1f;
                             this.ciw.MaxValue = (float)maximum;
                             this.ciw.MinValue = 0f;
-                            this.cns(this.ciw, this.chr, this.chp, 0.25, 0.04, 0.02);
+                            this.ShareDialScale(this.ciw, this.chr, this.chp, 0.25, 0.04, 0.02);
                         }
-                        if ((double)this.Speed != this.Lives)
+                        if ((double)this.currentRatio != this.gaugeCurrentRatio)
                         {
-                            this.Lives = (double)this.Speed;
-                            this.IsHintVisible = true;
+                            this.gaugeCurrentRatio = (double)this.currentRatio;
+                            this.rebuildActiveDial = true;
                         }
                         else
                         {
-                            this.IsHintVisible = true;
+                            this.rebuildActiveDial = true;
                         }
                         this.ciw.Value = (float)this.Weights[1];
                         this.chr.Value = (float)this.Weights[2];
@@ -1511,9 +1511,9 @@ namespace Dashboard3
                         this.chm.Text = StringTable.imt(29204);
                         this.chl.Text = StringTable.imt(29178);
                         this.Weights = new double[4];
-                        this.Weights[1] = (double)this.Scores[11] * this.Speed;
-                        this.Weights[2] = (double)this.Scores[12] * this.Speed;
-                        this.Weights[3] = (double)this.Scores[13] * this.Speed;
+                        this.Weights[1] = (double)this.Scores[11] * this.currentRatio;
+                        this.Weights[2] = (double)this.Scores[12] * this.currentRatio;
+                        this.Weights[3] = (double)this.Scores[13] * this.currentRatio;
                         if (this.bku == StringTable.imt(20754))
                         {
                             if (this.blq == 0)
@@ -1524,27 +1524,27 @@ namespace Dashboard3
                             }
                             else if (this.blq == 1 || this.blq == 2)
                             {
-                                this.Weights[1] *= (double)this.Scale;
-                                this.Weights[2] *= (double)this.Scale;
-                                this.Weights[3] *= (double)this.Scale;
+                                this.Weights[1] *= (double)this.voltageRatio;
+                                this.Weights[2] *= (double)this.voltageRatio;
+                                this.Weights[3] *= (double)this.voltageRatio;
                             }
-                            this.cnn(this.Weights, 0.0);
+                            this.ScaleToUnit(this.Weights, 0.0);
                         } else
-                        this.cnn(this.Weights, 0.0);
+                        this.ScaleToUnit(this.Weights, 0.0);
                         Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(74654), new object[]
                         {
                             this.Weights[1],
                             this.Weights[2],
                             this.Weights[3]
                         });
-                        this.cnp(this.Weights[0], StringTable.imt(1712));
-                        this.bld = this.cod(5, 5, this.civ.Size.Width - 10, this.civ.Size.Height - 10, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(46272), this.bcc);
-                        this.bld = this.cod(5, 5, this.chq.Size.Width - 10, this.chq.Size.Height - 10, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(46272), this.bcd);
-                        this.bld = this.cod(5, 5, this.cho.Size.Width - 10, this.cho.Size.Height - 10, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(46272), this.bce);
-                        if (this.IsSoundEnabled)
+                        this.ShowMeterUnits(this.Weights[0], StringTable.imt(1712));
+                        this.drawResult = this.DrawValue(5, 5, this.meterL1Panel.Size.Width - 10, this.meterL1Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(46272), this.meterL1Graphics);
+                        this.drawResult = this.DrawValue(5, 5, this.meterL2Panel.Size.Width - 10, this.meterL2Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(46272), this.meterL2Graphics);
+                        this.drawResult = this.DrawValue(5, 5, this.meterL3Panel.Size.Width - 10, this.meterL3Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(46272), this.meterL3Graphics);
+                        if (this.rebuildReactiveDial)
                         {
-                            float maximum = this.cna(this.Weights);
-                            float minimum = -this.cnb(this.Weights);
+                            float maximum = this.DialMaximum(this.Weights);
+                            float minimum = -this.DialMinimum(this.Weights);
                             maximum = Math.Max(maximum, minimum);
                             minimum = -Math.Max(maximum, minimum);
                             Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(74780), new object[]
@@ -1559,16 +1559,16 @@ namespace Dashboard3
                             this.ciw.Coefficent = 2f;
                             this.ciw.MaxValue = (float)maximum;
                             this.ciw.MinValue = (float)minimum;
-                            this.cns(this.ciw, this.chr, this.chp, 0.25, 0.04, 0.02);
+                            this.ShareDialScale(this.ciw, this.chr, this.chp, 0.25, 0.04, 0.02);
                         }
-                        if ((double)this.Speed != this.Lives)
+                        if ((double)this.currentRatio != this.gaugeCurrentRatio)
                         {
-                            this.Lives = (double)this.Speed;
-                            this.IsSoundEnabled = true;
+                            this.gaugeCurrentRatio = (double)this.currentRatio;
+                            this.rebuildReactiveDial = true;
                         }
                         else
                         {
-                            this.IsSoundEnabled = true;
+                            this.rebuildReactiveDial = true;
                         }
                         this.ciw.Value = (float)this.Weights[1];
                         this.chr.Value = (float)this.Weights[2];
@@ -1580,9 +1580,9 @@ namespace Dashboard3
                         this.chm.Text = StringTable.imt(29204);
                         this.chl.Text = StringTable.imt(29178);
                         this.Weights = new double[4];
-                        this.Weights[1] = (double)this.Scores[14] * this.Speed;
-                        this.Weights[2] = (double)this.Scores[15] * this.Speed;
-                        this.Weights[3] = (double)this.Scores[16] * this.Speed;
+                        this.Weights[1] = (double)this.Scores[14] * this.currentRatio;
+                        this.Weights[2] = (double)this.Scores[15] * this.currentRatio;
+                        this.Weights[3] = (double)this.Scores[16] * this.currentRatio;
                         if (this.bku == StringTable.imt(20754))
                         {
                             if (this.blq == 0)
@@ -1593,26 +1593,26 @@ namespace Dashboard3
                             }
                             else if (this.blq == 1 || this.blq == 2)
                             {
-                                this.Weights[1] *= (double)this.Scale;
-                                this.Weights[2] *= (double)this.Scale;
-                                this.Weights[3] *= (double)this.Scale;
+                                this.Weights[1] *= (double)this.voltageRatio;
+                                this.Weights[2] *= (double)this.voltageRatio;
+                                this.Weights[3] *= (double)this.voltageRatio;
                             }
-                            this.cnn(this.Weights, 0.0);
+                            this.ScaleToUnit(this.Weights, 0.0);
                         } else
-                        this.cnn(this.Weights, 0.0);
+                        this.ScaleToUnit(this.Weights, 0.0);
                         Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(74980), new object[]
                         {
                             this.Weights[1],
                             this.Weights[2],
                             this.Weights[3]
                         });
-                        this.cnp(this.Weights[0], StringTable.imt(36030));
-                        this.bld = this.cod(5, 5, this.civ.Size.Width - 10, this.civ.Size.Height - 10, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(46272), this.bcc);
-                        this.bld = this.cod(5, 5, this.chq.Size.Width - 10, this.chq.Size.Height - 10, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(46272), this.bcd);
-                        this.bld = this.cod(5, 5, this.cho.Size.Width - 10, this.cho.Size.Height - 10, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(46272), this.bce);
-                        if (this.IsMusicEnabled)
+                        this.ShowMeterUnits(this.Weights[0], StringTable.imt(36030));
+                        this.drawResult = this.DrawValue(5, 5, this.meterL1Panel.Size.Width - 10, this.meterL1Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[1]) + StringTable.imt(46272), this.meterL1Graphics);
+                        this.drawResult = this.DrawValue(5, 5, this.meterL2Panel.Size.Width - 10, this.meterL2Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[2]) + StringTable.imt(46272), this.meterL2Graphics);
+                        this.drawResult = this.DrawValue(5, 5, this.meterL3Panel.Size.Width - 10, this.meterL3Panel.Size.Height - 10, 5, Convert.ToString(this.Weights[3]) + StringTable.imt(46272), this.meterL3Graphics);
+                        if (this.rebuildApparentDial)
                         {
-                            float maximum = this.cna(this.Weights);
+                            float maximum = this.DialMaximum(this.Weights);
                             Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(75106), new object[]
                             {
                                 maximum
@@ -1621,16 +1621,16 @@ namespace Dashboard3
                             this.ciw.Coefficent = -1f;
                             this.ciw.MaxValue = (float)maximum;
                             this.ciw.MinValue = 0f;
-                            this.cns(this.ciw, this.chr, this.chp, 0.25, 0.04, 0.02);
+                            this.ShareDialScale(this.ciw, this.chr, this.chp, 0.25, 0.04, 0.02);
                         }
-                        if ((double)this.Speed != this.Lives)
+                        if ((double)this.currentRatio != this.gaugeCurrentRatio)
                         {
-                            this.Lives = (double)this.Speed;
-                            this.IsMusicEnabled = true;
+                            this.gaugeCurrentRatio = (double)this.currentRatio;
+                            this.rebuildApparentDial = true;
                         }
                         else
                         {
-                            this.IsMusicEnabled = true;
+                            this.rebuildApparentDial = true;
                         }
                         this.ciw.Value = (float)this.Weights[1];
                         this.chr.Value = (float)this.Weights[2];
@@ -1712,18 +1712,18 @@ namespace Dashboard3
                         }
                     }
                 }
-                long active1 = this.cnl(this.Positions[14], this.Positions[15], this.Positions[16]);
-                long inductive1 = this.cnl(this.Positions[23], this.Positions[24], this.Positions[25]);
-                long capacitive1 = this.cnl(this.Positions[32], this.Positions[33], this.Positions[34]);
-                long active2 = this.cnl(this.Positions[17], this.Positions[18], this.Positions[19]);
-                long inductive2 = this.cnl(this.Positions[26], this.Positions[27], this.Positions[28]);
-                long capacitive2 = this.cnl(this.Positions[35], this.Positions[36], this.Positions[37]);
-                long active3 = this.cnl(this.Positions[20], this.Positions[21], this.Positions[22]);
-                long inductive3 = this.cnl(this.Positions[29], this.Positions[30], this.Positions[31]);
-                long capacitive3 = this.cnl(this.Positions[38], this.Positions[39], this.Positions[40]);
-                long activeTotal = this.cnl(this.Positions[2], this.Positions[3], this.Positions[4]);
-                long inductiveTotal = this.cnl(this.Positions[5], this.Positions[6], this.Positions[7]);
-                long capacitiveTotal = this.cnl(this.Positions[8], this.Positions[9], this.Positions[10]);
+                long active1 = this.CombineRegisters(this.energyRegisters[14], this.energyRegisters[15], this.energyRegisters[16]);
+                long inductive1 = this.CombineRegisters(this.energyRegisters[23], this.energyRegisters[24], this.energyRegisters[25]);
+                long capacitive1 = this.CombineRegisters(this.energyRegisters[32], this.energyRegisters[33], this.energyRegisters[34]);
+                long active2 = this.CombineRegisters(this.energyRegisters[17], this.energyRegisters[18], this.energyRegisters[19]);
+                long inductive2 = this.CombineRegisters(this.energyRegisters[26], this.energyRegisters[27], this.energyRegisters[28]);
+                long capacitive2 = this.CombineRegisters(this.energyRegisters[35], this.energyRegisters[36], this.energyRegisters[37]);
+                long active3 = this.CombineRegisters(this.energyRegisters[20], this.energyRegisters[21], this.energyRegisters[22]);
+                long inductive3 = this.CombineRegisters(this.energyRegisters[29], this.energyRegisters[30], this.energyRegisters[31]);
+                long capacitive3 = this.CombineRegisters(this.energyRegisters[38], this.energyRegisters[39], this.energyRegisters[40]);
+                long activeTotal = this.CombineRegisters(this.energyRegisters[2], this.energyRegisters[3], this.energyRegisters[4]);
+                long inductiveTotal = this.CombineRegisters(this.energyRegisters[5], this.energyRegisters[6], this.energyRegisters[7]);
+                long capacitiveTotal = this.CombineRegisters(this.energyRegisters[8], this.energyRegisters[9], this.energyRegisters[10]);
                 if (active1 == 0L)
                 {
                     active1 = 1L;
@@ -1844,10 +1844,10 @@ namespace Dashboard3
                 this.bie = this.bgl;
                 if (ckn.SelectedTab.Name == StringTable.imt(73478))
                 {
-                    this.bld = this.cod(2, 2, this.cji.Size.Width, this.cji.Size.Height, 6, StringTable.imt(71024) + Convert.ToString(this.bgf) + StringTable.imt(46272), this.bco);
-                    this.bld = this.cod(2, 2, this.cjk.Size.Width - 2, this.cjk.Size.Height - 2, 6, StringTable.imt(71024) + Convert.ToString(this.bgh) + StringTable.imt(46272), this.bcp);
-                    this.bld = this.cod(2, 2, this.cjl.Size.Width - 2, this.cjl.Size.Height - 2, 6, StringTable.imt(71024) + Convert.ToString(this.bgj) + StringTable.imt(46272), this.bcq);
-                    this.bld = this.cod(2, 2, this.cju.Size.Width - 2, this.cju.Size.Height - 2, 6, StringTable.imt(71024) + Convert.ToString(this.bgl) + StringTable.imt(46272), this.bcu);
+                    this.drawResult = this.DrawValue(2, 2, this.inductiveRatioL1Panel.Size.Width, this.inductiveRatioL1Panel.Size.Height, 6, StringTable.imt(71024) + Convert.ToString(this.bgf) + StringTable.imt(46272), this.inductiveRatioL1Graphics);
+                    this.drawResult = this.DrawValue(2, 2, this.inductiveRatioL2Panel.Size.Width - 2, this.inductiveRatioL2Panel.Size.Height - 2, 6, StringTable.imt(71024) + Convert.ToString(this.bgh) + StringTable.imt(46272), this.inductiveRatioL2Graphics);
+                    this.drawResult = this.DrawValue(2, 2, this.inductiveRatioL3Panel.Size.Width - 2, this.inductiveRatioL3Panel.Size.Height - 2, 6, StringTable.imt(71024) + Convert.ToString(this.bgj) + StringTable.imt(46272), this.inductiveRatioL3Graphics);
+                    this.drawResult = this.DrawValue(2, 2, this.inductiveRatioTotalPanel.Size.Width - 2, this.inductiveRatioTotalPanel.Size.Height - 2, 6, StringTable.imt(71024) + Convert.ToString(this.bgl) + StringTable.imt(46272), this.inductiveRatioTotalGraphics);
                 }
                 this.bih = this.bgg;
                 this.bij = this.bgi;
@@ -1855,10 +1855,10 @@ namespace Dashboard3
                 this.bif = this.bgm;
                 if (ckn.SelectedTab.Name == StringTable.imt(73478))
                 {
-                    this.bld = this.cod(2, 2, this.cjm.Size.Width - 2, this.cjm.Size.Height - 2, 6, StringTable.imt(71024) + Convert.ToString(this.bgg) + StringTable.imt(46272), this.bcr);
-                    this.bld = this.cod(2, 2, this.cjj.Size.Width - 2, this.cjj.Size.Height - 2, 6, StringTable.imt(71024) + Convert.ToString(this.bgi) + StringTable.imt(46272), this.bcs);
-                    this.bld = this.cod(2, 2, this.cjh.Size.Width - 2, this.cjh.Size.Height - 2, 6, StringTable.imt(71024) + Convert.ToString(this.bgk) + StringTable.imt(46272), this.bct);
-                    this.bld = this.cod(2, 2, this.cjt.Size.Width - 2, this.cjt.Size.Height - 2, 6, StringTable.imt(71024) + Convert.ToString(this.bgm) + StringTable.imt(46272), this.bcv);
+                    this.drawResult = this.DrawValue(2, 2, this.capacitiveRatioL1Panel.Size.Width - 2, this.capacitiveRatioL1Panel.Size.Height - 2, 6, StringTable.imt(71024) + Convert.ToString(this.bgg) + StringTable.imt(46272), this.capacitiveRatioL1Graphics);
+                    this.drawResult = this.DrawValue(2, 2, this.capacitiveRatioL2Panel.Size.Width - 2, this.capacitiveRatioL2Panel.Size.Height - 2, 6, StringTable.imt(71024) + Convert.ToString(this.bgi) + StringTable.imt(46272), this.capacitiveRatioL2Graphics);
+                    this.drawResult = this.DrawValue(2, 2, this.capacitiveRatioL3Panel.Size.Width - 2, this.capacitiveRatioL3Panel.Size.Height - 2, 6, StringTable.imt(71024) + Convert.ToString(this.bgk) + StringTable.imt(46272), this.capacitiveRatioL3Graphics);
+                    this.drawResult = this.DrawValue(2, 2, this.capacitiveRatioTotalPanel.Size.Width - 2, this.capacitiveRatioTotalPanel.Size.Height - 2, 6, StringTable.imt(71024) + Convert.ToString(this.bgm) + StringTable.imt(46272), this.capacitiveRatioTotalGraphics);
                 }
                 if (ckn.SelectedTab.Name == StringTable.imt(73478))
                 {
@@ -1909,7 +1909,7 @@ namespace Dashboard3
                         }
                     }
                 }
-                double energyFactor = (double)this.Speed / 3600000.0;
+                double energyFactor = (double)this.currentRatio / 3600000.0;
                 if (this.bku == StringTable.imt(20754))
                 {
                     if (this.blq == 0)
@@ -1920,7 +1920,7 @@ namespace Dashboard3
                     {
                         if (this.blq == 1 || this.blq == 2)
                         {
-                            energyFactor *= (double)this.Scale;
+                            energyFactor *= (double)this.voltageRatio;
                         }
                     }
                     Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(75438), new object[]
@@ -1936,9 +1936,9 @@ namespace Dashboard3
                 this.bje = Convert.ToString((double)active1 * energyFactor);
                 if (ckn.SelectedTab.Name == StringTable.imt(31546))
                 {
-                    this.bld = this.cod(3, 3, this.cgt.Size.Width - 2, this.cgt.Size.Height - 3, 9, ((double)inductive1 * energyFactor).ToString(StringTable.imt(75528)), this.bee);
-                    this.bld = this.cod(3, 3, this.cgv.Size.Width - 2, this.cgv.Size.Height - 3, 9, ((double)capacitive1 * energyFactor).ToString(StringTable.imt(75528)), this.beh);
-                    this.bld = this.cod(3, 3, this.cgs.Size.Width - 2, this.cgs.Size.Height - 3, 9, ((double)active1 * energyFactor).ToString(StringTable.imt(75528)), this.bek);
+                    this.drawResult = this.DrawValue(3, 3, this.inductiveEnergyL1Panel.Size.Width - 2, this.inductiveEnergyL1Panel.Size.Height - 3, 9, ((double)inductive1 * energyFactor).ToString(StringTable.imt(75528)), this.inductiveEnergyL1Graphics);
+                    this.drawResult = this.DrawValue(3, 3, this.capacitiveEnergyL1Panel.Size.Width - 2, this.capacitiveEnergyL1Panel.Size.Height - 3, 9, ((double)capacitive1 * energyFactor).ToString(StringTable.imt(75528)), this.capacitiveEnergyL1Graphics);
+                    this.drawResult = this.DrawValue(3, 3, this.activeEnergyL1Panel.Size.Width - 2, this.activeEnergyL1Panel.Size.Height - 3, 9, ((double)active1 * energyFactor).ToString(StringTable.imt(75528)), this.activeEnergyL1Graphics);
                 }
                 this.bhk = (double)inductive2 * energyFactor;
                 this.bho = (double)capacitive2 * energyFactor;
@@ -1948,9 +1948,9 @@ namespace Dashboard3
                 this.bjh = Convert.ToString((double)active2 * energyFactor);
                 if (ckn.SelectedTab.Name == StringTable.imt(31546))
                 {
-                    this.bld = this.cod(3, 3, this.cgx.Size.Width - 2, this.cgx.Size.Height - 3, 9, ((double)inductive2 * energyFactor).ToString(StringTable.imt(75528)), this.bef);
-                    this.bld = this.cod(3, 3, this.cgz.Size.Width - 2, this.cgz.Size.Height - 3, 9, ((double)capacitive2 * energyFactor).ToString(StringTable.imt(75528)), this.bei);
-                    this.bld = this.cod(3, 3, this.chb.Size.Width - 2, this.chb.Size.Height - 3, 9, ((double)active2 * energyFactor).ToString(StringTable.imt(75528)), this.bel);
+                    this.drawResult = this.DrawValue(3, 3, this.inductiveEnergyL2Panel.Size.Width - 2, this.inductiveEnergyL2Panel.Size.Height - 3, 9, ((double)inductive2 * energyFactor).ToString(StringTable.imt(75528)), this.inductiveEnergyL2Graphics);
+                    this.drawResult = this.DrawValue(3, 3, this.capacitiveEnergyL2Panel.Size.Width - 2, this.capacitiveEnergyL2Panel.Size.Height - 3, 9, ((double)capacitive2 * energyFactor).ToString(StringTable.imt(75528)), this.capacitiveEnergyL2Graphics);
+                    this.drawResult = this.DrawValue(3, 3, this.activeEnergyL2Panel.Size.Width - 2, this.activeEnergyL2Panel.Size.Height - 3, 9, ((double)active2 * energyFactor).ToString(StringTable.imt(75528)), this.activeEnergyL2Graphics);
                 }
                 this.bhl = (double)inductive3 * energyFactor;
                 this.bhp = (double)capacitive3 * energyFactor;
@@ -1960,9 +1960,9 @@ namespace Dashboard3
                 this.bjk = Convert.ToString((double)active3 * energyFactor);
                 if (ckn.SelectedTab.Name == StringTable.imt(31546))
                 {
-                    this.bld = this.cod(3, 3, this.chd.Size.Width - 2, this.chd.Size.Height - 3, 9, ((double)inductive3 * energyFactor).ToString(StringTable.imt(75528)), this.beg);
-                    this.bld = this.cod(3, 3, this.chf.Size.Width - 2, this.chf.Size.Height - 3, 9, ((double)capacitive3 * energyFactor).ToString(StringTable.imt(75528)), this.bej);
-                    this.bld = this.cod(3, 3, this.chg.Size.Width - 2, this.chg.Size.Height - 3, 9, ((double)active3 * energyFactor).ToString(StringTable.imt(75528)), this.bem);
+                    this.drawResult = this.DrawValue(3, 3, this.inductiveEnergyL3Panel.Size.Width - 2, this.inductiveEnergyL3Panel.Size.Height - 3, 9, ((double)inductive3 * energyFactor).ToString(StringTable.imt(75528)), this.inductiveEnergyL3Graphics);
+                    this.drawResult = this.DrawValue(3, 3, this.capacitiveEnergyL3Panel.Size.Width - 2, this.capacitiveEnergyL3Panel.Size.Height - 3, 9, ((double)capacitive3 * energyFactor).ToString(StringTable.imt(75528)), this.capacitiveEnergyL3Graphics);
+                    this.drawResult = this.DrawValue(3, 3, this.activeEnergyL3Panel.Size.Width - 2, this.activeEnergyL3Panel.Size.Height - 3, 9, ((double)active3 * energyFactor).ToString(StringTable.imt(75528)), this.activeEnergyL3Graphics);
                 }
                 this.bhm = (double)inductiveTotal * energyFactor;
                 this.bhq = (double)capacitiveTotal * energyFactor;
@@ -1972,9 +1972,9 @@ namespace Dashboard3
                 this.bjn = Convert.ToString((double)activeTotal * energyFactor);
                 if (ckn.SelectedTab.Name == StringTable.imt(31546))
                 {
-                    this.bld = this.cod(3, 3, this.che.Size.Width - 2, this.che.Size.Height - 3, 9, ((double)inductiveTotal * energyFactor).ToString(StringTable.imt(75528)), this.ben);
-                    this.bld = this.cod(3, 3, this.chc.Size.Width - 2, this.chc.Size.Height - 3, 9, ((double)capacitiveTotal * energyFactor).ToString(StringTable.imt(75528)), this.beo);
-                    this.bld = this.cod(3, 3, this.cha.Size.Width - 2, this.cha.Size.Height - 3, 9, ((double)activeTotal * energyFactor).ToString(StringTable.imt(75528)), this.bep);
+                    this.drawResult = this.DrawValue(3, 3, this.inductiveEnergyTotalPanel.Size.Width - 2, this.inductiveEnergyTotalPanel.Size.Height - 3, 9, ((double)inductiveTotal * energyFactor).ToString(StringTable.imt(75528)), this.inductiveEnergyTotalGraphics);
+                    this.drawResult = this.DrawValue(3, 3, this.capacitiveEnergyTotalPanel.Size.Width - 2, this.capacitiveEnergyTotalPanel.Size.Height - 3, 9, ((double)capacitiveTotal * energyFactor).ToString(StringTable.imt(75528)), this.capacitiveEnergyTotalGraphics);
+                    this.drawResult = this.DrawValue(3, 3, this.activeEnergyTotalPanel.Size.Width - 2, this.activeEnergyTotalPanel.Size.Height - 3, 9, ((double)activeTotal * energyFactor).ToString(StringTable.imt(75528)), this.activeEnergyTotalGraphics);
                 }
                 Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(75550), new object[]
                 {
@@ -2000,25 +2000,25 @@ namespace Dashboard3
                 if (ckn.SelectedTab.Name == StringTable.imt(30070))
                 {
                     this.ces.Text = Convert.ToString((double)(this.Scores[0] * 5));
-                    this.cer.Text = Convert.ToString(this.Tiles[0]);
-                    this.cen.Text = Convert.ToString(this.Tiles[1]);
-                    this.cet.Text = Convert.ToString(this.Tiles[3]);
-                    this.cep.Text = Convert.ToString(this.Tiles[4]);
-                    this.cef.Text = Convert.ToString(this.Tiles[5]);
-                    this.ceh.Text = Convert.ToString(this.Tiles[6]);
-                    this.cei.Text = Convert.ToString(this.Tiles[7]);
-                    this.cdq.Text = Convert.ToString(this.Tiles[8]);
-                    this.cdr.Text = Convert.ToString(this.Tiles[9]);
+                    this.cer.Text = Convert.ToString(this.settingWords[0]);
+                    this.cen.Text = Convert.ToString(this.settingWords[1]);
+                    this.cet.Text = Convert.ToString(this.settingWords[3]);
+                    this.cep.Text = Convert.ToString(this.settingWords[4]);
+                    this.cef.Text = Convert.ToString(this.settingWords[5]);
+                    this.ceh.Text = Convert.ToString(this.settingWords[6]);
+                    this.cei.Text = Convert.ToString(this.settingWords[7]);
+                    this.cdq.Text = Convert.ToString(this.settingWords[8]);
+                    this.cdr.Text = Convert.ToString(this.settingWords[9]);
                 }
-                this.bfk = this.Tiles[12];
-                this.bfl = this.Tiles[13];
-                this.bfm = this.Tiles[22];
-                this.bfq = this.Tiles[11];
-                this.bfr = this.Tiles[10];
-                this.bfv = this.Tiles[35];
-                this.bfw = this.Tiles[34];
-                this.bfs = this.Tiles[25];
-                this.bft = this.Tiles[2];
+                this.phaseAlarmMask = this.settingWords[12];
+                this.alarmMask = this.settingWords[13];
+                this.bfm = this.settingWords[22];
+                this.bfq = this.settingWords[11];
+                this.bfr = this.settingWords[10];
+                this.bfv = this.settingWords[35];
+                this.bfw = this.settingWords[34];
+                this.bfs = this.settingWords[25];
+                this.bft = this.settingWords[2];
                 if (ckn.SelectedTab.Name == StringTable.imt(30070))
                 {
                     if (this.bku == StringTable.imt(20594) || this.bku == StringTable.imt(20626) || this.bfr == 0)
@@ -2089,89 +2089,89 @@ namespace Dashboard3
                     {
                         this.cem.Text = Language.getInstance().GetString(StringTable.imt(76006));
                     }
-                    this.cfl.Text = Convert.ToString(this.Bonuses[0]);
-                    this.cfg.Text = Convert.ToString(this.Tiles[16]);
-                    this.cfh.Text = Convert.ToString(this.Tiles[17]);
-                    this.cfc.Text = Convert.ToString(this.Tiles[18]);
-                    this.cfd.Text = Convert.ToString(this.Tiles[19]);
+                    this.cfl.Text = Convert.ToString(this.stageCountWords[0]);
+                    this.cfg.Text = Convert.ToString(this.settingWords[16]);
+                    this.cfh.Text = Convert.ToString(this.settingWords[17]);
+                    this.cfc.Text = Convert.ToString(this.settingWords[18]);
+                    this.cfd.Text = Convert.ToString(this.settingWords[19]);
                     this.ceb.Text = Convert.ToString((double)this.Scores[82] * 0.2);
                     this.cea.Text = Convert.ToString((double)this.Scores[83] * 0.2);
                     this.cdy.Text = Convert.ToString((double)this.Scores[84] * 0.2);
                     this.cdz.Text = Convert.ToString((double)this.Scores[85] * 0.2);
                     this.cdu.Text = Convert.ToString((double)this.Scores[86] * 0.2);
                     this.cdw.Text = Convert.ToString((double)this.Scores[87] * 0.2);
-                    this.cfn.Text = Convert.ToString(this.Tiles[26]);
-                    this.cfy.Text = Convert.ToString(this.Tiles[14]);
-                    this.cfz.Text = Convert.ToString(this.Tiles[15]);
-                    this.cfu.Text = Convert.ToString(this.Tiles[20]);
-                    this.cfr.Text = Convert.ToString(this.Tiles[21]);
+                    this.cfn.Text = Convert.ToString(this.settingWords[26]);
+                    this.cfy.Text = Convert.ToString(this.settingWords[14]);
+                    this.cfz.Text = Convert.ToString(this.settingWords[15]);
+                    this.cfu.Text = Convert.ToString(this.settingWords[20]);
+                    this.cfr.Text = Convert.ToString(this.settingWords[21]);
                 }
-                this.Level = this.Bonuses[0];
-                if (this.Level >= 0 && this.Level <= 18)
+                this.stageCount = this.stageCountWords[0];
+                if (this.stageCount >= 0 && this.stageCount <= 18)
                 {
-                    this.bpr.Enabled = this.Level > 0;
-                    this.bro.Enabled = this.Level > 1;
-                    this.brh.Enabled = this.Level > 2;
-                    this.bqv.Enabled = this.Level > 3;
-                    this.bqj.Enabled = this.Level > 4;
-                    this.bpx.Enabled = this.Level > 5;
-                    this.bqd.Enabled = this.Level > 6;
-                    this.bqp.Enabled = this.Level > 7;
-                    this.brb.Enabled = this.Level > 8;
-                    this.brv.Enabled = this.Level > 9;
-                    this.bsb.Enabled = this.Level > 10;
-                    this.bsi.Enabled = this.Level > 11;
-                    this.bnu.Enabled = this.Level > 12;
-                    this.boa.Enabled = this.Level > 13;
-                    this.bog.Enabled = this.Level > 14;
-                    this.bom.Enabled = this.Level > 15;
-                    this.bos.Enabled = this.Level > 16;
-                    this.boy.Enabled = this.Level > 17;
+                    this.bpr.Enabled = this.stageCount > 0;
+                    this.bro.Enabled = this.stageCount > 1;
+                    this.brh.Enabled = this.stageCount > 2;
+                    this.bqv.Enabled = this.stageCount > 3;
+                    this.bqj.Enabled = this.stageCount > 4;
+                    this.bpx.Enabled = this.stageCount > 5;
+                    this.bqd.Enabled = this.stageCount > 6;
+                    this.bqp.Enabled = this.stageCount > 7;
+                    this.brb.Enabled = this.stageCount > 8;
+                    this.brv.Enabled = this.stageCount > 9;
+                    this.bsb.Enabled = this.stageCount > 10;
+                    this.bsi.Enabled = this.stageCount > 11;
+                    this.bnu.Enabled = this.stageCount > 12;
+                    this.boa.Enabled = this.stageCount > 13;
+                    this.bog.Enabled = this.stageCount > 14;
+                    this.bom.Enabled = this.stageCount > 15;
+                    this.bos.Enabled = this.stageCount > 16;
+                    this.boy.Enabled = this.stageCount > 17;
                 }
-                for (int stage = 0; stage < this.Level; stage++)
+                for (int stage = 0; stage < this.stageCount; stage++)
                 {
                     for (int column = 0; column < 4; column++)
                     {
                         if (column > 0)
                         {
-                            this.MinValues[stage, column] = (double)this.Frames[column + stage * 4] * 0.1 * (double)this.Speed;
-                            this.MaxValues[stage, column] = (double)this.FrameDurations[column + stage * 4] * 0.1 * (double)this.Speed;
+                            this.firstStageTable[stage, column] = (double)this.firstStageWords[column + stage * 4] * 0.1 * (double)this.currentRatio;
+                            this.secondStageTable[stage, column] = (double)this.secondStageWords[column + stage * 4] * 0.1 * (double)this.currentRatio;
                         }
                         else
                         {
-                            this.MinValues[stage, column] = (double)this.Frames[column + stage * 4];
-                            this.MaxValues[stage, column] = (double)this.FrameDurations[column + stage * 4];
+                            this.firstStageTable[stage, column] = (double)this.firstStageWords[column + stage * 4];
+                            this.secondStageTable[stage, column] = (double)this.secondStageWords[column + stage * 4];
                         }
                     }
                 }
-                if (this.Level < 18)
+                if (this.stageCount < 18)
                 {
-                    for (int stage = this.Level; stage < 18; stage++)
+                    for (int stage = this.stageCount; stage < 18; stage++)
                     {
                         for (int column = 0; column < 4; column++)
                         {
-                            this.MinValues[stage, column] = 0.0;
-                            this.MaxValues[stage, column] = 0.0;
+                            this.firstStageTable[stage, column] = 0.0;
+                            this.secondStageTable[stage, column] = 0.0;
                         }
                     }
                 }
                 Thread.BeginCriticalRegion();
-                bool useMaximum;
-                if (this.Tiles[10] == 0)
+                bool useSecondTable;
+                if (this.settingWords[10] == 0)
                 {
-                    useMaximum = false;
+                    useSecondTable = false;
                 }
                 else
                 {
-                    useMaximum = true;
+                    useSecondTable = true;
                 }
-                if (useMaximum)
+                if (useSecondTable)
                 {
                     for (int stage = 0; stage < 18; stage++)
                     {
                         for (int column = 0; column < 4; column++)
                         {
-                            this.DefaultValues[stage, column] = this.MaxValues[stage, column];
+                            this.stageTable[stage, column] = this.secondStageTable[stage, column];
                         }
                     }
                 }
@@ -2181,7 +2181,7 @@ namespace Dashboard3
                     {
                         for (int column = 0; column < 4; column++)
                         {
-                            this.DefaultValues[stage, column] = this.MinValues[stage, column];
+                            this.stageTable[stage, column] = this.firstStageTable[stage, column];
                         }
                     }
                 }
@@ -2189,9 +2189,9 @@ namespace Dashboard3
                 for (int index = 0; index < 18; index++)
                 {
                     int stageNumber = index + 1;
-                    if (this.cnh(stageNumber))
+                    if (this.IsStageOk(stageNumber))
                     {
-                        double stageValue = this.cni(stageNumber);
+                        double stageValue = this.StageValue(stageNumber);
                         double rawValue = stageValue;
                         if (this.bku == StringTable.imt(20754))
                         {
@@ -2201,7 +2201,7 @@ namespace Dashboard3
                             }
                             else if (this.blq == 1 || this.blq == 2)
                             {
-                                stageValue *= (double)this.Scale;
+                                stageValue *= (double)this.voltageRatio;
                             }
                         }
                         Diagnostics2.DiagnosticLog.gnx(StringTable.imt(76082), StringTable.imt(76118), new object[]
@@ -2210,8 +2210,8 @@ namespace Dashboard3
                             stageValue,
                             rawValue
                         });
-                        this.bld = this.cod(3, 3, this.bsk.Size.Width - 2, this.bsk.Size.Height - 2, 7, Convert.ToString(stageValue) + StringTable.imt(46272), this.drawSurfaces[stageNumber - 1]);
-                        this.Titles[stageNumber - 1] = Convert.ToString(stageValue);
+                        this.drawResult = this.DrawValue(3, 3, this.stage12ValuePanel.Size.Width - 2, this.stage12ValuePanel.Size.Height - 2, 7, Convert.ToString(stageValue) + StringTable.imt(46272), this.drawSurfaces[stageNumber - 1]);
+                        this.stageValueTexts[stageNumber - 1] = Convert.ToString(stageValue);
                         switch (stageNumber)
                         {
                             case 18:
@@ -2272,8 +2272,8 @@ namespace Dashboard3
                     }
                     else
                     {
-                        this.bld = this.cod(3, 3, this.bsk.Size.Width - 2, this.bsk.Size.Height - 2, 7, StringTable.imt(76246), this.drawSurfaces[stageNumber - 1]);
-                        this.Titles[stageNumber - 1] = StringTable.imt(76304);
+                        this.drawResult = this.DrawValue(3, 3, this.stage12ValuePanel.Size.Width - 2, this.stage12ValuePanel.Size.Height - 2, 7, StringTable.imt(76246), this.drawSurfaces[stageNumber - 1]);
+                        this.stageValueTexts[stageNumber - 1] = StringTable.imt(76304);
                         switch (stageNumber)
                         {
                             case 18:
@@ -2332,9 +2332,9 @@ namespace Dashboard3
                                 break;
                         }
                     }
-                    this.Grid[stageNumber - 1, 0] = this.cnj(stageNumber, 0, this.DefaultValues);
-                    this.Grid[stageNumber - 1, 1] = this.cnj(stageNumber, 1, this.DefaultValues);
-                    this.Grid[stageNumber - 1, 2] = this.cnj(stageNumber, 2, this.DefaultValues);
+                    this.stagePhaseColors[stageNumber - 1, 0] = this.StagePhaseColor(stageNumber, 0, this.stageTable);
+                    this.stagePhaseColors[stageNumber - 1, 1] = this.StagePhaseColor(stageNumber, 1, this.stageTable);
+                    this.stagePhaseColors[stageNumber - 1, 2] = this.StagePhaseColor(stageNumber, 2, this.stageTable);
                     switch (stageNumber)
                     {
                         case 18:
@@ -2429,31 +2429,31 @@ namespace Dashboard3
                             break;
                     }
                 }
-                this.Ranks[0] = this.Scores[32];
-                this.Ranks[1] = this.Scores[33];
-                this.Ranks[2] = this.Scores[34];
-                this.bga = this.Scores[35];
-                this.cnd(0, this.bfk, this.Ranks, this.bty, this.buj, this.bus, this.btm);
-                this.cnd(1, this.bfk, this.Ranks, this.btz, this.buh, this.buq, this.btt);
-                this.cnd(2, this.bfk, this.Ranks, this.bua, this.bug, this.bup, this.bts);
-                this.cnd(3, this.bfk, this.Ranks, this.btw, this.buk, this.but, this.btn);
-                this.cnd(4, this.bfk, this.Ranks, this.btu, this.bum, this.buv, this.btx);
-                this.cnd(5, this.bfk, this.Ranks, this.btr, this.bun, this.buw, this.btv);
-                this.cnd(6, this.bfk, this.Ranks, this.bto, this.bul, this.buu, this.btq);
-                this.cnd(7, this.bfk, this.Ranks, this.btl, this.bui, this.bur, this.btp);
-                this.cnd(8, this.bfk, this.Ranks, this.bub, this.buf, this.buo, this.buc);
-                this.cnd(9, this.bfk, this.Ranks, this.bvc, this.bvb, this.bva, this.bvd);
-                this.cne(0, this.bfl, this.bga, this.bvh, this.bvy);
-                this.cne(1, this.bfl, this.bga, this.bvo, this.bvl);
-                this.cne(2, this.bfl, this.bga, this.bvm, this.bvj);
-                this.cne(3, this.bfl, this.bga, this.bvt, this.bvs);
-                this.cne(4, this.bfl, this.bga, this.bvx, this.bvu);
-                this.cne(5, this.bfl, this.bga, this.bvz, this.bvr);
-                this.cne(6, this.bfl, this.bga, this.bvv, this.bvn);
-                this.cne(7, this.bfl, this.bga, this.bvq, this.bvp);
-                this.cne(8, this.bfl, this.bga, this.bvk, this.bvw);
-                this.cne(9, this.bfl, this.bga, this.bvg, this.bvi);
-                this.cne(10, this.bfl, this.bga, this.bve, this.bvf);
+                this.phaseAlarmWords[0] = this.Scores[32];
+                this.phaseAlarmWords[1] = this.Scores[33];
+                this.phaseAlarmWords[2] = this.Scores[34];
+                this.alarmWord = this.Scores[35];
+                this.ShowPhaseAlarmRow(0, this.phaseAlarmMask, this.phaseAlarmWords, this.phaseAlarm0L1Lamp, this.phaseAlarm0L2Lamp, this.phaseAlarm0L3Lamp, this.phaseAlarm0Caption);
+                this.ShowPhaseAlarmRow(1, this.phaseAlarmMask, this.phaseAlarmWords, this.phaseAlarm1L1Lamp, this.phaseAlarm1L2Lamp, this.phaseAlarm1L3Lamp, this.phaseAlarm1Caption);
+                this.ShowPhaseAlarmRow(2, this.phaseAlarmMask, this.phaseAlarmWords, this.phaseAlarm2L1Lamp, this.phaseAlarm2L2Lamp, this.phaseAlarm2L3Lamp, this.phaseAlarm2Caption);
+                this.ShowPhaseAlarmRow(3, this.phaseAlarmMask, this.phaseAlarmWords, this.phaseAlarm3L1Lamp, this.phaseAlarm3L2Lamp, this.phaseAlarm3L3Lamp, this.phaseAlarm3Caption);
+                this.ShowPhaseAlarmRow(4, this.phaseAlarmMask, this.phaseAlarmWords, this.phaseAlarm4L1Lamp, this.phaseAlarm4L2Lamp, this.phaseAlarm4L3Lamp, this.phaseAlarm4Caption);
+                this.ShowPhaseAlarmRow(5, this.phaseAlarmMask, this.phaseAlarmWords, this.phaseAlarm5L1Lamp, this.phaseAlarm5L2Lamp, this.phaseAlarm5L3Lamp, this.phaseAlarm5Caption);
+                this.ShowPhaseAlarmRow(6, this.phaseAlarmMask, this.phaseAlarmWords, this.phaseAlarm6L1Lamp, this.phaseAlarm6L2Lamp, this.phaseAlarm6L3Lamp, this.phaseAlarm6Caption);
+                this.ShowPhaseAlarmRow(7, this.phaseAlarmMask, this.phaseAlarmWords, this.phaseAlarm7L1Lamp, this.phaseAlarm7L2Lamp, this.phaseAlarm7L3Lamp, this.phaseAlarm7Caption);
+                this.ShowPhaseAlarmRow(8, this.phaseAlarmMask, this.phaseAlarmWords, this.phaseAlarm8L1Lamp, this.phaseAlarm8L2Lamp, this.phaseAlarm8L3Lamp, this.phaseAlarm8Caption);
+                this.ShowPhaseAlarmRow(9, this.phaseAlarmMask, this.phaseAlarmWords, this.phaseAlarm9L1Lamp, this.phaseAlarm9L2Lamp, this.phaseAlarm9L3Lamp, this.phaseAlarm9Caption);
+                this.ShowAlarmRow(0, this.alarmMask, this.alarmWord, this.alarm0Lamp, this.alarm0Caption);
+                this.ShowAlarmRow(1, this.alarmMask, this.alarmWord, this.alarm1Lamp, this.alarm1Caption);
+                this.ShowAlarmRow(2, this.alarmMask, this.alarmWord, this.alarm2Lamp, this.alarm2Caption);
+                this.ShowAlarmRow(3, this.alarmMask, this.alarmWord, this.alarm3Lamp, this.alarm3Caption);
+                this.ShowAlarmRow(4, this.alarmMask, this.alarmWord, this.alarm4Lamp, this.alarm4Caption);
+                this.ShowAlarmRow(5, this.alarmMask, this.alarmWord, this.alarm5Lamp, this.alarm5Caption);
+                this.ShowAlarmRow(6, this.alarmMask, this.alarmWord, this.alarm6Lamp, this.alarm6Caption);
+                this.ShowAlarmRow(7, this.alarmMask, this.alarmWord, this.alarm7Lamp, this.alarm7Caption);
+                this.ShowAlarmRow(8, this.alarmMask, this.alarmWord, this.alarm8Lamp, this.alarm8Caption);
+                this.ShowAlarmRow(9, this.alarmMask, this.alarmWord, this.alarm9Lamp, this.alarm9Caption);
+                this.ShowAlarmRow(10, this.alarmMask, this.alarmWord, this.alarm10Lamp, this.alarm10Caption);
                 });
             }
         }
