@@ -85,11 +85,11 @@ namespace Seldazo_PC.Tests
             Run((stub, form) =>
             {
                 Model model = stub.Device.Model;
-                Assert.Equal(model.Voltage[1], Get<double>(form, "frr"));
-                Assert.Equal(model.Current[0] * 40, Get<double>(form, "frt"), 6);
-                Assert.Equal(Math.Round(model.ActivePower(2)) * 40, Get<double>(form, "fry"));
-                Assert.Equal(Math.Round(model.ReactivePower(0)) * 40, Get<double>(form, "frz"));
-                Assert.Equal(Math.Round(model.ApparentPower(1)) * 40, Get<double>(form, "fsd"));
+                Assert.Equal(model.Voltage[1], Get<double>(form, "voltageL2"));
+                Assert.Equal(model.Current[0] * 40, Get<double>(form, "currentL1"), 6);
+                Assert.Equal(Math.Round(model.ActivePower(2)) * 40, Get<double>(form, "activePowerL3"));
+                Assert.Equal(Math.Round(model.ReactivePower(0)) * 40, Get<double>(form, "reactivePowerL1"));
+                Assert.Equal(Math.Round(model.ApparentPower(1)) * 40, Get<double>(form, "apparentPowerL2"));
                 Assert.Equal(Convert.ToString(Math.Round(model.PowerFactor(0) * 100) / 100.0), Get<string>(form, "ftu"));
                 Assert.Equal(model.Energy(0, 0) * 40, Get<double>(form, "fsn"), 1.0);
                 Assert.Equal(model.Energy(1, -1) * 40, Get<double>(form, "fsi"), 1.0);
@@ -231,12 +231,12 @@ namespace Seldazo_PC.Tests
         {
             Run((stub, form) =>
             {
-                Assert.Equal(3.0, Call(form, "gbk", 240.0));
-                Assert.Equal(1.0, Call(form, "gbk", 80000.0));
-                Assert.Equal(2.0, Call(form, "gbk", 2e6));
-                Assert.Equal(new[] { 3, 999, 5, 0.123 }, (double[])Call(form, "gbn", 999.0, 5.0, 0.1234));
-                Assert.Equal(new[] { 1, 36.48, 0.002, -1.235 }, (double[])Call(form, "gbn", 36480.4, 2.0, -1234.6));
-                Assert.Equal(new[] { 2, -2.5, 0, 0.001 }, (double[])Call(form, "gbn", -2.5e6, 0.0, 1000.0));
+                Assert.Equal(3.0, Call(form, "SelectUnit", 240.0));
+                Assert.Equal(1.0, Call(form, "SelectUnit", 80000.0));
+                Assert.Equal(2.0, Call(form, "SelectUnit", 2e6));
+                Assert.Equal(new[] { 3, 999, 5, 0.123 }, (double[])Call(form, "ScaleValues", 999.0, 5.0, 0.1234));
+                Assert.Equal(new[] { 1, 36.48, 0.002, -1.235 }, (double[])Call(form, "ScaleValues", 36480.4, 2.0, -1234.6));
+                Assert.Equal(new[] { 2, -2.5, 0, 0.001 }, (double[])Call(form, "ScaleValues", -2.5e6, 0.0, 1000.0));
 
                 // Ratio 2000: 8 kA, 1.8 MVA; the current dial rebuilds its range in kA.
                 Get<RadioButton>(form, "fet").Checked = true;
@@ -253,8 +253,8 @@ namespace Seldazo_PC.Tests
         {
             using (DashboardForm form = new DashboardForm(new App.Connections.ConnectionSettings(1, null, "127.0.0.1", 1, 0, 1, 2)))
             {
-                Assert.Equal((1L << 32) + (2L << 16) + 3, Call(form, "gbj", 1, 2, 3));
-                Assert.Equal((1L << 48) - 1, Call(form, "gbj", -1, -1, -1));
+                Assert.Equal((1L << 32) + (2L << 16) + 3, Call(form, "CombineRegisters", 1, 2, 3));
+                Assert.Equal((1L << 48) - 1, Call(form, "CombineRegisters", -1, -1, -1));
             }
         }
 
@@ -263,12 +263,12 @@ namespace Seldazo_PC.Tests
         {
             Run((stub, form) =>
             {
-                Assert.True((bool)Call(form, "fxp", 0x0800, 12));
-                Assert.False((bool)Call(form, "fxp", 0x0800, 11));
-                Assert.Equal(Color.Red, Call(form, "fxo", 0x0004, 3));
-                Assert.Equal(Color.Gray, Call(form, "fxo", 0x0004, 2));
-                Assert.Equal(Color.DarkGreen, Call(form, "fxn", 3, 0));
-                Assert.Equal(Color.Gray, Call(form, "fxn", 3, 1));
+                Assert.True((bool)Call(form, "IsStageOk", 0x0800, 12));
+                Assert.False((bool)Call(form, "IsStageOk", 0x0800, 11));
+                Assert.Equal(Color.Red, Call(form, "StageOutputColor", 0x0004, 3));
+                Assert.Equal(Color.Gray, Call(form, "StageOutputColor", 0x0004, 2));
+                Assert.Equal(Color.DarkGreen, Call(form, "StagePhaseColor", 3, 0));
+                Assert.Equal(Color.Gray, Call(form, "StagePhaseColor", 3, 1));
 
                 stub.Device.Registers[Block + 104] = 12;
                 Until(form, () => Get<GroupBox>(form, "ewu").Enabled && Get<string>(form, "fui") == "3");

@@ -27,11 +27,11 @@ namespace Dashboard {
 		/// <summary>[0] unit code (1 kilo, 2 mega, else base), [1..3] the three phases in that unit.</summary>
 		private double[] fpv = new double[4];
 		/// <summary>Stage table: [stage, 0] the stage's phase mask, [stage, 1..3] its phase values times the ratio.</summary>
-		private double[,] fpx = new double[12, 4];
-		private int fqb, fqc, fqd, fpy, fpz, fqi, fqa, fqe, fqf, fqg, fqh, fro, fqk, fql, fqv, fqw, fqx;
-		private int fsr, fss, fst, fsu, fsv, fsw, fsx, fsy, fsz, frj, frk, frl, frm, fwv;
-		private bool frg, fwy = true, fwz = true, fxa = true, fxb = true;
-		private double frq, frr, frs, frt, fru, frv, frw, frx, fry, frz, fsa, fsb, fsc, fsd, fse;
+		private double[,] stageTable = new double[12, 4];
+		private int fqb, appliedCurrentRatio, fqd, fpy, fpz, fqi, fqa, fqe, fqf, fqg, fqh, fro, fqk, fql, fqv, fqw, fqx;
+		private int fsr, fss, fst, fsu, fsv, fsw, fsx, fsy, fsz, currentMeterUnit, activeMeterUnit, reactiveMeterUnit, apparentMeterUnit, fwv;
+		private bool statusFlag, rebuildCurrentDial = true, rebuildActiveDial = true, rebuildReactiveDial = true, rebuildApparentDial = true;
+		private double voltageL1, voltageL2, voltageL3, currentL1, currentL2, currentL3, activePowerL1, activePowerL2, activePowerL3, reactivePowerL1, reactivePowerL2, reactivePowerL3, apparentPowerL1, apparentPowerL2, apparentPowerL3;
 		private double fsf, fsg, fsh, fsi, fsj, fsk, fsl, fsm, fsn, fso, fsp, fsq;
 		private long fqn, fqo, fqp, fqq, fqr, fqs, fqt, fqu, ftc, ftd, fte, ftf, ftg, fth, fta, ftb;
 		private string fux, fuy, fuz, fuj, fuk, ful, fum, fun, fuo, fup, fuq, fur, fus, fut, fuu, ftu, ftv, ftw;
@@ -110,7 +110,7 @@ namespace Dashboard {
 		/// <summary>A new meter quantity rebuilds the dial ranges; the voltage range is fixed here, as the loop sets none.</summary>
 		private void MeterRadio_CheckedChanged(object sender, EventArgs e)
 		{
-			fwy = fwz = fxa = fxb = true;
+			rebuildCurrentDial = rebuildActiveDial = rebuildReactiveDial = rebuildApparentDial = true;
 			if (feu.Checked) {
 				foreach (Gauges.DialGauge dial in new[] { ffl, feo, fem }) {
 					dial.ScalashiftLR = 60;
@@ -182,14 +182,14 @@ namespace Dashboard {
 		}
 
 		/// <summary>Unit code for values up to fullScale: 2 mega, 1 kilo, 3 the base unit.</summary>
-		private double gbk(double fullScale)
+		private double SelectUnit(double fullScale)
 		{
 			double size = Math.Abs(fullScale);
 			return size >= 1e6 ? 2 : size >= 1e3 ? 1 : 3;
 		}
 
 		/// <summary>Turns v[1..3] into the unit of v[0], rounded to five characters.</summary>
-		private void gbm(double[] v)
+		private void ApplyUnit(double[] v)
 		{
 			double divisor = v[0] == 1 ? 1e3 : v[0] == 2 ? 1e6 : 1;
 			for (int i = 1; i < 4; i++) {
@@ -200,21 +200,21 @@ namespace Dashboard {
 		}
 
 		/// <summary>The three values in the unit that their largest needs: { unit code, a, b, c }.</summary>
-		private double[] gbn(double a, double b, double c)
+		private double[] ScaleValues(double a, double b, double c)
 		{
-			double[] v = { gbk(Math.Max(Math.Abs(a), Math.Max(Math.Abs(b), Math.Abs(c)))), a, b, c };
-			gbm(v);
+			double[] v = { SelectUnit(Math.Max(Math.Abs(a), Math.Max(Math.Abs(b), Math.Abs(c)))), a, b, c };
+			ApplyUnit(v);
 			return v;
 		}
 
 		/// <summary>A 48-bit counter from three registers, the first the highest.</summary>
-		private long gbj(int hi, int mid, int lo)
+		private long CombineRegisters(int hi, int mid, int lo)
 		{
 			return ((long)(hi & 0xFFFF) << 32) | ((long)(mid & 0xFFFF) << 16) | (long)(lo & 0xFFFF);
 		}
 
 		/// <summary>Gauge angle of a value from -50 to 50: 0 at the left end, 90 at the top, 180 at the right end.</summary>
-		private int fzp(int v)
+		private int GaugeValueAngle(int v)
 		{
 			return 90 + v * 90 / 50;
 		}
@@ -224,7 +224,7 @@ namespace Dashboard {
 		/// left end (turned by rot), the allowed band from gauge angle a0 to a1 (taken modulo 360) in green,
 		/// outlined with a pen of width pen.
 		/// </summary>
-		private void fzm(int cx, int cy, int r, int w, int rot, int a0, int a1, int span, int pen, Graphics g)
+		private void DrawGaugeScale(int cx, int cy, int r, int w, int rot, int a0, int a1, int span, int pen, Graphics g)
 		{
 			Rectangle ring = new Rectangle(cx - r, cy - r, 2 * r, 2 * r);
 			int from = Math.Min(Math.Min((a0 % 360 + 360) % 360, (a1 % 360 + 360) % 360), span);
@@ -242,8 +242,8 @@ namespace Dashboard {
 			}
 		}
 
-		/// <summary>Draws the needle of the gauge that fzm draws at gauge angle needle, with a pen of width pen.</summary>
-		private void fzl(int cx, int cy, int r, int w, int rot, int a0, int a1, int span, int pen, int needle, Graphics g)
+		/// <summary>Draws the needle of the gauge that DrawGaugeScale draws at gauge angle needle, with a pen of width pen.</summary>
+		private void DrawGaugeNeedle(int cx, int cy, int r, int w, int rot, int a0, int a1, int span, int pen, int needle, Graphics g)
 		{
 			double angle = (180 + rot + Math.Min(Math.Max(needle, 0), span)) * Math.PI / 180;
 			using (Pen line = new Pen(Color.Red, pen)) {
@@ -252,31 +252,31 @@ namespace Dashboard {
 		}
 
 		/// <summary>A new current transformer ratio: the dials rebuild their ranges.</summary>
-		private void fzr()
+		private void ApplyCurrentRatio()
 		{
-			fwy = fwz = fxa = fxb = true;
+			rebuildCurrentDial = rebuildActiveDial = rebuildReactiveDial = rebuildApparentDial = true;
 		}
 
 		/// <summary>Whether stage stage1 (1..12) is healthy: its bit in the stage result word.</summary>
-		private bool fxp(int alarmWord, int stage1)
+		private bool IsStageOk(int alarmWord, int stage1)
 		{
 			return (alarmWord & (1 << (stage1 - 1))) != 0;
 		}
 
 		/// <summary>Value of stage stage0 (0..11): the sum of its phases in kilo units.</summary>
-		private double fxq(int stage0)
+		private double StageValue(int stage0)
 		{
-			return Math.Round((fpx[stage0, 1] + fpx[stage0, 2] + fpx[stage0, 3]) / 1000.0, 2);
+			return Math.Round((stageTable[stage0, 1] + stageTable[stage0, 2] + stageTable[stage0, 3]) / 1000.0, 2);
 		}
 
 		/// <summary>DarkGreen when phase (0..2) of stage stage0 is in the stage's phase mask, Gray otherwise.</summary>
-		private Color fxn(int stage0, int phase)
+		private Color StagePhaseColor(int stage0, int phase)
 		{
-			return ((int)fpx[stage0, 0] & (1 << phase)) != 0 ? Color.DarkGreen : Color.Gray;
+			return ((int)stageTable[stage0, 0] & (1 << phase)) != 0 ? Color.DarkGreen : Color.Gray;
 		}
 
 		/// <summary>Red when the output of stage stage1 (1..12) is on in the output word, Gray otherwise.</summary>
-		private Color fxo(int outputWord, int stage1)
+		private Color StageOutputColor(int outputWord, int stage1)
 		{
 			return (outputWord & (1 << (stage1 - 1))) != 0 ? Color.Red : Color.Gray;
 		}

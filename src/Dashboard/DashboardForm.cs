@@ -17,9 +17,9 @@ namespace Dashboard {
 			{
 				int durum;
 				durum = fuw[1];
-				if (fqc != fqb) {
-					fzr();
-					fqc = fqb;
+				if (appliedCurrentRatio != fqb) {
+					ApplyCurrentRatio();
+					appliedCurrentRatio = fqb;
 				}
 				durum >>= 4;
 				switch (durum) {
@@ -45,12 +45,12 @@ namespace Dashboard {
 				}
 
 				if ((fuw[1] & 0x40) == 0) {
-					frg = false;
+					statusFlag = false;
 				} else {
-					frg = true;
+					statusFlag = true;
 				}
 
-				if (frg) {
+				if (statusFlag) {
 					fmh.Text = Language.getInstance().GetString(LicenseGuard.StringTable.imt(71032));
 				} else {
 					fmh.Text = Language.getInstance().GetString(LicenseGuard.StringTable.imt(71066));
@@ -89,10 +89,10 @@ namespace Dashboard {
 				fwv = fzn(3, 3, fbn.Size.Width - 2, fbn.Size.Height - 3, 5, Convert.ToString(fuw[48]) + LicenseGuard.StringTable.imt(46272), foi);
 				fwv = fzn(3, 3, fbp.Size.Width - 2, fbp.Size.Height - 3, 5, Convert.ToString(fuw[47] / 10.0) + LicenseGuard.StringTable.imt(46272), foj);
 
-				frq = fuw[2] / 10.0;
-				frr = fuw[3] / 10.0;
-				frs = fuw[4] / 10.0;
-				fpv = gbn(fuw[2] * 0.1, fuw[3] * 0.1, fuw[4] * 0.1);
+				voltageL1 = fuw[2] / 10.0;
+				voltageL2 = fuw[3] / 10.0;
+				voltageL3 = fuw[4] / 10.0;
+				fpv = ScaleValues(fuw[2] * 0.1, fuw[3] * 0.1, fuw[4] * 0.1);
 				uint statusF = Convert.ToUInt32(fpv[0]);
 				switch (statusF) {
 				case 0x01:
@@ -111,11 +111,11 @@ namespace Dashboard {
 				fwv = fzn(5, 5, ffg.Size.Width - 10, ffg.Size.Height - 10, 5, Convert.ToString(fpv[2]) + LicenseGuard.StringTable.imt(35804), fna);
 				fwv = fzn(5, 5, ffe.Size.Width - 10, ffe.Size.Height - 10, 5, Convert.ToString(fpv[3]) + LicenseGuard.StringTable.imt(35804), fnb);
 
-				frt = fuw[5] * fqb / 1000.0;
-				fru = fuw[6] * fqb / 1000.0;
-				frv = fuw[7] * fqb / 1000.0;
+				currentL1 = fuw[5] * fqb / 1000.0;
+				currentL2 = fuw[6] * fqb / 1000.0;
+				currentL3 = fuw[7] * fqb / 1000.0;
 				fpv = new double[4];
-				fpv = gbn(fuw[5] * fqb * 0.001, fuw[6] * fqb * 0.001, fuw[7] * fqb * 0.001);
+				fpv = ScaleValues(fuw[5] * fqb * 0.001, fuw[6] * fqb * 0.001, fuw[7] * fqb * 0.001);
 				uint statusR = Convert.ToUInt32(fpv[0]);
 				switch (statusR) {
 				case 0x01:
@@ -132,15 +132,15 @@ namespace Dashboard {
 				fwv = fzn(5, 5, few.Size.Width - 10, few.Size.Height - 10, 5, Convert.ToString(fpv[2]) + LicenseGuard.StringTable.imt(35804), fnd);
 				fwv = fzn(5, 5, fff.Size.Width - 10, fff.Size.Height - 10, 5, Convert.ToString(fpv[3]) + LicenseGuard.StringTable.imt(35804), fne);
 
-				frw = fuw[8] * fqb;
-				frx = fuw[9] * fqb;
-				fry = fuw[10] * fqb;
+				activePowerL1 = fuw[8] * fqb;
+				activePowerL2 = fuw[9] * fqb;
+				activePowerL3 = fuw[10] * fqb;
 				fpv = new double[4];
 				double[] pvar = { fuw[8], fuw[9], fuw[10] };
 				pvar[0] *= fqb;
 				pvar[1] *= fqb;
 				pvar[2] *= fqb;
-				fpv = gbn(pvar[0], pvar[1], pvar[2]);
+				fpv = ScaleValues(pvar[0], pvar[1], pvar[2]);
 				uint statusRR = Convert.ToUInt32(fpv[0]);
 				switch (statusRR) {
 				case 0x01:
@@ -157,15 +157,15 @@ namespace Dashboard {
 				fwv = fzn(5, 5, ffb.Size.Width - 10, ffb.Size.Height - 10, 5, Convert.ToString(fpv[2]) + LicenseGuard.StringTable.imt(35804), fnj);
 				fwv = fzn(5, 5, fez.Size.Width - 10, fez.Size.Height - 10, 5, Convert.ToString(fpv[3]) + LicenseGuard.StringTable.imt(35804), fnk);
 
-				frz = fuw[11] * fqb;
-				fsa = fuw[12] * fqb;
-				fsb = fuw[13] * fqb;
+				reactivePowerL1 = fuw[11] * fqb;
+				reactivePowerL2 = fuw[12] * fqb;
+				reactivePowerL3 = fuw[13] * fqb;
 				fpv = new double[4];
 				double[] pvarx = { fuw[11], fuw[12], fuw[13] };
 				pvarx[0] *= fqb;
 				pvarx[1] *= fqb;
 				pvarx[2] *= fqb;
-				fpv = gbn(pvarx[0], pvarx[1], pvarx[2]);
+				fpv = ScaleValues(pvarx[0], pvarx[1], pvarx[2]);
 				uint statusRF = Convert.ToUInt32(fpv[0]);
 				switch (statusRF) {
 				case 0x01:
@@ -195,15 +195,15 @@ namespace Dashboard {
 				fwv = fzn(3, 3, fcx.Size.Width - 2, fcx.Size.Height - 2, 5, Convert.ToString(fpv[2]) + LicenseGuard.StringTable.imt(46272), foa);
 				fwv = fzn(3, 3, fdb.Size.Width - 2, fdb.Size.Height - 2, 5, Convert.ToString(fpv[3]) + LicenseGuard.StringTable.imt(46272), fob);
 
-				fsc = fuw[14] * fqb;
-				fsd = fuw[15] * fqb;
-				fse = fuw[16] * fqb;
+				apparentPowerL1 = fuw[14] * fqb;
+				apparentPowerL2 = fuw[15] * fqb;
+				apparentPowerL3 = fuw[16] * fqb;
 				fpv = new double[4];
 				double[] pvary = { fuw[14], fuw[15], fuw[16] };
 				pvary[0] *= fqb;
 				pvary[1] *= fqb;
 				pvary[2] *= fqb;
-				fpv = gbn(pvary[0], pvary[1], pvary[2]);
+				fpv = ScaleValues(pvary[0], pvary[1], pvary[2]);
 				statusF = Convert.ToUInt32(fpv[0]);
 				switch (statusF) {
 				case 0x01:
@@ -232,12 +232,12 @@ namespace Dashboard {
 				fwv = fzn(5, 5, fdi.Size.Width - 10, fdi.Size.Height - 10, 5, Convert.ToString(fuw[18] / 100.0) + LicenseGuard.StringTable.imt(46272), fog);
 				fwv = fzn(5, 5, fdh.Size.Width - 10, fdh.Size.Height - 10, 5, Convert.ToString(fuw[19] / 100.0) + LicenseGuard.StringTable.imt(46272), foh);
 
-				fzm(fdo.Width / 2, fdo.Height / 2, fdo.Height / 3, fdo.Height / 10, 0, 90 - fzp(fuw[38]) + fzp(75 - fuw[153]), fzp(fuw[39]) + fzp(75 - fuw[153]) - 450, 180, 2, fpj);
-				fzl(fdo.Width / 2, fdo.Height / 2, fdo.Height / 3, fdo.Height / 10, 0, 90 - fzp(fuw[38]) + fzp(75 - fuw[153]), fzp(fuw[39]) + fzp(75 - fuw[153]) - 450, 180, 3, fzp(fuw[21]), fpj);
-				fzm(fdp.Width / 2, fdp.Height / 2, fdp.Height / 3, fdp.Height / 10, 0, 90 - fzp(fuw[40]) + fzp(75 - fuw[153]), fzp(fuw[41]) + fzp(75 - fuw[153]) - 450, 180, 2, fpk);
-				fzl(fdp.Width / 2, fdp.Height / 2, fdp.Height / 3, fdp.Height / 10, 0, 90 - fzp(fuw[40]) + fzp(75 - fuw[153]), fzp(fuw[41]) + fzp(75 - fuw[153]) - 450, 180, 3, fzp(fuw[22]), fpk);
-				fzm(fdn.Width / 2, fdn.Height / 2, fdn.Height / 3, fdn.Height / 10, 0, 90 - fzp(fuw[42]) + fzp(75 - fuw[153]), fzp(fuw[43]) + fzp(75 - fuw[153]) - 450, 180, 2, fpl);
-				fzl(fdn.Width / 2, fdn.Height / 2, fdn.Height / 3, fdn.Height / 10, 0, 90 - fzp(fuw[42]) + fzp(75 - fuw[153]), fzp(fuw[43]) + fzp(75 - fuw[153]) - 450, 180, 3, fzp(fuw[23]), fpl);
+				DrawGaugeScale(fdo.Width / 2, fdo.Height / 2, fdo.Height / 3, fdo.Height / 10, 0, 90 - GaugeValueAngle(fuw[38]) + GaugeValueAngle(75 - fuw[153]), GaugeValueAngle(fuw[39]) + GaugeValueAngle(75 - fuw[153]) - 450, 180, 2, fpj);
+				DrawGaugeNeedle(fdo.Width / 2, fdo.Height / 2, fdo.Height / 3, fdo.Height / 10, 0, 90 - GaugeValueAngle(fuw[38]) + GaugeValueAngle(75 - fuw[153]), GaugeValueAngle(fuw[39]) + GaugeValueAngle(75 - fuw[153]) - 450, 180, 3, GaugeValueAngle(fuw[21]), fpj);
+				DrawGaugeScale(fdp.Width / 2, fdp.Height / 2, fdp.Height / 3, fdp.Height / 10, 0, 90 - GaugeValueAngle(fuw[40]) + GaugeValueAngle(75 - fuw[153]), GaugeValueAngle(fuw[41]) + GaugeValueAngle(75 - fuw[153]) - 450, 180, 2, fpk);
+				DrawGaugeNeedle(fdp.Width / 2, fdp.Height / 2, fdp.Height / 3, fdp.Height / 10, 0, 90 - GaugeValueAngle(fuw[40]) + GaugeValueAngle(75 - fuw[153]), GaugeValueAngle(fuw[41]) + GaugeValueAngle(75 - fuw[153]) - 450, 180, 3, GaugeValueAngle(fuw[22]), fpk);
+				DrawGaugeScale(fdn.Width / 2, fdn.Height / 2, fdn.Height / 3, fdn.Height / 10, 0, 90 - GaugeValueAngle(fuw[42]) + GaugeValueAngle(75 - fuw[153]), GaugeValueAngle(fuw[43]) + GaugeValueAngle(75 - fuw[153]) - 450, 180, 2, fpl);
+				DrawGaugeNeedle(fdn.Width / 2, fdn.Height / 2, fdn.Height / 3, fdn.Height / 10, 0, 90 - GaugeValueAngle(fuw[42]) + GaugeValueAngle(75 - fuw[153]), GaugeValueAngle(fuw[43]) + GaugeValueAngle(75 - fuw[153]) - 450, 180, 3, GaugeValueAngle(fuw[23]), fpl);
 				fqk = fuw[154];
 				fql = fuw[155];
 				int DAT = (75 - fuw[153]);
@@ -258,9 +258,9 @@ namespace Dashboard {
 					fpv[1] = fuw[5] * fqb * 0.001;
 					fpv[2] = fuw[6] * fqb * 0.001;
 					fpv[3] = fuw[7] * fqb * 0.001;
-					fpv[0] = gbk(fqb * 6);
-					gbm(fpv);
-					frj = Convert.ToInt32(fpv[0]);
+					fpv[0] = SelectUnit(fqb * 6);
+					ApplyUnit(fpv);
+					currentMeterUnit = Convert.ToInt32(fpv[0]);
 					statusF = Convert.ToUInt32(fpv[0]);
 					switch (statusF) {
 					case 0x01:
@@ -283,7 +283,7 @@ namespace Dashboard {
 					fwv = fzn(5, 5, ffk.Size.Width - 10, ffk.Size.Height - 10, 5, Convert.ToString(fpv[1]) + LicenseGuard.StringTable.imt(46272), fnf);
 					fwv = fzn(5, 5, fen.Size.Width - 10, fen.Size.Height - 10, 5, Convert.ToString(fpv[2]) + LicenseGuard.StringTable.imt(46272), fng);
 					fwv = fzn(5, 5, fel.Size.Width - 10, fel.Size.Height - 10, 5, Convert.ToString(fpv[3]) + LicenseGuard.StringTable.imt(46272), fnh);
-					if (fwy) {
+					if (rebuildCurrentDial) {
 						ffl.ScalashiftLR = 60;
 						ffl.Coefficent = -1;
 						ffl.MinValue = 0;
@@ -293,7 +293,7 @@ namespace Dashboard {
 						fem.ScalashiftLR = 60;
 						fem.Coefficent = -1;
 						fem.MinValue = 0;
-						switch (frj) {
+						switch (currentMeterUnit) {
 						case 1:
 							ffl.MaxValue = (float)(6 * fqb / 1000d);
 							ffl.TickLargeFrequency = (float)(2 * fqb / 1000d);
@@ -343,9 +343,9 @@ namespace Dashboard {
 					}
 					if (fqb != fqd) {
 						fqd = fqb;
-						fwy = false;
+						rebuildCurrentDial = false;
 					} else {
-						fwy = true;
+						rebuildCurrentDial = true;
 					}
 					ffl.Value = (float)(fpv[1]);
 					feo.Value = (float)(fpv[2]);
@@ -357,9 +357,9 @@ namespace Dashboard {
 					fpv[1] = fuw[8] * fqb;
 					fpv[2] = fuw[9] * fqb;
 					fpv[3] = fuw[10] * fqb;
-					fpv[0] = gbk(fqb * 2000);
-					gbm(fpv);
-					frk = Convert.ToInt32(fpv[0]);
+					fpv[0] = SelectUnit(fqb * 2000);
+					ApplyUnit(fpv);
+					activeMeterUnit = Convert.ToInt32(fpv[0]);
 					statusF = Convert.ToUInt32(fpv[0]);
 					switch (statusF) {
 					case 0x01:
@@ -382,7 +382,7 @@ namespace Dashboard {
 					fwv = fzn(5, 5, fen.Size.Width - 10, fen.Size.Height - 10, 5, Convert.ToString(fpv[2]) + LicenseGuard.StringTable.imt(46272), fng);
 					fwv = fzn(5, 5, fel.Size.Width - 10, fel.Size.Height - 10, 5, Convert.ToString(fpv[3]) + LicenseGuard.StringTable.imt(46272), fnh);
 
-					if (fwz) {
+					if (rebuildActiveDial) {
 						ffl.ScalashiftLR = 60;
 						ffl.Coefficent = -1;
 						ffl.MinValue = 0;
@@ -393,7 +393,7 @@ namespace Dashboard {
 						fem.Coefficent = -1;
 						fem.MinValue = 0;
 
-						switch (frk) {
+						switch (activeMeterUnit) {
 						case 1:
 							ffl.MaxValue = (float)(2 * fqb);
 							ffl.TickLargeFrequency = (float)(fqb);
@@ -445,9 +445,9 @@ namespace Dashboard {
 
 					if (fqb != fqd) {
 						fqd = fqb;
-						fwz = false;
+						rebuildActiveDial = false;
 					} else {
-						fwz = true;
+						rebuildActiveDial = true;
 					}
 
 					ffl.Value = (float)(fpv[1]);
@@ -460,9 +460,9 @@ namespace Dashboard {
 					fpv[1] = fuw[11] * fqb;
 					fpv[2] = fuw[12] * fqb;
 					fpv[3] = fuw[13] * fqb;
-					fpv[0] = gbk(fqb * 2000);
-					gbm(fpv);
-					frl = Convert.ToInt32(fpv[0]);
+					fpv[0] = SelectUnit(fqb * 2000);
+					ApplyUnit(fpv);
+					reactiveMeterUnit = Convert.ToInt32(fpv[0]);
 					statusF = Convert.ToUInt32(fpv[0]);
 					switch (statusF) {
 					case 0x01:
@@ -486,14 +486,14 @@ namespace Dashboard {
 					fwv = fzn(5, 5, fen.Size.Width - 10, fen.Size.Height - 10, 5, Convert.ToString(fpv[2]) + LicenseGuard.StringTable.imt(46272), fng);
 					fwv = fzn(5, 5, fel.Size.Width - 10, fel.Size.Height - 10, 5, Convert.ToString(fpv[3]) + LicenseGuard.StringTable.imt(46272), fnh);
 
-					if (fxa) {
+					if (rebuildReactiveDial) {
 						ffl.ScalashiftLR = 0;
 						ffl.Coefficent = 2;
 						feo.ScalashiftLR = 0;
 						feo.Coefficent = 2;
 						fem.ScalashiftLR = 0;
 						fem.Coefficent = 2;
-						switch (frl) {
+						switch (reactiveMeterUnit) {
 						case 1:
 							ffl.MaxValue = (float)(2 * fqb);
 							ffl.MinValue = (float)(-2 * fqb);
@@ -554,9 +554,9 @@ namespace Dashboard {
 
 					if (fqb != fqd) {
 						fqd = fqb;
-						fxa = false;
+						rebuildReactiveDial = false;
 					} else {
-						fxa = true;
+						rebuildReactiveDial = true;
 					}
 
 					ffl.Value = (float)(fpv[1]);
@@ -569,9 +569,9 @@ namespace Dashboard {
 					fpv[1] = fuw[14] * fqb;
 					fpv[2] = fuw[15] * fqb;
 					fpv[3] = fuw[16] * fqb;
-					fpv[0] = gbk(fqb * 2000);
-					gbm(fpv);
-					frm = Convert.ToInt32(fpv[0]);
+					fpv[0] = SelectUnit(fqb * 2000);
+					ApplyUnit(fpv);
+					apparentMeterUnit = Convert.ToInt32(fpv[0]);
 					statusF = Convert.ToUInt32(fpv[0]);
 					switch (statusF) {
 					case 0x01:
@@ -595,7 +595,7 @@ namespace Dashboard {
 					fwv = fzn(5, 5, fen.Size.Width - 10, fen.Size.Height - 10, 5, Convert.ToString(fpv[2]) + LicenseGuard.StringTable.imt(46272), fng);
 					fwv = fzn(5, 5, fel.Size.Width - 10, fel.Size.Height - 10, 5, Convert.ToString(fpv[3]) + LicenseGuard.StringTable.imt(46272), fnh);
 
-					if (fxb) {
+					if (rebuildApparentDial) {
 						ffl.ScalashiftLR = 60;
 						ffl.Coefficent = -1;
 						ffl.MinValue = 0;
@@ -605,7 +605,7 @@ namespace Dashboard {
 						fem.ScalashiftLR = 60;
 						fem.Coefficent = -1;
 						fem.MinValue = 0;
-						switch (frm) {
+						switch (apparentMeterUnit) {
 						case 1:
 							ffl.MaxValue = (float)(2 * fqb);
 							ffl.TickLargeFrequency = (float)(fqb);
@@ -657,9 +657,9 @@ namespace Dashboard {
 
 					if (fqb != fqd) {
 						fqd = fqb;
-						fxb = false;
+						rebuildApparentDial = false;
 					} else {
-						fxb = true;
+						rebuildApparentDial = true;
 					}
 					ffl.Value = (float)(fpv[1]);
 					feo.Value = (float)(fpv[2]);
@@ -729,18 +729,18 @@ namespace Dashboard {
 					}
 				}
 
-				long RFonSections = gbj(fuw[71], fuw[72], fuw[73]);
-				long RFonSuccessfulSections = gbj(fuw[80], fuw[81], fuw[82]);
-				long RFonFailedSections = gbj(fuw[89], fuw[90], fuw[91]);
-				long RFonPhs = gbj(fuw[74], fuw[75], fuw[76]);
-				long RFonSuccessfulPhs = gbj(fuw[83], fuw[84], fuw[85]);
-				long RFonFailedPhs = gbj(fuw[92], fuw[93], fuw[94]);
-				long RFonPms = gbj(fuw[77], fuw[78], fuw[79]);
-				long RFonSuccessfulPms = gbj(fuw[86], fuw[87], fuw[88]);
-				long RFonFailedPms = gbj(fuw[95], fuw[96], fuw[97]);
-				long AllSections = gbj(fuw[62], fuw[63], fuw[64]);
-				long AllSuccessfulSections = gbj(fuw[65], fuw[66], fuw[67]);
-				long AllFailedSections = gbj(fuw[68], fuw[69], fuw[70]);
+				long RFonSections = CombineRegisters(fuw[71], fuw[72], fuw[73]);
+				long RFonSuccessfulSections = CombineRegisters(fuw[80], fuw[81], fuw[82]);
+				long RFonFailedSections = CombineRegisters(fuw[89], fuw[90], fuw[91]);
+				long RFonPhs = CombineRegisters(fuw[74], fuw[75], fuw[76]);
+				long RFonSuccessfulPhs = CombineRegisters(fuw[83], fuw[84], fuw[85]);
+				long RFonFailedPhs = CombineRegisters(fuw[92], fuw[93], fuw[94]);
+				long RFonPms = CombineRegisters(fuw[77], fuw[78], fuw[79]);
+				long RFonSuccessfulPms = CombineRegisters(fuw[86], fuw[87], fuw[88]);
+				long RFonFailedPms = CombineRegisters(fuw[95], fuw[96], fuw[97]);
+				long AllSections = CombineRegisters(fuw[62], fuw[63], fuw[64]);
+				long AllSuccessfulSections = CombineRegisters(fuw[65], fuw[66], fuw[67]);
+				long AllFailedSections = CombineRegisters(fuw[68], fuw[69], fuw[70]);
 
 				const long one = 1;
 				if (RFonSections == 0) {
@@ -1157,9 +1157,9 @@ namespace Dashboard {
 				for (int i = 0; i < fpy; i++) {
 					for (int j = 0; j < 4; j++) {
                         if (j > 0) {
-                            fpx[i, j] = fuw[j + (i * 4) + baseIndex] * fqb;
+                            stageTable[i, j] = fuw[j + (i * 4) + baseIndex] * fqb;
                         } else {
-                            fpx[i, j] = fuw[j + (i * 4) + baseIndex];
+                            stageTable[i, j] = fuw[j + (i * 4) + baseIndex];
                         }
                     }
                 }
@@ -1167,30 +1167,30 @@ namespace Dashboard {
 				if (fpy >= 3 && fpy <= 12) {
 					if (fpy >= 12) {
 						ewu.Enabled = true;
-						if (fxp(AlartSonucu, 12)) {
+						if (IsStageOk(AlartSonucu, 12)) {
 							fhr.Image = Resources.greentick;
-							fwv = fzn(3, 3, fap.Size.Width - 2, fap.Size.Height - 2, 5, Convert.ToString(fxq(11)) + LicenseGuard.StringTable.imt(46272), fpi);
-							fui = Convert.ToString(fxq(11));
+							fwv = fzn(3, 3, fap.Size.Width - 2, fap.Size.Height - 2, 5, Convert.ToString(StageValue(11)) + LicenseGuard.StringTable.imt(46272), fpi);
+							fui = Convert.ToString(StageValue(11));
 						} else {
 							fwv = fzn(3, 3, fap.Size.Width - 2, fap.Size.Height - 2, 5, LicenseGuard.StringTable.imt(149040), fpi);
 							fhr.Image = Resources.redtick;
 							fui = LicenseGuard.StringTable.imt(76304);
 						}
-						if (fxn(11, 0) == Color.DarkGreen) {
+						if (StagePhaseColor(11, 0) == Color.DarkGreen) {
 							fwh = LicenseGuard.StringTable.imt(149110);
 							faf.Image = Resources.kademegreen;
 						} else {
 							fwh = LicenseGuard.StringTable.imt(19884);
 							faf.Image = Resources.kademegray;
 						}
-						if (fxn(11, 1) == Color.DarkGreen) {
+						if (StagePhaseColor(11, 1) == Color.DarkGreen) {
 							fwi = LicenseGuard.StringTable.imt(149110);
 							fah.Image = Resources.kademegreen;
 						} else {
 							fwi = LicenseGuard.StringTable.imt(19884);
 							fah.Image = Resources.kademegray;
 						}
-						if (fxn(11, 2) == Color.DarkGreen) {
+						if (StagePhaseColor(11, 2) == Color.DarkGreen) {
 							fwj = LicenseGuard.StringTable.imt(149110);
 							fae.Image = Resources.kademegreen;
 						} else {
@@ -1201,30 +1201,30 @@ namespace Dashboard {
 
 					if (fpy >= 11) {
 						ewr.Enabled = true;
-						if (fxp(AlartSonucu, 11)) {
+						if (IsStageOk(AlartSonucu, 11)) {
 							fhs.Image = Resources.greentick;
-							fwv = fzn(3, 3, fam.Size.Width - 2, fam.Size.Height - 2, 5, Convert.ToString(fxq(10)) + LicenseGuard.StringTable.imt(46272), fph);
-							fuh = Convert.ToString(fxq(10));
+							fwv = fzn(3, 3, fam.Size.Width - 2, fam.Size.Height - 2, 5, Convert.ToString(StageValue(10)) + LicenseGuard.StringTable.imt(46272), fph);
+							fuh = Convert.ToString(StageValue(10));
 						} else {
 							fwv = fzn(3, 3, fam.Size.Width - 2, fam.Size.Height - 2, 5, LicenseGuard.StringTable.imt(149040), fph);
 							fuh = LicenseGuard.StringTable.imt(76304);
 							fhs.Image = Resources.redtick;
 						}
-						if (fxn(10, 0) == Color.DarkGreen) {
+						if (StagePhaseColor(10, 0) == Color.DarkGreen) {
 							fwe = LicenseGuard.StringTable.imt(149110);
 							ezz.Image = Resources.kademegreen;
 						} else {
 							fwe = LicenseGuard.StringTable.imt(19884);
 							ezz.Image = Resources.kademegray;
 						}
-						if (fxn(10, 1) == Color.DarkGreen) {
+						if (StagePhaseColor(10, 1) == Color.DarkGreen) {
 							fwf = LicenseGuard.StringTable.imt(149110);
 							fab.Image = Resources.kademegreen;
 						} else {
 							fwf = LicenseGuard.StringTable.imt(19884);
 							fab.Image = Resources.kademegray;
 						}
-						if (fxn(10, 2) == Color.DarkGreen) {
+						if (StagePhaseColor(10, 2) == Color.DarkGreen) {
 							fwg = LicenseGuard.StringTable.imt(149110);
 							ezy.Image = Resources.kademegreen;
 						} else {
@@ -1235,30 +1235,30 @@ namespace Dashboard {
 
 					if (fpy >= 10) {
 						ewp.Enabled = true;
-						if (fxp(AlartSonucu, 10)) {
+						if (IsStageOk(AlartSonucu, 10)) {
 							fht.Image = Resources.greentick;
-							fug = Convert.ToString(fxq(9));
-							fwv = fzn(3, 3, fak.Size.Width - 2, fak.Size.Height - 2, 5, Convert.ToString(fxq(9)) + LicenseGuard.StringTable.imt(46272), fpg);
+							fug = Convert.ToString(StageValue(9));
+							fwv = fzn(3, 3, fak.Size.Width - 2, fak.Size.Height - 2, 5, Convert.ToString(StageValue(9)) + LicenseGuard.StringTable.imt(46272), fpg);
 						} else {
 							fwv = fzn(3, 3, fak.Size.Width - 2, fak.Size.Height - 2, 5, LicenseGuard.StringTable.imt(149040), fpg);
 							fht.Image = Resources.redtick;
 							fug = LicenseGuard.StringTable.imt(76304);
 						}
-						if (fxn(9, 0) == Color.DarkGreen) {
+						if (StagePhaseColor(9, 0) == Color.DarkGreen) {
 							fwb = LicenseGuard.StringTable.imt(149110);
 							ezt.Image = Resources.kademegreen;
 						} else {
 							fwb = LicenseGuard.StringTable.imt(19884);
 							ezt.Image = Resources.kademegray;
 						}
-						if (fxn(9, 1) == Color.DarkGreen) {
+						if (StagePhaseColor(9, 1) == Color.DarkGreen) {
 							fwc = LicenseGuard.StringTable.imt(149110);
 							ezv.Image = Resources.kademegreen;
 						} else {
 							fwc = LicenseGuard.StringTable.imt(19884);
 							ezv.Image = Resources.kademegray;
 						}
-						if (fxn(9, 2) == Color.DarkGreen) {
+						if (StagePhaseColor(9, 2) == Color.DarkGreen) {
 							fwd = LicenseGuard.StringTable.imt(149110);
 							ezs.Image = Resources.kademegreen;
 						} else {
@@ -1269,30 +1269,30 @@ namespace Dashboard {
 
 					if (fpy >= 9) {
 						ewi.Enabled = true;
-						if (fxp(AlartSonucu, 9)) {
+						if (IsStageOk(AlartSonucu, 9)) {
 							fhu.Image = Resources.greentick;
-							fuf = Convert.ToString(fxq(8));
-							fwv = fzn(3, 3, ezk.Size.Width - 2, ezk.Size.Height - 2, 5, Convert.ToString(fxq(8)) + LicenseGuard.StringTable.imt(46272), fpf);
+							fuf = Convert.ToString(StageValue(8));
+							fwv = fzn(3, 3, ezk.Size.Width - 2, ezk.Size.Height - 2, 5, Convert.ToString(StageValue(8)) + LicenseGuard.StringTable.imt(46272), fpf);
 						} else {
 							fwv = fzn(3, 3, ezk.Size.Width - 2, ezk.Size.Height - 2, 5, LicenseGuard.StringTable.imt(149040), fpf);
 							fhu.Image = Resources.redtick;
 							fuf = LicenseGuard.StringTable.imt(76304);
 						}
-						if (fxn(8, 0) == Color.DarkGreen) {
+						if (StagePhaseColor(8, 0) == Color.DarkGreen) {
 							fvy = LicenseGuard.StringTable.imt(149110);
 							ezn.Image = Resources.kademegreen;
 						} else {
 							fvy = LicenseGuard.StringTable.imt(19884);
 							ezn.Image = Resources.kademegray;
 						}
-						if (fxn(8, 1) == Color.DarkGreen) {
+						if (StagePhaseColor(8, 1) == Color.DarkGreen) {
 							fvz = LicenseGuard.StringTable.imt(149110);
 							ezp.Image = Resources.kademegreen;
 						} else {
 							fvz = LicenseGuard.StringTable.imt(19884);
 							ezp.Image = Resources.kademegray;
 						}
-						if (fxn(8, 2) == Color.DarkGreen) {
+						if (StagePhaseColor(8, 2) == Color.DarkGreen) {
 							fwa = LicenseGuard.StringTable.imt(149110);
 							ezm.Image = Resources.kademegreen;
 						} else {
@@ -1303,30 +1303,30 @@ namespace Dashboard {
 
 					if (fpy >= 8) {
 						ewe.Enabled = true;
-						if (fxp(AlartSonucu, 8)) {
+						if (IsStageOk(AlartSonucu, 8)) {
 							fhv.Image = Resources.greentick;
-							fue = Convert.ToString(fxq(7));
-							fwv = fzn(3, 3, ezc.Size.Width - 2, ezc.Size.Height - 2, 5, Convert.ToString(fxq(7)) + LicenseGuard.StringTable.imt(46272), fpe);
+							fue = Convert.ToString(StageValue(7));
+							fwv = fzn(3, 3, ezc.Size.Width - 2, ezc.Size.Height - 2, 5, Convert.ToString(StageValue(7)) + LicenseGuard.StringTable.imt(46272), fpe);
 						} else {
 							fwv = fzn(3, 3, ezc.Size.Width - 2, ezc.Size.Height - 2, 5, LicenseGuard.StringTable.imt(149040), fpe);
 							fhv.Image = Resources.redtick;
 							fue = LicenseGuard.StringTable.imt(76304);
 						}
-						if (fxn(7, 0) == Color.DarkGreen) {
+						if (StagePhaseColor(7, 0) == Color.DarkGreen) {
 							fvv = LicenseGuard.StringTable.imt(149110);
 							ezf.Image = Resources.kademegreen;
 						} else {
 							fvv = LicenseGuard.StringTable.imt(19884);
 							ezf.Image = Resources.kademegray;
 						}
-						if (fxn(7, 1) == Color.DarkGreen) {
+						if (StagePhaseColor(7, 1) == Color.DarkGreen) {
 							fvw = LicenseGuard.StringTable.imt(149110);
 							ezh.Image = Resources.kademegreen;
 						} else {
 							fvw = LicenseGuard.StringTable.imt(19884);
 							ezh.Image = Resources.kademegray;
 						}
-						if (fxn(7, 2) == Color.DarkGreen) {
+						if (StagePhaseColor(7, 2) == Color.DarkGreen) {
 							fvx = LicenseGuard.StringTable.imt(149110);
 							eze.Image = Resources.kademegreen;
 						} else {
@@ -1337,30 +1337,30 @@ namespace Dashboard {
 
 					if (fpy >= 7) {
 						ewa.Enabled = true;
-						if (fxp(AlartSonucu, 7)) {
+						if (IsStageOk(AlartSonucu, 7)) {
 							fhw.Image = Resources.greentick;
-							fwv = fzn(3, 3, eyu.Size.Width - 2, eyu.Size.Height - 2, 5, Convert.ToString(fxq(6)) + LicenseGuard.StringTable.imt(46272), fpd);
-							fud = Convert.ToString(fxq(6));
+							fwv = fzn(3, 3, eyu.Size.Width - 2, eyu.Size.Height - 2, 5, Convert.ToString(StageValue(6)) + LicenseGuard.StringTable.imt(46272), fpd);
+							fud = Convert.ToString(StageValue(6));
 						} else {
 							fwv = fzn(3, 3, eyu.Size.Width - 2, eyu.Size.Height - 2, 5, LicenseGuard.StringTable.imt(149040), fpd);
 							fhw.Image = Resources.redtick;
 							fud = LicenseGuard.StringTable.imt(76304);
 						}
-						if (fxn(6, 0) == Color.DarkGreen) {
+						if (StagePhaseColor(6, 0) == Color.DarkGreen) {
 							fvs = LicenseGuard.StringTable.imt(149110);
 							eyx.Image = Resources.kademegreen;
 						} else {
 							fvs = LicenseGuard.StringTable.imt(19884);
 							eyx.Image = Resources.kademegray;
 						}
-						if (fxn(6, 1) == Color.DarkGreen) {
+						if (StagePhaseColor(6, 1) == Color.DarkGreen) {
 							fvt = LicenseGuard.StringTable.imt(149110);
 							eyz.Image = Resources.kademegreen;
 						} else {
 							fvt = LicenseGuard.StringTable.imt(19884);
 							eyz.Image = Resources.kademegray;
 						}
-						if (fxn(6, 2) == Color.DarkGreen) {
+						if (StagePhaseColor(6, 2) == Color.DarkGreen) {
 							fvu = LicenseGuard.StringTable.imt(149110);
 							eyw.Image = Resources.kademegreen;
 						} else {
@@ -1371,30 +1371,30 @@ namespace Dashboard {
 
 					if (fpy >= 6) {
 						evy.Enabled = true;
-						if (fxp(AlartSonucu, 6)) {
+						if (IsStageOk(AlartSonucu, 6)) {
 							fhx.Image = Resources.greentick;
-							fwv = fzn(3, 3, eye.Size.Width - 2, eye.Size.Height - 2, 5, Convert.ToString(fxq(5)) + LicenseGuard.StringTable.imt(46272), fpc);
-							fuc = Convert.ToString(fxq(5));
+							fwv = fzn(3, 3, eye.Size.Width - 2, eye.Size.Height - 2, 5, Convert.ToString(StageValue(5)) + LicenseGuard.StringTable.imt(46272), fpc);
+							fuc = Convert.ToString(StageValue(5));
 						} else {
 							fwv = fzn(3, 3, eye.Size.Width - 2, eye.Size.Height - 2, 5, LicenseGuard.StringTable.imt(149040), fpc);
 							fhx.Image = Resources.redtick;
 							fuc = LicenseGuard.StringTable.imt(76304);
 						}
-						if (fxn(5, 0) == Color.DarkGreen) {
+						if (StagePhaseColor(5, 0) == Color.DarkGreen) {
 							fvp = LicenseGuard.StringTable.imt(149110);
 							eyp.Image = Resources.kademegreen;
 						} else {
 							fvp = LicenseGuard.StringTable.imt(19884);
 							eyp.Image = Resources.kademegray;
 						}
-						if (fxn(5, 1) == Color.DarkGreen) {
+						if (StagePhaseColor(5, 1) == Color.DarkGreen) {
 							fvq = LicenseGuard.StringTable.imt(149110);
 							eyr.Image = Resources.kademegreen;
 						} else {
 							fvq = LicenseGuard.StringTable.imt(19884);
 							eyr.Image = Resources.kademegray;
 						}
-						if (fxn(5, 2) == Color.DarkGreen) {
+						if (StagePhaseColor(5, 2) == Color.DarkGreen) {
 							fvr = LicenseGuard.StringTable.imt(149110);
 							eyo.Image = Resources.kademegreen;
 						} else {
@@ -1405,30 +1405,30 @@ namespace Dashboard {
 
 					if (fpy >= 5) {
 						ewc.Enabled = true;
-						if (fxp(AlartSonucu, 5)) {
+						if (IsStageOk(AlartSonucu, 5)) {
 							fhy.Image = Resources.greentick;
-							fwv = fzn(3, 3, eyg.Size.Width - 2, eyg.Size.Height - 2, 5, Convert.ToString(fxq(4)) + LicenseGuard.StringTable.imt(46272), fpb);
-							fub = Convert.ToString(fxq(4));
+							fwv = fzn(3, 3, eyg.Size.Width - 2, eyg.Size.Height - 2, 5, Convert.ToString(StageValue(4)) + LicenseGuard.StringTable.imt(46272), fpb);
+							fub = Convert.ToString(StageValue(4));
 						} else {
 							fwv = fzn(3, 3, eyg.Size.Width - 2, eyg.Size.Height - 2, 5, LicenseGuard.StringTable.imt(149040), fpb);
 							fhy.Image = Resources.redtick;
 							fub = LicenseGuard.StringTable.imt(76304);
 						}
-						if (fxn(4, 0) == Color.DarkGreen) {
+						if (StagePhaseColor(4, 0) == Color.DarkGreen) {
 							fvm = LicenseGuard.StringTable.imt(149110);
 							eyj.Image = Resources.kademegreen;
 						} else {
 							fvm = LicenseGuard.StringTable.imt(19884);
 							eyj.Image = Resources.kademegray;
 						}
-						if (fxn(4, 1) == Color.DarkGreen) {
+						if (StagePhaseColor(4, 1) == Color.DarkGreen) {
 							fvn = LicenseGuard.StringTable.imt(149110);
 							eyl.Image = Resources.kademegreen;
 						} else {
 							fvn = LicenseGuard.StringTable.imt(19884);
 							eyl.Image = Resources.kademegray;
 						}
-						if (fxn(4, 2) == Color.DarkGreen) {
+						if (StagePhaseColor(4, 2) == Color.DarkGreen) {
 							fvo = LicenseGuard.StringTable.imt(149110);
 							eyi.Image = Resources.kademegreen;
 						} else {
@@ -1439,30 +1439,30 @@ namespace Dashboard {
 
 					if (fpy >= 4) {
 						ewg.Enabled = true;
-						if (fxp(AlartSonucu, 4)) {
+						if (IsStageOk(AlartSonucu, 4)) {
 							fat.Image = Resources.greentick;
-							fwv = fzn(3, 3, exw.Size.Width - 2, exw.Size.Height - 2, 5, Convert.ToString(fxq(3)) + LicenseGuard.StringTable.imt(46272), fpa);
-							fua = Convert.ToString(fxq(3));
+							fwv = fzn(3, 3, exw.Size.Width - 2, exw.Size.Height - 2, 5, Convert.ToString(StageValue(3)) + LicenseGuard.StringTable.imt(46272), fpa);
+							fua = Convert.ToString(StageValue(3));
 						} else {
 							fwv = fzn(3, 3, exw.Size.Width - 2, exw.Size.Height - 2, 5, LicenseGuard.StringTable.imt(149040), fpa);
 							fat.Image = Resources.redtick;
 							fua = LicenseGuard.StringTable.imt(76304);
 						}
-						if (fxn(3, 0) == Color.DarkGreen) {
+						if (StagePhaseColor(3, 0) == Color.DarkGreen) {
 							fvj = LicenseGuard.StringTable.imt(149110);
 							exz.Image = Resources.kademegreen;
 						} else {
 							fvj = LicenseGuard.StringTable.imt(19884);
 							exz.Image = Resources.kademegray;
 						}
-						if (fxn(3, 1) == Color.DarkGreen) {
+						if (StagePhaseColor(3, 1) == Color.DarkGreen) {
 							fvk = LicenseGuard.StringTable.imt(149110);
 							eyb.Image = Resources.kademegreen;
 						} else {
 							fvk = LicenseGuard.StringTable.imt(19884);
 							eyb.Image = Resources.kademegray;
 						}
-						if (fxn(3, 2) == Color.DarkGreen) {
+						if (StagePhaseColor(3, 2) == Color.DarkGreen) {
 							fvl = LicenseGuard.StringTable.imt(149110);
 							exy.Image = Resources.kademegreen;
 						} else {
@@ -1474,90 +1474,90 @@ namespace Dashboard {
 					evw.Enabled = true;
 					ewn.Enabled = true;
 					ewk.Enabled = true;
-					if (fxp(AlartSonucu, 1)) {
+					if (IsStageOk(AlartSonucu, 1)) {
 						fas.Image = Resources.greentick;
-						fwv = fzn(3, 3, ewy.Size.Width - 2, ewy.Size.Height - 2, 5, Convert.ToString(fxq(0)) + LicenseGuard.StringTable.imt(46272), fox);
-						ftx = Convert.ToString(fxq(0));
+						fwv = fzn(3, 3, ewy.Size.Width - 2, ewy.Size.Height - 2, 5, Convert.ToString(StageValue(0)) + LicenseGuard.StringTable.imt(46272), fox);
+						ftx = Convert.ToString(StageValue(0));
 					} else {
 						fwv = fzn(3, 3, ewy.Size.Width - 2, ewy.Size.Height - 2, 5, LicenseGuard.StringTable.imt(149040), fox);
 						fas.Image = Resources.redtick;
 						ftx = LicenseGuard.StringTable.imt(76304);
 					}
-					if (fxp(AlartSonucu, 2)) {
+					if (IsStageOk(AlartSonucu, 2)) {
 						fav.Image = Resources.greentick;
-						fwv = fzn(3, 3, exn.Size.Width - 2, exn.Size.Height - 2, 5, Convert.ToString(fxq(1)) + LicenseGuard.StringTable.imt(46272), foy);
-						fty = Convert.ToString(fxq(1));
+						fwv = fzn(3, 3, exn.Size.Width - 2, exn.Size.Height - 2, 5, Convert.ToString(StageValue(1)) + LicenseGuard.StringTable.imt(46272), foy);
+						fty = Convert.ToString(StageValue(1));
 					} else {
 						fwv = fzn(3, 3, exn.Size.Width - 2, exn.Size.Height - 2, 5, LicenseGuard.StringTable.imt(149040), foy);
 						fav.Image = Resources.redtick;
 						fty = LicenseGuard.StringTable.imt(76304);
 					}
-					if (fxp(AlartSonucu, 3)) {
+					if (IsStageOk(AlartSonucu, 3)) {
 						fau.Image = Resources.greentick;
-						fwv = fzn(3, 3, exo.Size.Width - 2, exo.Size.Height - 2, 5, Convert.ToString(fxq(2)) + LicenseGuard.StringTable.imt(46272), foz);
-						ftz = Convert.ToString(fxq(2));
+						fwv = fzn(3, 3, exo.Size.Width - 2, exo.Size.Height - 2, 5, Convert.ToString(StageValue(2)) + LicenseGuard.StringTable.imt(46272), foz);
+						ftz = Convert.ToString(StageValue(2));
 					} else {
 						fwv = fzn(3, 3, exo.Size.Width - 2, exo.Size.Height - 2, 5, LicenseGuard.StringTable.imt(149040), foz);
 						fau.Image = Resources.redtick;
 						ftz = LicenseGuard.StringTable.imt(76304);
 					}
-					if (fxn(0, 0) == Color.DarkGreen) {
+					if (StagePhaseColor(0, 0) == Color.DarkGreen) {
 						fva = LicenseGuard.StringTable.imt(149110);
 						exf.Image = Resources.kademegreen;
 					} else {
 						fva = LicenseGuard.StringTable.imt(19884);
 						exf.Image = Resources.kademegray;
 					}
-					if (fxn(0, 1) == Color.DarkGreen) {
+					if (StagePhaseColor(0, 1) == Color.DarkGreen) {
 						fvb = LicenseGuard.StringTable.imt(149110);
 						exa.Image = Resources.kademegreen;
 					} else {
 						fvb = LicenseGuard.StringTable.imt(19884);
 						exa.Image = Resources.kademegray;
 					}
-					if (fxn(0, 2) == Color.DarkGreen) {
+					if (StagePhaseColor(0, 2) == Color.DarkGreen) {
 						fvc = LicenseGuard.StringTable.imt(149110);
 						ewz.Image = Resources.kademegreen;
 					} else {
 						fvc = LicenseGuard.StringTable.imt(19884);
 						ewz.Image = Resources.kademegray;
 					}
-					if (fxn(1, 0) == Color.DarkGreen) {
+					if (StagePhaseColor(1, 0) == Color.DarkGreen) {
 						fvd = LicenseGuard.StringTable.imt(149110);
 						exh.Image = Resources.kademegreen;
 					} else {
 						fvd = LicenseGuard.StringTable.imt(19884);
 						exh.Image = Resources.kademegray;
 					}
-					if (fxn(1, 1) == Color.DarkGreen) {
+					if (StagePhaseColor(1, 1) == Color.DarkGreen) {
 						fve = LicenseGuard.StringTable.imt(149110);
 						exj.Image = Resources.kademegreen;
 					} else {
 						fve = LicenseGuard.StringTable.imt(19884);
 						exj.Image = Resources.kademegray;
 					}
-					if (fxn(1, 2) == Color.DarkGreen) {
+					if (StagePhaseColor(1, 2) == Color.DarkGreen) {
 						fvf = LicenseGuard.StringTable.imt(149110);
 						exg.Image = Resources.kademegreen;
 					} else {
 						fvf = LicenseGuard.StringTable.imt(19884);
 						exg.Image = Resources.kademegray;
 					}
-					if (fxn(2, 0) == Color.DarkGreen) {
+					if (StagePhaseColor(2, 0) == Color.DarkGreen) {
 						fvg = LicenseGuard.StringTable.imt(149110);
 						exr.Image = Resources.kademegreen;
 					} else {
 						fvg = LicenseGuard.StringTable.imt(19884);
 						exr.Image = Resources.kademegray;
 					}
-					if (fxn(2, 1) == Color.DarkGreen) {
+					if (StagePhaseColor(2, 1) == Color.DarkGreen) {
 						fvh = LicenseGuard.StringTable.imt(149110);
 						ext.Image = Resources.kademegreen;
 					} else {
 						fvh = LicenseGuard.StringTable.imt(19884);
 						ext.Image = Resources.kademegray;
 					}
-					if (fxn(2, 2) == Color.DarkGreen) {
+					if (StagePhaseColor(2, 2) == Color.DarkGreen) {
 						fvi = LicenseGuard.StringTable.imt(149110);
 						exq.Image = Resources.kademegreen;
 					} else {
@@ -1638,75 +1638,75 @@ namespace Dashboard {
 					fhr.Image = Resources.capacitorgray;
 				}
 
-				evx.BackColor = fxo(fqi, 1);
-				ewo.BackColor = fxo(fqi, 2);
-				ewl.BackColor = fxo(fqi, 3);
-				ewh.BackColor = fxo(fqi, 4);
-				ewd.BackColor = fxo(fqi, 5);
-				evz.BackColor = fxo(fqi, 6);
-				ewb.BackColor = fxo(fqi, 7);
-				ewf.BackColor = fxo(fqi, 8);
-				ewj.BackColor = fxo(fqi, 9);
-				ewq.BackColor = fxo(fqi, 10);
-				ews.BackColor = fxo(fqi, 11);
-				ewv.BackColor = fxo(fqi, 12);
+				evx.BackColor = StageOutputColor(fqi, 1);
+				ewo.BackColor = StageOutputColor(fqi, 2);
+				ewl.BackColor = StageOutputColor(fqi, 3);
+				ewh.BackColor = StageOutputColor(fqi, 4);
+				ewd.BackColor = StageOutputColor(fqi, 5);
+				evz.BackColor = StageOutputColor(fqi, 6);
+				ewb.BackColor = StageOutputColor(fqi, 7);
+				ewf.BackColor = StageOutputColor(fqi, 8);
+				ewj.BackColor = StageOutputColor(fqi, 9);
+				ewq.BackColor = StageOutputColor(fqi, 10);
+				ews.BackColor = StageOutputColor(fqi, 11);
+				ewv.BackColor = StageOutputColor(fqi, 12);
 
-				if (fxo(fqi, 1) == Color.Red) {
+				if (StageOutputColor(fqi, 1) == Color.Red) {
 					fti = LicenseGuard.StringTable.imt(149110);
 				} else {
 					fti = LicenseGuard.StringTable.imt(19884);
 				}
-				if (fxo(fqi, 2) == Color.Red) {
+				if (StageOutputColor(fqi, 2) == Color.Red) {
 					ftj = LicenseGuard.StringTable.imt(149110);
 				} else {
 					ftj = LicenseGuard.StringTable.imt(19884);
 				}
-				if (fxo(fqi, 3) == Color.Red) {
+				if (StageOutputColor(fqi, 3) == Color.Red) {
 					ftk = LicenseGuard.StringTable.imt(149110);
 				} else {
 					ftk = LicenseGuard.StringTable.imt(19884);
 				}
-				if (fxo(fqi, 4) == Color.Red) {
+				if (StageOutputColor(fqi, 4) == Color.Red) {
 					ftl = LicenseGuard.StringTable.imt(149110);
 				} else {
 					ftl = LicenseGuard.StringTable.imt(19884);
 				}
-				if (fxo(fqi, 5) == Color.Red) {
+				if (StageOutputColor(fqi, 5) == Color.Red) {
 					ftm = LicenseGuard.StringTable.imt(149110);
 				} else {
 					ftm = LicenseGuard.StringTable.imt(19884);
 				}
-				if (fxo(fqi, 6) == Color.Red) {
+				if (StageOutputColor(fqi, 6) == Color.Red) {
 					ftn = LicenseGuard.StringTable.imt(149110);
 				} else {
 					ftn = LicenseGuard.StringTable.imt(19884);
 				}
-				if (fxo(fqi, 7) == Color.Red) {
+				if (StageOutputColor(fqi, 7) == Color.Red) {
 					fto = LicenseGuard.StringTable.imt(149110);
 				} else {
 					fto = LicenseGuard.StringTable.imt(19884);
 				}
-				if (fxo(fqi, 8) == Color.Red) {
+				if (StageOutputColor(fqi, 8) == Color.Red) {
 					ftp = LicenseGuard.StringTable.imt(149110);
 				} else {
 					ftp = LicenseGuard.StringTable.imt(19884);
 				}
-				if (fxo(fqi, 9) == Color.Red) {
+				if (StageOutputColor(fqi, 9) == Color.Red) {
 					ftq = LicenseGuard.StringTable.imt(149110);
 				} else {
 					ftq = LicenseGuard.StringTable.imt(19884);
 				}
-				if (fxo(fqi, 10) == Color.Red) {
+				if (StageOutputColor(fqi, 10) == Color.Red) {
 					ftr = LicenseGuard.StringTable.imt(149110);
 				} else {
 					ftr = LicenseGuard.StringTable.imt(19884);
 				}
-				if (fxo(fqi, 11) == Color.Red) {
+				if (StageOutputColor(fqi, 11) == Color.Red) {
 					fts = LicenseGuard.StringTable.imt(149110);
 				} else {
 					fts = LicenseGuard.StringTable.imt(19884);
 				}
-				if (fxo(fqi, 12) == Color.Red) {
+				if (StageOutputColor(fqi, 12) == Color.Red) {
 					ftt = LicenseGuard.StringTable.imt(149110);
 				} else {
 					ftt = LicenseGuard.StringTable.imt(19884);
