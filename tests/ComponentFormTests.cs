@@ -48,12 +48,12 @@ namespace Seldazo_PC.Tests
                 {
                     form.Show();
                     Get<TabControl>(form, "haf").SelectedIndex = tab;
-                    Assert.True(StubDevice.WaitFor(() => Get<bool>(form, "hjl")));
+                    Assert.True(StubDevice.WaitFor(() => Get<bool>(form, "deviceAnswered")));
                     check(form, stub);
                 }
                 finally
                 {
-                    Set(form, "hjl", false);
+                    Set(form, "deviceAnswered", false);
                     StubDevice.WaitFor(() => false, 700);
                     form.Dispose();
                 }
@@ -71,11 +71,11 @@ namespace Seldazo_PC.Tests
             Run(0, (form, stub) =>
             {
                 double expected = (short)Raw(stub.Device.Model.Sample(true, 0, 5, 64) * 10) / 10d;
-                Assert.True(StubDevice.WaitFor(() => Get<double[,]>(form, "hkk")[0, 5] == expected && Get<Point[][]>(form, "hms")[0] != null));
+                Assert.True(StubDevice.WaitFor(() => Get<double[,]>(form, "voltageWaveform")[0, 5] == expected && Get<Point[][]>(form, "voltageWaveformPoints")[0] != null));
                 double current = (short)Raw(stub.Device.Model.Sample(false, 2, 9, 64) * 1000) / 1000d;
-                Assert.True(StubDevice.WaitFor(() => Get<double[,]>(form, "hkl")[2, 9] == current));
+                Assert.True(StubDevice.WaitFor(() => Get<double[,]>(form, "currentWaveform")[2, 9] == current));
                 // the axis holds the largest sample of the visible phases
-                Assert.True(Get<double[]>(form, "hmz")[0] >= Math.Abs(expected));
+                Assert.True(Get<double[]>(form, "voltageWaveformBounds")[0] >= Math.Abs(expected));
             });
         }
 
@@ -110,7 +110,7 @@ namespace Seldazo_PC.Tests
                 Gauges.DialGauge dial = Get<Gauges.DialGauge>(form, "hae");
                 Assert.True(StubDevice.WaitFor(() => dial.Value == 230f && dial.MaxValue == 300f));
                 Assert.Equal(Key(13194), Get<Label>(form, "gzf").Text);
-                Assert.Equal((Raw(m.PowerFactor(0) * 1000) / 1000d).ToString(), Get<string>(form, "htk"));
+                Assert.Equal((Raw(m.PowerFactor(0) * 1000) / 1000d).ToString(), Get<string>(form, "powerFactorL1Text"));
 
                 Get<CheckBox>(form, "hip").Checked = true;
                 float line = (float)(Raw(m.LineVoltage(0) * 10) / 10d);
@@ -129,8 +129,8 @@ namespace Seldazo_PC.Tests
             Run(3, (form, stub) =>
             {
                 double cosPhi = Raw(stub.Device.Model.CosPhi(1) * 1000) * 0.001f;
-                Assert.True(StubDevice.WaitFor(() => Get<double>(form, "hsm") == cosPhi));
-                Assert.InRange(Get<double>(form, "hsm"), Get<double>(form, "hsk"), Get<double>(form, "hsl"));
+                Assert.True(StubDevice.WaitFor(() => Get<double>(form, "barL2Value") == cosPhi));
+                Assert.InRange(Get<double>(form, "barL2Value"), Get<double>(form, "barL2Min"), Get<double>(form, "barL2Max"));
             });
         }
 
@@ -148,7 +148,7 @@ namespace Seldazo_PC.Tests
                 Assert.InRange(activeL1, m.Energy(0, 0) - 0.01, m.Energy(0, 0) + 0.001);
 
                 second.Checked = true;
-                Assert.True(StubDevice.WaitFor(() => stub.Device.Registers[Device.T0Flags + 1] == 1 && !Get<bool>(form, "huz")));
+                Assert.True(StubDevice.WaitFor(() => stub.Device.Registers[Device.T0Flags + 1] == 1 && !Get<bool>(form, "flagsWritePending")));
                 StubDevice.WaitFor(() => false, 600);
                 Assert.True(second.Checked);
             });
@@ -166,7 +166,7 @@ namespace Seldazo_PC.Tests
                 Assert.Equal(Key(168074), Get<Label>(form, "hfk").Text);
                 Assert.Equal(Key(168144), Get<Label>(form, "hfy").Text);
                 ushort[] r = stub.Device.Registers;
-                Assert.Equal(new DateTime(r[4010] + 2000, r[4011], r[4012], r[4013], r[4014], r[4015]), Get<DeviceSettings.DeviceTimestamp>(form, "hjj").Timestamp);
+                Assert.Equal(new DateTime(r[4010] + 2000, r[4011], r[4012], r[4013], r[4014], r[4015]), Get<DeviceSettings.DeviceTimestamp>(form, "deviceInfo").Timestamp);
             });
         }
 
@@ -208,9 +208,9 @@ namespace Seldazo_PC.Tests
 
                 Call(form, "Relay_CellClick", null, new DataGridViewCellEventArgs(1, 0));
                 Get<TabControl>(form, "haf").SelectedIndex = 0;
-                Assert.NotNull(Get<Form>(form, "hjv"));
-                Assert.True(StubDevice.WaitFor(() => Get<int>(form, "hjw") == 2));
-                Assert.True(Get<bool>(form, "hjx"));
+                Assert.NotNull(Get<Form>(form, "relayWaitForm"));
+                Assert.True(StubDevice.WaitFor(() => Get<int>(form, "relayWriteState") == 2));
+                Assert.True(Get<bool>(form, "relayWriteOk"));
                 Assert.Equal(1, stub.Device.Registers[Device.T0Relays + 1]);
             });
         }
@@ -221,15 +221,15 @@ namespace Seldazo_PC.Tests
             using (ComponentForm form = new ComponentForm(new ConnectionSettings(1, null, "127.0.0.1", 1, 0, 1, 0)))
             {
                 double[] v = { 0, 230.04, 4.2, 1234.56 };
-                Call(form, "hxt", v, 300d);
+                Call(form, "ScaleToUnit", v, 300d);
                 Assert.Equal(new[] { 0, 230, 4.2, 1234.6 }, v);
-                Assert.Equal(new[] { 0, 0.123, 1, 5 }, (double[])Call(form, "hxu", 0.1234, 1d, 5d, 6d));
-                Assert.Equal(new[] { 1, 0.9, 12.3, 160 }, (double[])Call(form, "hxu", 875d, 12345.6, 160000d, 160000d));
-                Assert.Equal(new[] { 2, 12.35, 1, 0 }, (double[])Call(form, "hxu", 12345678d, 1e6, 0d, 5e7));
+                Assert.Equal(new[] { 0, 0.123, 1, 5 }, (double[])Call(form, "ScaleValues", 0.1234, 1d, 5d, 6d));
+                Assert.Equal(new[] { 1, 0.9, 12.3, 160 }, (double[])Call(form, "ScaleValues", 875d, 12345.6, 160000d, 160000d));
+                Assert.Equal(new[] { 2, 12.35, 1, 0 }, (double[])Call(form, "ScaleValues", 12345678d, 1e6, 0d, 5e7));
                 Label label = new Label();
-                Call(form, "hxr", 1d, Key(35940), label);
+                Call(form, "ShowUnit", 1d, Key(35940), label);
                 Assert.Equal(Key(990041) + Key(35940), label.Text);
-                Call(form, "hxr", 0d, Key(35940), label);
+                Call(form, "ShowUnit", 0d, Key(35940), label);
                 Assert.Equal(Key(35940), label.Text);
             }
         }
@@ -275,15 +275,15 @@ namespace Seldazo_PC.Tests
             {
                 form.Show();
                 StubDevice.WaitFor(() => false, 1500);
-                Assert.False(Get<bool>(form, "hjl"));
+                Assert.False(Get<bool>(form, "deviceAnswered"));
                 Assert.Equal(0, Get<int[]>(form, "huq")[31]);
                 device.Start(port);
-                Assert.True(StubDevice.WaitFor(() => Get<bool>(form, "hjl")));
+                Assert.True(StubDevice.WaitFor(() => Get<bool>(form, "deviceAnswered")));
                 Assert.True(StubDevice.WaitFor(() => Get<int[]>(form, "huq")[31] == 500));
             }
             finally
             {
-                Set(form, "hjl", false);
+                Set(form, "deviceAnswered", false);
                 StubDevice.WaitFor(() => false, 700);
                 form.Dispose();
                 device.Stop();
@@ -334,7 +334,7 @@ namespace Seldazo_PC.Tests
                 Assert.Single(captions);
                 Assert.True(dialog.IsDisposed);
                 Assert.Equal(new ushort[] { 31, 2, 3, 4, 5, 6 }, stub.Device.Registers.Skip(Device.T0Clock).Take(6));
-                Assert.True(StubDevice.WaitFor(() => Get<DeviceSettings.DeviceTimestamp>(form, "hjj").Timestamp == new DateTime(2031, 2, 3, 4, 5, 6)));
+                Assert.True(StubDevice.WaitFor(() => Get<DeviceSettings.DeviceTimestamp>(form, "deviceInfo").Timestamp == new DateTime(2031, 2, 3, 4, 5, 6)));
             });
         }
 

@@ -143,7 +143,7 @@ namespace Components
                     harmonicLabels[h, c].Click += (sender, e) =>
                     {
                         foreach (Label label in harmonicLabels) label.BackColor = System.Drawing.Color.White;
-                        this.hvj = row;
+                        this.selectedHarmonic = row;
                     };
                     this.harmonicsPage.Controls.Add(harmonicLabels[h, c]);
                 }

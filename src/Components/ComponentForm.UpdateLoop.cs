@@ -32,7 +32,7 @@ namespace Components
             while (true)
             {
                 // 等候启动主函数标识
-                if (hjl == false)
+                if (deviceAnswered == false)
                 {
                     Thread.Sleep(100);
                 }
@@ -42,17 +42,17 @@ namespace Components
                     this.Invoke((MethodInvoker)delegate {
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(121036))
                     {
-                        if (gxw.Checked) hmx[0] = true; else hmx[0] = false;
-                        if (gxu.Checked) hmx[1] = true; else hmx[1] = false;
-                        if (gxx.Checked) hmx[2] = true; else hmx[2] = false;
-                        if (gxp.Checked) hmy[0] = true; else hmy[0] = false;
-                        if (gxr.Checked) hmy[1] = true; else hmy[1] = false;
-                        if (gxq.Checked) hmy[2] = true; else hmy[2] = false;
-                        hya(hkk, gxv.Value * 0.1, gxn.Size.Width, gxn.Size.Height, 5, hmx, hmz, hms);
-                        hxz(hmr, hms, hmv, hmx, true, hmg);
-                        hya(hkl, gxs.Value * 0.1 * 3d / 4d, gxn.Size.Width, gxn.Size.Height, 5, hmy, hna, hmu);
-                        hxz(hmt, hmu, hmw, hmy, false, hmg);
-                        hxy(gxn.Size.Width, gxn.Size.Height, hmz, hna, 5, hmg);
+                        if (gxw.Checked) voltageTraceVisible[0] = true; else voltageTraceVisible[0] = false;
+                        if (gxu.Checked) voltageTraceVisible[1] = true; else voltageTraceVisible[1] = false;
+                        if (gxx.Checked) voltageTraceVisible[2] = true; else voltageTraceVisible[2] = false;
+                        if (gxp.Checked) currentTraceVisible[0] = true; else currentTraceVisible[0] = false;
+                        if (gxr.Checked) currentTraceVisible[1] = true; else currentTraceVisible[1] = false;
+                        if (gxq.Checked) currentTraceVisible[2] = true; else currentTraceVisible[2] = false;
+                        ComputeWaveform(voltageWaveform, gxv.Value * 0.1, gxn.Size.Width, gxn.Size.Height, 5, voltageTraceVisible, voltageWaveformBounds, voltageWaveformPoints);
+                        DrawWaveform(voltageWaveformPens, voltageWaveformPoints, voltageWaveformPaths, voltageTraceVisible, true, waveformGraphics);
+                        ComputeWaveform(currentWaveform, gxs.Value * 0.1 * 3d / 4d, gxn.Size.Width, gxn.Size.Height, 5, currentTraceVisible, currentWaveformBounds, currentWaveformPoints);
+                        DrawWaveform(currentWaveformPens, currentWaveformPoints, currentWaveformPaths, currentTraceVisible, false, waveformGraphics);
+                        DrawWaveformGrid(gxn.Size.Width, gxn.Size.Height, voltageWaveformBounds, currentWaveformBounds, 5, waveformGraphics);
                     }
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(121078))
                     {
@@ -62,7 +62,7 @@ namespace Components
                         gve.Text = LicenseGuard.StringTable.imt(71016) + Convert.ToString(hvf[0, 0]);
                         gun.Text = LicenseGuard.StringTable.imt(71016) + Convert.ToString(hvf[1, 0]);
                         gtw.Text = LicenseGuard.StringTable.imt(71016) + Convert.ToString(hvf[2, 0]);
-                        switch (hvj)
+                        switch (selectedHarmonic)
                         {
                             case 0:
                                 gwu.BackColor = Color.White; gwd.BackColor = Color.White; gvk.BackColor = Color.White; gut.BackColor = Color.White; guc.BackColor = Color.White; gtl.BackColor = Color.White;
@@ -161,9 +161,9 @@ namespace Components
                                 gxk.BackColor = Color.White; gwt.BackColor = Color.White; gwc.BackColor = Color.White; gur.BackColor = Color.White; gua.BackColor = Color.White; gti.BackColor = Color.White;
                                 break;
                         }
-                        hvn = true;
-                        if (grp.Checked == true) hyf(hvg, gxl.Size.Width, gxl.Size.Height, hvj, 5, grz.Checked, hmh);
-                        else hyf(hvh, gxl.Size.Width, gxl.Size.Height, hvj, 5, grz.Checked, hmh);
+                        harmonicsUpdated = true;
+                        if (grp.Checked == true) DrawHarmonicsChart(hvg, gxl.Size.Width, gxl.Size.Height, selectedHarmonic, 5, grz.Checked, harmonicsChartGraphics);
+                        else DrawHarmonicsChart(hvh, gxl.Size.Width, gxl.Size.Height, selectedHarmonic, 5, grz.Checked, harmonicsChartGraphics);
                         if (gsd.Checked == true)
                         {
                             gxk.Text = LicenseGuard.StringTable.imt(71024) + Convert.ToString(hvg[0, 0]);
@@ -265,9 +265,9 @@ namespace Components
                         }
                         else
                         {
-                            gxk.Text = LicenseGuard.StringTable.imt(71008) + Convert.ToString(hvo[0]);
-                            gwt.Text = LicenseGuard.StringTable.imt(71008) + Convert.ToString(hvo[1]);
-                            gwc.Text = LicenseGuard.StringTable.imt(71008) + Convert.ToString(hvo[2]);
+                            gxk.Text = LicenseGuard.StringTable.imt(71008) + Convert.ToString(voltageRms[0]);
+                            gwt.Text = LicenseGuard.StringTable.imt(71008) + Convert.ToString(voltageRms[1]);
+                            gwc.Text = LicenseGuard.StringTable.imt(71008) + Convert.ToString(voltageRms[2]);
                             gxj.Text = LicenseGuard.StringTable.imt(71008) + Convert.ToString(hve[0, 1]);
                             gws.Text = LicenseGuard.StringTable.imt(71008) + Convert.ToString(hve[1, 1]);
                             gwb.Text = LicenseGuard.StringTable.imt(71008) + Convert.ToString(hve[2, 1]);
@@ -313,9 +313,9 @@ namespace Components
                             gwu.Text = LicenseGuard.StringTable.imt(71008) + Convert.ToString(hve[0, 15]);
                             gwd.Text = LicenseGuard.StringTable.imt(71008) + Convert.ToString(hve[1, 15]);
                             gvk.Text = LicenseGuard.StringTable.imt(71008) + Convert.ToString(hve[2, 15]);
-                            gur.Text = LicenseGuard.StringTable.imt(71016) + Convert.ToString(hvp[0]);
-                            gua.Text = LicenseGuard.StringTable.imt(71016) + Convert.ToString(hvp[1]);
-                            gti.Text = LicenseGuard.StringTable.imt(71016) + Convert.ToString(hvp[2]);
+                            gur.Text = LicenseGuard.StringTable.imt(71016) + Convert.ToString(currentRms[0]);
+                            gua.Text = LicenseGuard.StringTable.imt(71016) + Convert.ToString(currentRms[1]);
+                            gti.Text = LicenseGuard.StringTable.imt(71016) + Convert.ToString(currentRms[2]);
                             gvh.Text = LicenseGuard.StringTable.imt(71016) + Convert.ToString(hvf[0, 1]);
                             guq.Text = LicenseGuard.StringTable.imt(71016) + Convert.ToString(hvf[1, 1]);
                             gtz.Text = LicenseGuard.StringTable.imt(71016) + Convert.ToString(hvf[2, 1]);
@@ -363,19 +363,19 @@ namespace Components
                             gtl.Text = LicenseGuard.StringTable.imt(71016) + Convert.ToString(hvf[2, 15]);
                         }
                     }
-                    else hvm = false;
+                    else harmonicsVisible = false;
                     });
-                    hxe();
+                    ReadDeviceData();
                     this.Invoke((MethodInvoker)delegate {
-                    if (hpz != hqc)
+                    if (appliedCurrentRatio != hqc)
                     {
-                        iat();
-                        hpz = hqc;
+                        ApplyCurrentRatio();
+                        appliedCurrentRatio = hqc;
                     }
-                    hvu = System.Convert.ToUInt32(hvt[0]) << 16 | System.Convert.ToUInt32(hvt[1]);
-                    hvv = System.Convert.ToUInt32(hvt[2]) << 16 | System.Convert.ToUInt32(hvt[3]);
-                    if ((huq[1] & 1) == 0x00) hrl = false; else hrl = true;
-                    hwg = hyg(3, 3, gre.Size.Width - 2, gre.Size.Height - 3, 4, Convert.ToString(huq[31] / 10d) + LicenseGuard.StringTable.imt(46272), hmf);
+                    counterValue1 = System.Convert.ToUInt32(counterWords[0]) << 16 | System.Convert.ToUInt32(counterWords[1]);
+                    counterValue2 = System.Convert.ToUInt32(counterWords[2]) << 16 | System.Convert.ToUInt32(counterWords[3]);
+                    if ((huq[1] & 1) == 0x00) statusFlag = false; else statusFlag = true;
+                    drawResult = DrawValue(3, 3, gre.Size.Width - 2, gre.Size.Height - 3, 4, Convert.ToString(huq[31] / 10d) + LicenseGuard.StringTable.imt(46272), frequencyGraphics);
                     hpq = new double[4];
                     if (hip.Checked)
                     {
@@ -383,7 +383,7 @@ namespace Components
                         hpq[1] = huq[45] * hqd / 10d;
                         hpq[2] = huq[46] * hqd / 10d;
                         hpq[3] = huq[47] * hqd / 10d;
-                        hxt(hpq, hqd * 500f);
+                        ScaleToUnit(hpq, hqd * 500f);
                     }
                     else
                     {
@@ -391,118 +391,118 @@ namespace Components
                         hpq[1] = huq[3] * hqd / 10d;
                         hpq[2] = huq[4] * hqd / 10d;
                         hpq[3] = huq[5] * hqd / 10d;
-                        hxt(hpq, hqd * 300f);
+                        ScaleToUnit(hpq, hqd * 300f);
                     }
-                    hxr(hpq[0], LicenseGuard.StringTable.imt(13194), gzf);
+                    ShowUnit(hpq[0], LicenseGuard.StringTable.imt(13194), gzf);
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(31546))
                     {
-                        hwg = hyg(5, 5, hac.Size.Width - 10, hac.Size.Height - 10, 5, Convert.ToString(hpq[1]) + LicenseGuard.StringTable.imt(35804), hkm);
-                        hwg = hyg(5, 5, gzz.Size.Width - 10, gzz.Size.Height - 10, 5, Convert.ToString(hpq[2]) + LicenseGuard.StringTable.imt(35804), hkn);
-                        hwg = hyg(5, 5, gzx.Size.Width - 10, gzx.Size.Height - 10, 5, Convert.ToString(hpq[3]) + LicenseGuard.StringTable.imt(35804), hko);
+                        drawResult = DrawValue(5, 5, hac.Size.Width - 10, hac.Size.Height - 10, 5, Convert.ToString(hpq[1]) + LicenseGuard.StringTable.imt(35804), voltageL1Graphics);
+                        drawResult = DrawValue(5, 5, gzz.Size.Width - 10, gzz.Size.Height - 10, 5, Convert.ToString(hpq[2]) + LicenseGuard.StringTable.imt(35804), voltageL2Graphics);
+                        drawResult = DrawValue(5, 5, gzx.Size.Width - 10, gzx.Size.Height - 10, 5, Convert.ToString(hpq[3]) + LicenseGuard.StringTable.imt(35804), voltageL3Graphics);
                     }
                     hpq = new double[4];
                     hpq[1] = huq[6] * hqc / 1000d;
                     hpq[2] = huq[7] * hqc / 1000d;
                     hpq[3] = huq[8] * hqc / 1000d;
-                    hxt(hpq, hqc * 6);
-                    hxr(hpq[0], LicenseGuard.StringTable.imt(35886), gze);
+                    ScaleToUnit(hpq, hqc * 6);
+                    ShowUnit(hpq[0], LicenseGuard.StringTable.imt(35886), gze);
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(31546))
                     {
-                        hwg = hyg(5, 5, gzt.Size.Width - 10, gzt.Size.Height - 10, 5, Convert.ToString(hpq[1]) + LicenseGuard.StringTable.imt(35804), hkp);
-                        hwg = hyg(5, 5, gzp.Size.Width - 10, gzp.Size.Height - 10, 5, Convert.ToString(hpq[2]) + LicenseGuard.StringTable.imt(35804), hkq);
-                        hwg = hyg(5, 5, gzy.Size.Width - 10, gzy.Size.Height - 10, 5, Convert.ToString(hpq[3]) + LicenseGuard.StringTable.imt(35804), hkr);
+                        drawResult = DrawValue(5, 5, gzt.Size.Width - 10, gzt.Size.Height - 10, 5, Convert.ToString(hpq[1]) + LicenseGuard.StringTable.imt(35804), currentL1Graphics);
+                        drawResult = DrawValue(5, 5, gzp.Size.Width - 10, gzp.Size.Height - 10, 5, Convert.ToString(hpq[2]) + LicenseGuard.StringTable.imt(35804), currentL2Graphics);
+                        drawResult = DrawValue(5, 5, gzy.Size.Width - 10, gzy.Size.Height - 10, 5, Convert.ToString(hpq[3]) + LicenseGuard.StringTable.imt(35804), currentL3Graphics);
                     }
                     hpq = new double[4];
                     hpq[1] = huq[9] * (hqc * hqd);
                     hpq[2] = huq[10] * (hqc * hqd);
                     hpq[3] = huq[11] * (hqc * hqd);
-                    hxt(hpq, hqc * hqd * 1600f);
-                    hxr(hpq[0], LicenseGuard.StringTable.imt(35940), gzd);
+                    ScaleToUnit(hpq, hqc * hqd * 1600f);
+                    ShowUnit(hpq[0], LicenseGuard.StringTable.imt(35940), gzd);
                     powerExponentA = hpq[0];
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(31546))
                     {
-                        hwg = hyg(5, 5, gzq.Size.Width - 10, gzq.Size.Height - 10, 5, Convert.ToString(hpq[1]) + LicenseGuard.StringTable.imt(35804), hkv);
-                        hwg = hyg(5, 5, gzu.Size.Width - 10, gzu.Size.Height - 10, 5, Convert.ToString(hpq[2]) + LicenseGuard.StringTable.imt(35804), hkw);
-                        hwg = hyg(5, 5, gzs.Size.Width - 10, gzs.Size.Height - 10, 5, Convert.ToString(hpq[3]) + LicenseGuard.StringTable.imt(35804), hkx);
+                        drawResult = DrawValue(5, 5, gzq.Size.Width - 10, gzq.Size.Height - 10, 5, Convert.ToString(hpq[1]) + LicenseGuard.StringTable.imt(35804), activePowerL1Graphics);
+                        drawResult = DrawValue(5, 5, gzu.Size.Width - 10, gzu.Size.Height - 10, 5, Convert.ToString(hpq[2]) + LicenseGuard.StringTable.imt(35804), activePowerL2Graphics);
+                        drawResult = DrawValue(5, 5, gzs.Size.Width - 10, gzs.Size.Height - 10, 5, Convert.ToString(hpq[3]) + LicenseGuard.StringTable.imt(35804), activePowerL3Graphics);
                     }
                     hpq = new double[4];
                     hpq[1] = huq[12] * (hqc * hqd);
                     hpq[2] = huq[13] * (hqc * hqd);
                     hpq[3] = huq[14] * (hqc * hqd);
-                    hxt(hpq, hqc * hqd * 1600f);
-                    hxr(hpq[0], LicenseGuard.StringTable.imt(1712), gzc);
+                    ScaleToUnit(hpq, hqc * hqd * 1600f);
+                    ShowUnit(hpq[0], LicenseGuard.StringTable.imt(1712), gzc);
                     powerExponentB = hpq[0];
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(31546))
                     {
-                        hwg = hyg(5, 5, gzo.Size.Width - 10, gzo.Size.Height - 10, 5, Convert.ToString(hpq[1]) + LicenseGuard.StringTable.imt(35804), hky);
-                        hwg = hyg(5, 5, gzr.Size.Width - 10, gzr.Size.Height - 10, 5, Convert.ToString(hpq[2]) + LicenseGuard.StringTable.imt(35804), hkz);
-                        hwg = hyg(5, 5, gzv.Size.Width - 10, gzv.Size.Height - 10, 5, Convert.ToString(hpq[3]) + LicenseGuard.StringTable.imt(35804), hla);
+                        drawResult = DrawValue(5, 5, gzo.Size.Width - 10, gzo.Size.Height - 10, 5, Convert.ToString(hpq[1]) + LicenseGuard.StringTable.imt(35804), reactivePowerL1Graphics);
+                        drawResult = DrawValue(5, 5, gzr.Size.Width - 10, gzr.Size.Height - 10, 5, Convert.ToString(hpq[2]) + LicenseGuard.StringTable.imt(35804), reactivePowerL2Graphics);
+                        drawResult = DrawValue(5, 5, gzv.Size.Width - 10, gzv.Size.Height - 10, 5, Convert.ToString(hpq[3]) + LicenseGuard.StringTable.imt(35804), reactivePowerL3Graphics);
                     }
                     hpq = new double[4];
                     hpq[1] = huq[15] * (hqc * hqd);
                     hpq[2] = huq[16] * (hqc * hqd);
                     hpq[3] = huq[17] * (hqc * hqd);
-                    hxt(hpq, hqc * hqd * 1600f);
-                    hxr(hpq[0], LicenseGuard.StringTable.imt(36030), gzb);
+                    ScaleToUnit(hpq, hqc * hqd * 1600f);
+                    ShowUnit(hpq[0], LicenseGuard.StringTable.imt(36030), gzb);
                     powerExponentC = hpq[0];
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(31546))
                     {
-                        hwg = hyg(5, 5, gzw.Size.Width - 10, gzw.Size.Height - 10, 5, Convert.ToString(hpq[1]) + LicenseGuard.StringTable.imt(35804), hlb);
-                        hwg = hyg(5, 5, hab.Size.Width - 10, hab.Size.Height - 10, 5, Convert.ToString(hpq[2]) + LicenseGuard.StringTable.imt(35804), hlc);
-                        hwg = hyg(5, 5, haa.Size.Width - 10, haa.Size.Height - 10, 5, Convert.ToString(hpq[3]) + LicenseGuard.StringTable.imt(35804), hld);
+                        drawResult = DrawValue(5, 5, gzw.Size.Width - 10, gzw.Size.Height - 10, 5, Convert.ToString(hpq[1]) + LicenseGuard.StringTable.imt(35804), apparentPowerL1Graphics);
+                        drawResult = DrawValue(5, 5, hab.Size.Width - 10, hab.Size.Height - 10, 5, Convert.ToString(hpq[2]) + LicenseGuard.StringTable.imt(35804), apparentPowerL2Graphics);
+                        drawResult = DrawValue(5, 5, haa.Size.Width - 10, haa.Size.Height - 10, 5, Convert.ToString(hpq[3]) + LicenseGuard.StringTable.imt(35804), apparentPowerL3Graphics);
                     }
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(31546))
                     {
-                        hwg = hyg(5, 5, hiw.Size.Width - 10, hiw.Size.Height - 10, 5,
+                        drawResult = DrawValue(5, 5, hiw.Size.Width - 10, hiw.Size.Height - 10, 5,
                             Convert.ToString(huq[52]) + LicenseGuard.StringTable.imt(35804), hle);
-                        hwg = hyg(5, 5, hix.Size.Width - 10, hix.Size.Height - 10, 5, Convert.ToString(huq[53]) + LicenseGuard.StringTable.imt(35804), hlf);
+                        drawResult = DrawValue(5, 5, hix.Size.Width - 10, hix.Size.Height - 10, 5, Convert.ToString(huq[53]) + LicenseGuard.StringTable.imt(35804), hlf);
                         value26 = huq[26] * hqd * hqc / Math.Pow(1000d, powerExponentA);
-                        hwg = hyg(5, 5, hir.Size.Width - 10, hir.Size.Height - 10, 5,
-                            Convert.ToString(value26) + LicenseGuard.StringTable.imt(35804), hlg);
+                        drawResult = DrawValue(5, 5, hir.Size.Width - 10, hir.Size.Height - 10, 5,
+                            Convert.ToString(value26) + LicenseGuard.StringTable.imt(35804), totalActivePowerGraphics);
                         value27 = huq[27] * hqd * hqc / Math.Pow(1000d, powerExponentB);
-                        hwg = hyg(5, 5, his.Size.Width - 10, his.Size.Height - 10, 5,
-                            Convert.ToString(value27) + LicenseGuard.StringTable.imt(35804), hlh);
+                        drawResult = DrawValue(5, 5, his.Size.Width - 10, his.Size.Height - 10, 5,
+                            Convert.ToString(value27) + LicenseGuard.StringTable.imt(35804), totalReactivePowerGraphics);
                         value28 = huq[28] * hqd * hqc * -1f / Math.Pow(1000d, powerExponentB);
-                        hwg = hyg(5, 5, hit.Size.Width - 10, hit.Size.Height - 10, 5,
+                        drawResult = DrawValue(5, 5, hit.Size.Width - 10, hit.Size.Height - 10, 5,
                             Convert.ToString(value28) + LicenseGuard.StringTable.imt(35804), hli);
                         value30 = huq[30] * hqd * hqc / Math.Pow(1000d, powerExponentC);
-                        hwg = hyg(5, 5, hiu.Size.Width - 10, hiu.Size.Height - 10, 5,
-                            Convert.ToString(value30) + LicenseGuard.StringTable.imt(35804), hlj);
+                        drawResult = DrawValue(5, 5, hiu.Size.Width - 10, hiu.Size.Height - 10, 5,
+                            Convert.ToString(value30) + LicenseGuard.StringTable.imt(35804), totalApparentPowerGraphics);
                     }
-                    htk = Convert.ToString(huq[18] / 1000d);
-                    htl = Convert.ToString(huq[19] / 1000d);
-                    htm = Convert.ToString(huq[20] / 1000d);
-                    htn = Convert.ToString(huq[22] / 1000d);
-                    hto = Convert.ToString(huq[23] / 1000d);
-                    htp = Convert.ToString(huq[24] / 1000d);
+                    powerFactorL1Text = Convert.ToString(huq[18] / 1000d);
+                    powerFactorL2Text = Convert.ToString(huq[19] / 1000d);
+                    powerFactorL3Text = Convert.ToString(huq[20] / 1000d);
+                    cosPhiL1Text = Convert.ToString(huq[22] / 1000d);
+                    cosPhiL2Text = Convert.ToString(huq[23] / 1000d);
+                    cosPhiL3Text = Convert.ToString(huq[24] / 1000d);
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(31546))
                     {
-                        hwg = hyg(5, 5, gyl.Size.Width - 10, gyl.Size.Height - 10, 6, Convert.ToString(huq[18] / 1000d) + LicenseGuard.StringTable.imt(46272), hly);
-                        hwg = hyg(5, 5, gyk.Size.Width - 10, gyk.Size.Height - 10, 6, Convert.ToString(huq[19] / 1000d) + LicenseGuard.StringTable.imt(46272), hlz);
-                        hwg = hyg(5, 5, gyj.Size.Width - 10, gyj.Size.Height - 10, 6, Convert.ToString(huq[20] / 1000d) + LicenseGuard.StringTable.imt(46272), hma);
-                        hwg = hyg(5, 5, hct.Size.Width - 10, hct.Size.Height - 10, 6, Convert.ToString(huq[22] / 1000d) + LicenseGuard.StringTable.imt(46272), hmb);
-                        hwg = hyg(5, 5, hcs.Size.Width - 10, hcs.Size.Height - 10, 6, Convert.ToString(huq[23] / 1000d) + LicenseGuard.StringTable.imt(46272), hmc);
-                        hwg = hyg(5, 5, hcr.Size.Width - 10, hcr.Size.Height - 10, 6, Convert.ToString(huq[24] / 1000d) + LicenseGuard.StringTable.imt(46272), hmd);
+                        drawResult = DrawValue(5, 5, gyl.Size.Width - 10, gyl.Size.Height - 10, 6, Convert.ToString(huq[18] / 1000d) + LicenseGuard.StringTable.imt(46272), powerFactorL1Graphics);
+                        drawResult = DrawValue(5, 5, gyk.Size.Width - 10, gyk.Size.Height - 10, 6, Convert.ToString(huq[19] / 1000d) + LicenseGuard.StringTable.imt(46272), powerFactorL2Graphics);
+                        drawResult = DrawValue(5, 5, gyj.Size.Width - 10, gyj.Size.Height - 10, 6, Convert.ToString(huq[20] / 1000d) + LicenseGuard.StringTable.imt(46272), powerFactorL3Graphics);
+                        drawResult = DrawValue(5, 5, hct.Size.Width - 10, hct.Size.Height - 10, 6, Convert.ToString(huq[22] / 1000d) + LicenseGuard.StringTable.imt(46272), cosPhiL1Graphics);
+                        drawResult = DrawValue(5, 5, hcs.Size.Width - 10, hcs.Size.Height - 10, 6, Convert.ToString(huq[23] / 1000d) + LicenseGuard.StringTable.imt(46272), cosPhiL2Graphics);
+                        drawResult = DrawValue(5, 5, hcr.Size.Width - 10, hcr.Size.Height - 10, 6, Convert.ToString(huq[24] / 1000d) + LicenseGuard.StringTable.imt(46272), cosPhiL3Graphics);
                     }
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(31546))
                     {
-                        hxx(hbt.Width / 2, hbt.Height / 2, hbt.Height / 3, hbt.Height / 10, 0, hyj(0) - 180, hyj(500) - 180 + 7, 180, 2, hon);
-                        hxw(hbt.Width / 2, hbt.Height / 2, hbt.Height / 3, hbt.Height / 10, 0, hyj(0) - 180, hyj(500) - 180 + 7, 180, 3, hyk(huq[18] * 0.001), hon);
-                        hxx(hbt.Width / 2, hbt.Height / 2, hbt.Height / 3, hbt.Height / 10, 0, hyj(0) - 180, hyj(500) - 180 + 7, 180, 2, hoo);
-                        hxw(hbt.Width / 2, hbt.Height / 2, hbt.Height / 3, hbt.Height / 10, 0, hyj(0) - 180, hyj(500) - 180 + 7, 180, 3, hyk(huq[19] * 0.001), hoo);
-                        hxx(hbt.Width / 2, hbt.Height / 2, hbt.Height / 3, hbt.Height / 10, 0, hyj(0) - 180, hyj(500) - 180 + 7, 180, 2, hop);
-                        hxw(hbt.Width / 2, hbt.Height / 2, hbt.Height / 3, hbt.Height / 10, 0, hyj(0) - 180, hyj(500) - 180 + 7, 180, 3, hyk(huq[20] * 0.001), hop);
-                        hxx(hcy.Width / 2, hcy.Height / 2, hcy.Height / 3, hcy.Height / 10, 0, hyj(0) - 180, hyj(500) - 180 + 7, 180, 2, hor);
-                        hxw(hcy.Width / 2, hcy.Height / 2, hcy.Height / 3, hcy.Height / 10, 0, hyj(0) - 180, hyj(500) - 180 + 7, 180, 3, hyk(huq[22] * 0.001), hor);
-                        hxx(hcz.Width / 2, hcz.Height / 2, hcz.Height / 3, hcz.Height / 10, 0, hyj(0) - 180, hyj(500) - 180 + 7, 180, 2, hos);
-                        hxw(hcz.Width / 2, hcz.Height / 2, hcz.Height / 3, hcz.Height / 10, 0, hyj(0) - 180, hyj(500) - 180 + 7, 180, 3, hyk(huq[23] * 0.001), hos);
-                        hxx(hcx.Width / 2, hcx.Height / 2, hcx.Height / 3, hcx.Height / 10, 0, hyj(0) - 180, hyj(500) - 180 + 7, 180, 2, hot);
-                        hxw(hcx.Width / 2, hcx.Height / 2, hcx.Height / 3, hcx.Height / 10, 0, hyj(0) - 180, hyj(500) - 180 + 7, 180, 3, hyk(huq[24] * 0.001), hot);
+                        DrawGaugeScale(hbt.Width / 2, hbt.Height / 2, hbt.Height / 3, hbt.Height / 10, 0, GaugeAngle(0) - 180, GaugeAngle(500) - 180 + 7, 180, 2, powerFactorL1GaugeGraphics);
+                        DrawGaugeNeedle(hbt.Width / 2, hbt.Height / 2, hbt.Height / 3, hbt.Height / 10, 0, GaugeAngle(0) - 180, GaugeAngle(500) - 180 + 7, 180, 3, GaugeValueAngle(huq[18] * 0.001), powerFactorL1GaugeGraphics);
+                        DrawGaugeScale(hbt.Width / 2, hbt.Height / 2, hbt.Height / 3, hbt.Height / 10, 0, GaugeAngle(0) - 180, GaugeAngle(500) - 180 + 7, 180, 2, powerFactorL2GaugeGraphics);
+                        DrawGaugeNeedle(hbt.Width / 2, hbt.Height / 2, hbt.Height / 3, hbt.Height / 10, 0, GaugeAngle(0) - 180, GaugeAngle(500) - 180 + 7, 180, 3, GaugeValueAngle(huq[19] * 0.001), powerFactorL2GaugeGraphics);
+                        DrawGaugeScale(hbt.Width / 2, hbt.Height / 2, hbt.Height / 3, hbt.Height / 10, 0, GaugeAngle(0) - 180, GaugeAngle(500) - 180 + 7, 180, 2, powerFactorL3GaugeGraphics);
+                        DrawGaugeNeedle(hbt.Width / 2, hbt.Height / 2, hbt.Height / 3, hbt.Height / 10, 0, GaugeAngle(0) - 180, GaugeAngle(500) - 180 + 7, 180, 3, GaugeValueAngle(huq[20] * 0.001), powerFactorL3GaugeGraphics);
+                        DrawGaugeScale(hcy.Width / 2, hcy.Height / 2, hcy.Height / 3, hcy.Height / 10, 0, GaugeAngle(0) - 180, GaugeAngle(500) - 180 + 7, 180, 2, cosPhiL1GaugeGraphics);
+                        DrawGaugeNeedle(hcy.Width / 2, hcy.Height / 2, hcy.Height / 3, hcy.Height / 10, 0, GaugeAngle(0) - 180, GaugeAngle(500) - 180 + 7, 180, 3, GaugeValueAngle(huq[22] * 0.001), cosPhiL1GaugeGraphics);
+                        DrawGaugeScale(hcz.Width / 2, hcz.Height / 2, hcz.Height / 3, hcz.Height / 10, 0, GaugeAngle(0) - 180, GaugeAngle(500) - 180 + 7, 180, 2, cosPhiL2GaugeGraphics);
+                        DrawGaugeNeedle(hcz.Width / 2, hcz.Height / 2, hcz.Height / 3, hcz.Height / 10, 0, GaugeAngle(0) - 180, GaugeAngle(500) - 180 + 7, 180, 3, GaugeValueAngle(huq[23] * 0.001), cosPhiL2GaugeGraphics);
+                        DrawGaugeScale(hcx.Width / 2, hcx.Height / 2, hcx.Height / 3, hcx.Height / 10, 0, GaugeAngle(0) - 180, GaugeAngle(500) - 180 + 7, 180, 2, cosPhiL3GaugeGraphics);
+                        DrawGaugeNeedle(hcx.Width / 2, hcx.Height / 2, hcx.Height / 3, hcx.Height / 10, 0, GaugeAngle(0) - 180, GaugeAngle(500) - 180 + 7, 180, 3, GaugeValueAngle(huq[24] * 0.001), cosPhiL3GaugeGraphics);
                     }
-                    hxx(hdu.Width / 2, hdu.Height / 2, hdu.Height / 3, hdu.Height / 10, 0, hyj(0) - 180, hyj(500) - 180 + 7, 180, 2, hoq);
-                    hxw(hdu.Width / 2, hdu.Height / 2, hdu.Height / 3, hdu.Height / 10, 0, hyj(0) - 180, hyj(500) - 180 + 7, 180, 3, hyk(huq[21] * 0.001), hoq);
-                    hxx(hdv.Width / 2, hdv.Height / 2, hdv.Height / 3, hdv.Height / 10, 0, hyj(0) - 180, hyj(500) - 180 + 7, 180, 2, hou);
-                    hxw(hdv.Width / 2, hdv.Height / 2, hdv.Height / 3, hdv.Height / 10, 0, hyj(0) - 180, hyj(500) - 180 + 7, 180, 3, hyk(huq[25] * 0.001), hou);
+                    DrawGaugeScale(hdu.Width / 2, hdu.Height / 2, hdu.Height / 3, hdu.Height / 10, 0, GaugeAngle(0) - 180, GaugeAngle(500) - 180 + 7, 180, 2, totalPowerFactorGaugeGraphics);
+                    DrawGaugeNeedle(hdu.Width / 2, hdu.Height / 2, hdu.Height / 3, hdu.Height / 10, 0, GaugeAngle(0) - 180, GaugeAngle(500) - 180 + 7, 180, 3, GaugeValueAngle(huq[21] * 0.001), totalPowerFactorGaugeGraphics);
+                    DrawGaugeScale(hdv.Width / 2, hdv.Height / 2, hdv.Height / 3, hdv.Height / 10, 0, GaugeAngle(0) - 180, GaugeAngle(500) - 180 + 7, 180, 2, totalCosPhiGaugeGraphics);
+                    DrawGaugeNeedle(hdv.Width / 2, hdv.Height / 2, hdv.Height / 3, hdv.Height / 10, 0, GaugeAngle(0) - 180, GaugeAngle(500) - 180 + 7, 180, 3, GaugeValueAngle(huq[25] * 0.001), totalCosPhiGaugeGraphics);
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(31546))
                     {
                         if (gzn.Checked == true)
@@ -512,21 +512,21 @@ namespace Components
                                 gyv.Text = LicenseGuard.StringTable.imt(36190);
                                 gyu.Text = LicenseGuard.StringTable.imt(36218);
                                 gyt.Text = LicenseGuard.StringTable.imt(74004);
-                                hpq = hxu(huq[45] * hqd * 0.1, huq[46] * hqd * 0.1, huq[47] * hqd * 0.1, hqd * 500f);
+                                hpq = ScaleValues(huq[45] * hqd * 0.1, huq[46] * hqd * 0.1, huq[47] * hqd * 0.1, hqd * 500f);
                             }
                             else
                             {
                                 gyv.Text = LicenseGuard.StringTable.imt(29230);
                                 gyu.Text = LicenseGuard.StringTable.imt(29204);
                                 gyt.Text = LicenseGuard.StringTable.imt(29178);
-                                hpq = hxu(huq[3] * hqd * 0.1, huq[4] * hqd * 0.1, huq[5] * hqd * 0.1, hqd * 300f);
+                                hpq = ScaleValues(huq[3] * hqd * 0.1, huq[4] * hqd * 0.1, huq[5] * hqd * 0.1, hqd * 300f);
                             }
                             voltageScale = Math.Pow(10d, 3d * hpq[0]);
-                            hxq(hpq[0], LicenseGuard.StringTable.imt(36096));
-                            hwg = hyg(5, 5, had.Size.Width - 10, had.Size.Height - 10, 5, Convert.ToString(hpq[1]) + LicenseGuard.StringTable.imt(46272), hks);
-                            hwg = hyg(5, 5, gyy.Size.Width - 10, gyy.Size.Height - 10, 5, Convert.ToString(hpq[2]) + LicenseGuard.StringTable.imt(46272), hkt);
-                            hwg = hyg(5, 5, gyw.Size.Width - 10, gyw.Size.Height - 10, 5, Convert.ToString(hpq[3]) + LicenseGuard.StringTable.imt(46272), hku);
-                            if (hwh == true)
+                            ShowMeterUnits(hpq[0], LicenseGuard.StringTable.imt(36096));
+                            drawResult = DrawValue(5, 5, had.Size.Width - 10, had.Size.Height - 10, 5, Convert.ToString(hpq[1]) + LicenseGuard.StringTable.imt(46272), meterL1Graphics);
+                            drawResult = DrawValue(5, 5, gyy.Size.Width - 10, gyy.Size.Height - 10, 5, Convert.ToString(hpq[2]) + LicenseGuard.StringTable.imt(46272), meterL2Graphics);
+                            drawResult = DrawValue(5, 5, gyw.Size.Width - 10, gyw.Size.Height - 10, 5, Convert.ToString(hpq[3]) + LicenseGuard.StringTable.imt(46272), meterL3Graphics);
+                            if (rebuildVoltageDial == true)
                             {
                                 hae.ScalashiftLR = 60f;
                                 hae.Coefficent = -1f;
@@ -541,9 +541,9 @@ namespace Components
                                     hip.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(70898));
                                     if (hqd == 1d) hae.MaxValue = (float)(300f * hqd / voltageScale); else hae.MaxValue = (float)(120f * hqd / voltageScale);
                                 }
-                                hxv(hae, gyz, gyx, 0.25, 0.04, 0.02);
+                                ShareDialScale(hae, gyz, gyx, 0.25, 0.04, 0.02);
                             }
-                            if (hqd == hqb) hwh = false; else { hqb = hqd; hwh = true; }
+                            if (hqd == dialVoltageRatio) rebuildVoltageDial = false; else { dialVoltageRatio = hqd; rebuildVoltageDial = true; }
                             hae.Value = (float)hpq[1];
                             gyz.Value = (float)hpq[2];
                             gyx.Value = (float)hpq[3];
@@ -557,21 +557,21 @@ namespace Components
                             hpq[1] = huq[6] * hqc * 0.001;
                             hpq[2] = huq[7] * hqc * 0.001;
                             hpq[3] = huq[8] * hqc * 0.001;
-                            hxt(hpq, hqc * 6);
+                            ScaleToUnit(hpq, hqc * 6);
                             currentScale = Math.Pow(10d, 3d * hpq[0]);
-                            hxq(hpq[0], LicenseGuard.StringTable.imt(36118));
-                            hwg = hyg(5, 5, had.Size.Width - 10, had.Size.Height - 10, 5, Convert.ToString(hpq[1]) + LicenseGuard.StringTable.imt(46272), hks);
-                            hwg = hyg(5, 5, gyy.Size.Width - 10, gyy.Size.Height - 10, 5, Convert.ToString(hpq[2]) + LicenseGuard.StringTable.imt(46272), hkt);
-                            hwg = hyg(5, 5, gyw.Size.Width - 10, gyw.Size.Height - 10, 5, Convert.ToString(hpq[3]) + LicenseGuard.StringTable.imt(46272), hku);
-                            if (hwj == true)
+                            ShowMeterUnits(hpq[0], LicenseGuard.StringTable.imt(36118));
+                            drawResult = DrawValue(5, 5, had.Size.Width - 10, had.Size.Height - 10, 5, Convert.ToString(hpq[1]) + LicenseGuard.StringTable.imt(46272), meterL1Graphics);
+                            drawResult = DrawValue(5, 5, gyy.Size.Width - 10, gyy.Size.Height - 10, 5, Convert.ToString(hpq[2]) + LicenseGuard.StringTable.imt(46272), meterL2Graphics);
+                            drawResult = DrawValue(5, 5, gyw.Size.Width - 10, gyw.Size.Height - 10, 5, Convert.ToString(hpq[3]) + LicenseGuard.StringTable.imt(46272), meterL3Graphics);
+                            if (rebuildCurrentDial == true)
                             {
                                 hae.ScalashiftLR = 60f;
                                 hae.Coefficent = -1f;
                                 hae.MaxValue = (float)(6 * hqc / currentScale);
                                 hae.MinValue = 0f;
-                                hxv(hae, gyz, gyx, 0.25, 0.04, 0.02);
+                                ShareDialScale(hae, gyz, gyx, 0.25, 0.04, 0.02);
                             }
-                            if (hqc == hqa) hwj = false; else { hqa = hqc; hwj = true; }
+                            if (hqc == dialCurrentRatio) rebuildCurrentDial = false; else { dialCurrentRatio = hqc; rebuildCurrentDial = true; }
                             hae.Value = (float)hpq[1];
                             gyz.Value = (float)hpq[2];
                             gyx.Value = (float)hpq[3];
@@ -585,21 +585,21 @@ namespace Components
                             hpq[1] = huq[9] * hqc * hqd;
                             hpq[2] = huq[10] * hqc * hqd;
                             hpq[3] = huq[11] * hqc * hqd;
-                            hxt(hpq, hqc * 2000 * hqd);
+                            ScaleToUnit(hpq, hqc * 2000 * hqd);
                             powerScaleA = Math.Pow(10d, 3d * hpq[0]);
-                            hxq(hpq[0], LicenseGuard.StringTable.imt(36140));
-                            hwg = hyg(5, 5, had.Size.Width - 10, had.Size.Height - 10, 5, Convert.ToString(hpq[1]) + LicenseGuard.StringTable.imt(46272), hks);
-                            hwg = hyg(5, 5, gyy.Size.Width - 10, gyy.Size.Height - 10, 5, Convert.ToString(hpq[2]) + LicenseGuard.StringTable.imt(46272), hkt);
-                            hwg = hyg(5, 5, gyw.Size.Width - 10, gyw.Size.Height - 10, 5, Convert.ToString(hpq[3]) + LicenseGuard.StringTable.imt(46272), hku);
-                            if (hwk == true)
+                            ShowMeterUnits(hpq[0], LicenseGuard.StringTable.imt(36140));
+                            drawResult = DrawValue(5, 5, had.Size.Width - 10, had.Size.Height - 10, 5, Convert.ToString(hpq[1]) + LicenseGuard.StringTable.imt(46272), meterL1Graphics);
+                            drawResult = DrawValue(5, 5, gyy.Size.Width - 10, gyy.Size.Height - 10, 5, Convert.ToString(hpq[2]) + LicenseGuard.StringTable.imt(46272), meterL2Graphics);
+                            drawResult = DrawValue(5, 5, gyw.Size.Width - 10, gyw.Size.Height - 10, 5, Convert.ToString(hpq[3]) + LicenseGuard.StringTable.imt(46272), meterL3Graphics);
+                            if (rebuildActiveDial == true)
                             {
                                 hae.ScalashiftLR = 0f;
                                 hae.Coefficent = 2f;
                                 if (hqd == 1d) { hae.MaxValue = (float)(1600 * hqc * hqd / powerScaleA); hae.MinValue = (float)(-1600 * hqc * hqd / powerScaleA); }
                                 else { hae.MaxValue = (float)(1000 * hqc * hqd / powerScaleA); hae.MinValue = (float)(-1000 * hqc * hqd / powerScaleA); }
-                                hxv(hae, gyz, gyx, 0.25, 0.04, 0.02);
+                                ShareDialScale(hae, gyz, gyx, 0.25, 0.04, 0.02);
                             }
-                            if (hqc == hqa && hqd == hqb) hwk = false; else { hqa = hqc; hqb = hqd; hwk = true; }
+                            if (hqc == dialCurrentRatio && hqd == dialVoltageRatio) rebuildActiveDial = false; else { dialCurrentRatio = hqc; dialVoltageRatio = hqd; rebuildActiveDial = true; }
                             hae.Value = (float)hpq[1];
                             gyz.Value = (float)hpq[2];
                             gyx.Value = (float)hpq[3];
@@ -613,21 +613,21 @@ namespace Components
                             hpq[1] = huq[12] * hqc * hqd;
                             hpq[2] = huq[13] * hqc * hqd;
                             hpq[3] = huq[14] * hqc * hqd;
-                            hxt(hpq, hqc * 2000 * hqd);
+                            ScaleToUnit(hpq, hqc * 2000 * hqd);
                             powerScaleB = Math.Pow(10d, 3d * hpq[0]);
-                            hxq(hpq[0], LicenseGuard.StringTable.imt(1712));
-                            hwg = hyg(5, 5, had.Size.Width - 10, had.Size.Height - 10, 5, Convert.ToString(hpq[1]) + LicenseGuard.StringTable.imt(46272), hks);
-                            hwg = hyg(5, 5, gyy.Size.Width - 10, gyy.Size.Height - 10, 5, Convert.ToString(hpq[2]) + LicenseGuard.StringTable.imt(46272), hkt);
-                            hwg = hyg(5, 5, gyw.Size.Width - 10, gyw.Size.Height - 10, 5, Convert.ToString(hpq[3]) + LicenseGuard.StringTable.imt(46272), hku);
-                            if (hwl == true)
+                            ShowMeterUnits(hpq[0], LicenseGuard.StringTable.imt(1712));
+                            drawResult = DrawValue(5, 5, had.Size.Width - 10, had.Size.Height - 10, 5, Convert.ToString(hpq[1]) + LicenseGuard.StringTable.imt(46272), meterL1Graphics);
+                            drawResult = DrawValue(5, 5, gyy.Size.Width - 10, gyy.Size.Height - 10, 5, Convert.ToString(hpq[2]) + LicenseGuard.StringTable.imt(46272), meterL2Graphics);
+                            drawResult = DrawValue(5, 5, gyw.Size.Width - 10, gyw.Size.Height - 10, 5, Convert.ToString(hpq[3]) + LicenseGuard.StringTable.imt(46272), meterL3Graphics);
+                            if (rebuildReactiveDial == true)
                             {
                                 hae.ScalashiftLR = 0f;
                                 hae.Coefficent = 2f;
                                 if (hqd == 1d) { hae.MaxValue = (float)(1600 * hqc * hqd / powerScaleB); hae.MinValue = (float)(-1600 * hqc * hqd / powerScaleB); }
                                 else { hae.MaxValue = (float)(1000 * hqc * hqd / powerScaleB); hae.MinValue = (float)(-1000 * hqc * hqd / powerScaleB); }
-                                hxv(hae, gyz, gyx, 0.25, 0.04, 0.02);
+                                ShareDialScale(hae, gyz, gyx, 0.25, 0.04, 0.02);
                             }
-                            if (hqc == hqa && hqd == hqb) hwl = false; else { hqa = hqc; hqb = hqd; hwl = true; }
+                            if (hqc == dialCurrentRatio && hqd == dialVoltageRatio) rebuildReactiveDial = false; else { dialCurrentRatio = hqc; dialVoltageRatio = hqd; rebuildReactiveDial = true; }
                             hae.Value = (float)hpq[1];
                             gyz.Value = (float)hpq[2];
                             gyx.Value = (float)hpq[3];
@@ -641,21 +641,21 @@ namespace Components
                             hpq[1] = huq[15] * hqc * hqd;
                             hpq[2] = huq[16] * hqc * hqd;
                             hpq[3] = huq[17] * hqc * hqd;
-                            hxt(hpq, hqc * 2000 * hqd);
+                            ScaleToUnit(hpq, hqc * 2000 * hqd);
                             powerScaleC = Math.Pow(10d, 3d * hpq[0]);
-                            hxq(hpq[0], LicenseGuard.StringTable.imt(36030));
-                            hwg = hyg(5, 5, had.Size.Width - 10, had.Size.Height - 10, 5, Convert.ToString(hpq[1]) + LicenseGuard.StringTable.imt(46272), hks);
-                            hwg = hyg(5, 5, gyy.Size.Width - 10, gyy.Size.Height - 10, 5, Convert.ToString(hpq[2]) + LicenseGuard.StringTable.imt(46272), hkt);
-                            hwg = hyg(5, 5, gyw.Size.Width - 10, gyw.Size.Height - 10, 5, Convert.ToString(hpq[3]) + LicenseGuard.StringTable.imt(46272), hku);
-                            if (hwm == true)
+                            ShowMeterUnits(hpq[0], LicenseGuard.StringTable.imt(36030));
+                            drawResult = DrawValue(5, 5, had.Size.Width - 10, had.Size.Height - 10, 5, Convert.ToString(hpq[1]) + LicenseGuard.StringTable.imt(46272), meterL1Graphics);
+                            drawResult = DrawValue(5, 5, gyy.Size.Width - 10, gyy.Size.Height - 10, 5, Convert.ToString(hpq[2]) + LicenseGuard.StringTable.imt(46272), meterL2Graphics);
+                            drawResult = DrawValue(5, 5, gyw.Size.Width - 10, gyw.Size.Height - 10, 5, Convert.ToString(hpq[3]) + LicenseGuard.StringTable.imt(46272), meterL3Graphics);
+                            if (rebuildApparentDial == true)
                             {
                                 hae.ScalashiftLR = 60f;
                                 hae.Coefficent = -1f;
                                 hae.MinValue = 0f;
                                 if (hqd == 1d) { hae.MaxValue = (float)(1600 * hqc * hqd / powerScaleC); } else { hae.MaxValue = (float)(1000 * hqc * hqd / powerScaleC); }
-                                hxv(hae, gyz, gyx, 0.25, 0.04, 0.02);
+                                ShareDialScale(hae, gyz, gyx, 0.25, 0.04, 0.02);
                             }
-                            if (hqc == hqa && hqd == hqb) hwm = false; else { hqa = hqc; hqb = hqd; hwm = true; }
+                            if (hqc == dialCurrentRatio && hqd == dialVoltageRatio) rebuildApparentDial = false; else { dialCurrentRatio = hqc; dialVoltageRatio = hqd; rebuildApparentDial = true; }
                             hae.Value = (float)hpq[1];
                             gyz.Value = (float)hpq[2];
                             gyx.Value = (float)hpq[3];
@@ -663,15 +663,15 @@ namespace Components
                     }
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(73478))
                     {
-                        hsh = -1d;
-                        hsi = 1d;
-                        hsj = huq[22] * 0.001f;
-                        hsk = -1d;
-                        hsl = 1d;
-                        hsm = huq[23] * 0.001f;
-                        hsn = -1d;
-                        hso = 1d;
-                        hsp = huq[24] * 0.001f;
+                        barL1Min = -1d;
+                        barL1Max = 1d;
+                        barL1Value = huq[22] * 0.001f;
+                        barL2Min = -1d;
+                        barL2Max = 1d;
+                        barL2Value = huq[23] * 0.001f;
+                        barL3Min = -1d;
+                        barL3Max = 1d;
+                        barL3Value = huq[24] * 0.001f;
                     }
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(121114))
                     {
@@ -725,7 +725,7 @@ namespace Components
                             primary05, primary08, primary02, primary64, primary67, primary61, secondary05, secondary08, secondary02 };
                         int cellWidth = hcc.Size.Width - 2;
                         int cellHeight = hcc.Size.Height - 3;
-                        for (int index = 0; index < energyTargets.Length; index++) { hwg = hyg(3, 3, cellWidth, cellHeight, 9, (energyValues[index] * energyFactor).ToString(LicenseGuard.StringTable.imt(75528)), energyTargets[index]); }
+                        for (int index = 0; index < energyTargets.Length; index++) { drawResult = DrawValue(3, 3, cellWidth, cellHeight, 9, (energyValues[index] * energyFactor).ToString(LicenseGuard.StringTable.imt(75528)), energyTargets[index]); }
                         extra00 = hxp(huu[0], huu[1], huu[2]);
                         extra03 = hxp(huu[3], huu[4], huu[5]);
                         extra06 = hxp(huu[6], huu[7], huu[8]);
@@ -745,17 +745,17 @@ namespace Components
                             hpa, hpb, hpc, hpd, hpe,
                             hpf, hpg
                         };
-                        for (int index = 0; index < extraTargets.Length; index++) { hwg = hyg(3, 3, cellWidth, cellHeight, 9, (extraValues[index] * energyFactor).ToString(LicenseGuard.StringTable.imt(75528)), extraTargets[index]); }
+                        for (int index = 0; index < extraTargets.Length; index++) { drawResult = DrawValue(3, 3, cellWidth, cellHeight, 9, (extraValues[index] * energyFactor).ToString(LicenseGuard.StringTable.imt(75528)), extraTargets[index]); }
                         long firstTotal = huw[0] * 65536 + huw[1];
                         long secondTotal = huw[2] * 65536 + huw[3];
                         hig.Text = firstTotal.ToString();
                         hid.Text = secondTotal.ToString();
-                        if (huz == false && hva == true)
+                        if (flagsWritePending == false && energyRead == true)
                         {
-                            huy = true;
+                            loadingFlags = true;
                             hih.Checked = (hux[0] == 1) ? true : false;
                             hie.Checked = (hux[1] == 1) ? true : false;
-                            huy = false;
+                            loadingFlags = false;
                             hih.Enabled = true;
                             hie.Enabled = true;
                         }
@@ -763,27 +763,27 @@ namespace Components
                     }
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(161434))
                     {
-                        if (hjj != null)
+                        if (deviceInfo != null)
                         {
-                            gyd.Text = (hjj.Word1 * 5).ToString();
-                            hbr.Text = (hjj.Word0 * 0.1f).ToString(LicenseGuard.StringTable.imt(13802));
-                            hfl.Text = hjj.Word7.ToString();
-                            if (hjj.Word6 == 0) { hfk.Text = LicenseGuard.StringTable.imt(168074); } else { hfk.Text = LicenseGuard.StringTable.imt(168092); }
-                            hfm.Text = hjj.Timestamp.ToString(LicenseGuard.StringTable.imt(168110));
-                            hfp.Text = hjm[hjj.Word3].ToString();
-                            hfo.Text = hjj.Word5.ToString();
-                            hfn.Text = hjn[hjj.Word4];
-                            gyf.Text = hjj.Word2.ToString();
+                            gyd.Text = (deviceInfo.Word1 * 5).ToString();
+                            hbr.Text = (deviceInfo.Word0 * 0.1f).ToString(LicenseGuard.StringTable.imt(13802));
+                            hfl.Text = deviceInfo.Word7.ToString();
+                            if (deviceInfo.Word6 == 0) { hfk.Text = LicenseGuard.StringTable.imt(168074); } else { hfk.Text = LicenseGuard.StringTable.imt(168092); }
+                            hfm.Text = deviceInfo.Timestamp.ToString(LicenseGuard.StringTable.imt(168110));
+                            hfp.Text = baudRates[deviceInfo.Word3].ToString();
+                            hfo.Text = deviceInfo.Word5.ToString();
+                            hfn.Text = hjn[deviceInfo.Word4];
+                            gyf.Text = deviceInfo.Word2.ToString();
                         }
-                        if (hjk != null)
+                        if (deviceClock != null)
                         {
-                            if ((hjk.secondValue & 1) != 0) hfy.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(168144)); else hfy.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(168172));
-                            if ((hjk.secondValue & 0xFF00) != 0) hfv.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(168200)); else hfv.Text = "";
-                            if ((hjk.secondValue & 2) == 0)
+                            if ((deviceClock.secondValue & 1) != 0) hfy.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(168144)); else hfy.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(168172));
+                            if ((deviceClock.secondValue & 0xFF00) != 0) hfv.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(168200)); else hfv.Text = "";
+                            if ((deviceClock.secondValue & 2) == 0)
                                 hfv.Text += Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(168222));
-                            hfu.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(166962)).Replace(LicenseGuard.StringTable.imt(166998), (((float)(hjk.firstCounter - hjk.secondCounter) / 1024f)).ToString(LicenseGuard.StringTable.imt(13802)) + LicenseGuard.StringTable.imt(168258));
-                            hfw.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(167008)).Replace(LicenseGuard.StringTable.imt(166998), (((float)(hjk.secondCounter) / 1024f)).ToString(LicenseGuard.StringTable.imt(13802)) + LicenseGuard.StringTable.imt(168258));
-                            hfx.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(167044)).Replace(LicenseGuard.StringTable.imt(166998), (((float)(hjk.firstCounter) / 1024f)).ToString(LicenseGuard.StringTable.imt(13802)) + LicenseGuard.StringTable.imt(168258));
+                            hfu.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(166962)).Replace(LicenseGuard.StringTable.imt(166998), (((float)(deviceClock.firstCounter - deviceClock.secondCounter) / 1024f)).ToString(LicenseGuard.StringTable.imt(13802)) + LicenseGuard.StringTable.imt(168258));
+                            hfw.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(167008)).Replace(LicenseGuard.StringTable.imt(166998), (((float)(deviceClock.secondCounter) / 1024f)).ToString(LicenseGuard.StringTable.imt(13802)) + LicenseGuard.StringTable.imt(168258));
+                            hfx.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(167044)).Replace(LicenseGuard.StringTable.imt(166998), (((float)(deviceClock.firstCounter) / 1024f)).ToString(LicenseGuard.StringTable.imt(13802)) + LicenseGuard.StringTable.imt(168258));
                         }
                     }
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(164814)) // 监控界面
@@ -809,22 +809,22 @@ namespace Components
                                     if (hjd[j].BoolenValues[channel])
                                     {
                                         if (hjb == 0) hfc.Rows[k + j].Cells[n].Value = hjd[j].DateTimeValues[channel];  // 采集时间
-                                        hfc.Rows[k + j].Cells[n + 1].Value = hxg(hjd[j].FloatValues[channel], channel, true);  // 采集值
+                                        hfc.Rows[k + j].Cells[n + 1].Value = StatisticValue(hjd[j].FloatValues[channel], channel, true);  // 采集值
                                     }
                                     if (hje[j].BoolenValues[channel])
                                     {
                                         if (hjb == 0) hfc.Rows[k + j].Cells[n + 2].Value = hje[j].DateTimeValues[channel];
-                                        hfc.Rows[k + j].Cells[n + 3].Value = hxg(hje[j].FloatValues[channel], channel, true);
+                                        hfc.Rows[k + j].Cells[n + 3].Value = StatisticValue(hje[j].FloatValues[channel], channel, true);
                                     }
                                     if (hjf[j].BoolenValues[channel])
                                     {
                                         if (hjb == 0) hfc.Rows[k + j].Cells[n + 4].Value = hjf[j].DateTimeValues[channel];
-                                        hfc.Rows[k + j].Cells[n + 5].Value = hxg(hjf[j].FloatValues[channel], channel, true);
+                                        hfc.Rows[k + j].Cells[n + 5].Value = StatisticValue(hjf[j].FloatValues[channel], channel, true);
                                     }
                                     if (hjg[j].BoolenValues[channel])
                                     {
                                         if (hjb == 0) hfc.Rows[k + j].Cells[n + 6].Value = hjg[j].DateTimeValues[channel];
-                                        hfc.Rows[k + j].Cells[n + 7].Value = hxg(hjg[j].FloatValues[channel], channel, true);
+                                        hfc.Rows[k + j].Cells[n + 7].Value = StatisticValue(hjg[j].FloatValues[channel], channel, true);
                                     }
                                     hfc.Rows[k + j].Cells[1].Value = i.ItemNames.ChannelItemNames[j + 3 * channel];
                                 }
@@ -841,22 +841,22 @@ namespace Components
                                     if (hjd[3].BoolenValues[channel])
                                     {
                                         if (hjb == 0) hfc.Rows[h].Cells[n].Value = hjd[3].DateTimeValues[channel];
-                                        hfc.Rows[h].Cells[n + 1].Value = hxg(hjd[3].FloatValues[channel], channel, false);
+                                        hfc.Rows[h].Cells[n + 1].Value = StatisticValue(hjd[3].FloatValues[channel], channel, false);
                                     }
                                     if (hje[3].BoolenValues[channel])
                                     {
                                         if (hjb == 0) hfc.Rows[h].Cells[n + 2].Value = hje[3].DateTimeValues[channel];
-                                        hfc.Rows[h].Cells[n + 3].Value = hxg(hje[3].FloatValues[channel], channel, false);
+                                        hfc.Rows[h].Cells[n + 3].Value = StatisticValue(hje[3].FloatValues[channel], channel, false);
                                     }
                                     if (hjf[3].BoolenValues[channel])
                                     {
                                         if (hjb == 0) hfc.Rows[h].Cells[n + 4].Value = hjf[3].DateTimeValues[channel];
-                                        hfc.Rows[h].Cells[n + 5].Value = hxg(hjf[3].FloatValues[channel], channel, false);
+                                        hfc.Rows[h].Cells[n + 5].Value = StatisticValue(hjf[3].FloatValues[channel], channel, false);
                                     }
                                     if (hjg[3].BoolenValues[channel])
                                     {
                                         if (hjb == 0) hfc.Rows[h].Cells[n + 6].Value = hjg[3].DateTimeValues[channel];
-                                        hfc.Rows[h].Cells[n + 7].Value = hxg(hjg[3].FloatValues[channel], channel, false);
+                                        hfc.Rows[h].Cells[n + 7].Value = StatisticValue(hjg[3].FloatValues[channel], channel, false);
                                     }
                                     hfc.Rows[h].Cells[1].Value = i.ItemNames.SingleItemChannelNames[channel];
                                     channel++;
@@ -867,17 +867,17 @@ namespace Components
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(165368)) // 继电器控制
                     {
 
-                        if (hjo != null)
+                        if (relay1Alarms != null)
                         {
-                            if (hjp != null)
+                            if (relay2Alarms != null)
                             {
 
-                                if (hjw == 2)
+                                if (relayWriteState == 2)
                                 {
-                                    if (hjv != null) { hjv.Close(); hjv = null; }
-                                    if (hjx == true) MessageBox.Show(Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(129486)), Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(12046)), MessageBoxButtons.OK);
+                                    if (relayWaitForm != null) { relayWaitForm.Close(); relayWaitForm = null; }
+                                    if (relayWriteOk == true) MessageBox.Show(Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(129486)), Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(12046)), MessageBoxButtons.OK);
                                     else MessageBox.Show(Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(21750)), Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(11976)), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    hjw = 0;
+                                    relayWriteState = 0;
 
                                 }
                                 Image image = null;
@@ -886,28 +886,28 @@ namespace Components
                                 bool en1 = false;
                                 bool ev1 = false;
 
-                                if (hjo.SameAs(hjq) == false || hjp.SameAs(hjr) == false)
+                                if (relay1Alarms.SameAs(shownRelay1Alarms) == false || relay2Alarms.SameAs(shownRelay2Alarms) == false)
                                 {
-                                    for (int row = 0; row < hjs.Length; row++)
+                                    for (int row = 0; row < alarmNames.Length; row++)
                                     {
                                         DataGridViewRow dr = hgl.Rows[row];
                                         if (row <= 8)
                                         {
-                                            en1 = (hjo.AlarmRelayEnableBits[1] & (int)Math.Pow(2, row)) != 0;
-                                            ev1 = (hjo.AlarmEventBits[1] & (int)Math.Pow(2, row)) != 0;
-                                            image = hym(en1, ev1);
-                                            en1 = (hjp.AlarmRelayEnableBits[1] & (int)Math.Pow(2, row)) != 0;
-                                            ev1 = (hjp.AlarmEventBits[1] & (int)Math.Pow(2, row)) != 0;
-                                            image1 = hym(en1, ev1);
+                                            en1 = (relay1Alarms.AlarmRelayEnableBits[1] & (int)Math.Pow(2, row)) != 0;
+                                            ev1 = (relay1Alarms.AlarmEventBits[1] & (int)Math.Pow(2, row)) != 0;
+                                            image = AlarmImage(en1, ev1);
+                                            en1 = (relay2Alarms.AlarmRelayEnableBits[1] & (int)Math.Pow(2, row)) != 0;
+                                            ev1 = (relay2Alarms.AlarmEventBits[1] & (int)Math.Pow(2, row)) != 0;
+                                            image1 = AlarmImage(en1, ev1);
                                         }
                                         else
                                         {
-                                            en1 = (hjo.AlarmRelayEnableBits[0] & (int)Math.Pow(2, row - 9)) != 0;
-                                            ev1 = (hjo.AlarmEventBits[0] & (int)Math.Pow(2, row - 9)) != 0;
-                                            image = hym(en1, ev1);
-                                            en1 = (hjp.AlarmRelayEnableBits[0] & (int)Math.Pow(2, row - 9)) != 0;
-                                            ev1 = (hjp.AlarmEventBits[0] & (int)Math.Pow(2, row - 9)) != 0;
-                                            image1 = hym(en1, ev1);
+                                            en1 = (relay1Alarms.AlarmRelayEnableBits[0] & (int)Math.Pow(2, row - 9)) != 0;
+                                            ev1 = (relay1Alarms.AlarmEventBits[0] & (int)Math.Pow(2, row - 9)) != 0;
+                                            image = AlarmImage(en1, ev1);
+                                            en1 = (relay2Alarms.AlarmRelayEnableBits[0] & (int)Math.Pow(2, row - 9)) != 0;
+                                            ev1 = (relay2Alarms.AlarmEventBits[0] & (int)Math.Pow(2, row - 9)) != 0;
+                                            image1 = AlarmImage(en1, ev1);
 
                                         }
                                         dr.Cells[1].Value = image;
@@ -915,19 +915,19 @@ namespace Components
 
 
                                     }
-                                    if (hjq == null) { hjq = new w.StatusRecord(); }
-                                    if (hjr == null) { hjr = new w.StatusRecord(); }
-                                    hjq.CopyFrom(hjo);
-                                    hjr.CopyFrom(hjp);
+                                    if (shownRelay1Alarms == null) { shownRelay1Alarms = new w.StatusRecord(); }
+                                    if (shownRelay2Alarms == null) { shownRelay2Alarms = new w.StatusRecord(); }
+                                    shownRelay1Alarms.CopyFrom(relay1Alarms);
+                                    shownRelay2Alarms.CopyFrom(relay2Alarms);
 
                                 }
-                                if (hjt.IsShown() == false)
+                                if (relays.IsShown() == false)
                                 {
 
 
-                                    if (hjt.Relay1.AccessStatus == 0)
+                                    if (relays.Relay1.AccessStatus == 0)
                                     {
-                                        if (hjt.Relay1.Position == 0)
+                                        if (relays.Relay1.Position == 0)
                                         {
                                             hgr.Rows[0].Cells[1].Value = (Image)global::Seldazo_PC.Properties.Resources.relayPosition1;
                                         }
@@ -938,7 +938,7 @@ namespace Components
                                     }
                                     else
                                     {
-                                        if (hjt.Relay1.Position == 0)
+                                        if (relays.Relay1.Position == 0)
                                         {
                                             hgr.Rows[0].Cells[1].Value = (Image)global::Seldazo_PC.Properties.Resources.relayPosition3;
                                         }
@@ -947,9 +947,9 @@ namespace Components
                                             hgr.Rows[0].Cells[1].Value = (Image)global::Seldazo_PC.Properties.Resources.relayPosition4;
                                         }
                                     }
-                                    if (hjt.Relay2.AccessStatus == 0)
+                                    if (relays.Relay2.AccessStatus == 0)
                                     {
-                                        if (hjt.Relay2.Position == 0)
+                                        if (relays.Relay2.Position == 0)
                                         {
                                             hgr.Rows[0].Cells[2].Value = (Image)global::Seldazo_PC.Properties.Resources.relayPosition1;
                                         }
@@ -960,7 +960,7 @@ namespace Components
                                     }
                                     else
                                     {
-                                        if (hjt.Relay2.Position == 0)
+                                        if (relays.Relay2.Position == 0)
                                         {
                                             hgr.Rows[0].Cells[2].Value = (Image)global::Seldazo_PC.Properties.Resources.relayPosition3;
                                         }
@@ -969,7 +969,7 @@ namespace Components
                                             hgr.Rows[0].Cells[2].Value = (Image)global::Seldazo_PC.Properties.Resources.relayPosition4;
                                         }
                                     }
-                                    hjt.MarkShown();
+                                    relays.MarkShown();
                                 }
                             }
                         }
