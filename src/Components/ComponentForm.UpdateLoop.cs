@@ -781,9 +781,9 @@ namespace Components
                             if ((deviceClock.secondValue & 0xFF00) != 0) hfv.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(168200)); else hfv.Text = "";
                             if ((deviceClock.secondValue & 2) == 0)
                                 hfv.Text += Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(168222));
-                            hfu.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(166962)).Replace(LicenseGuard.StringTable.imt(166998), (((float)(deviceClock.firstCounter - deviceClock.secondCounter) / 1024f)).ToString(LicenseGuard.StringTable.imt(13802)) + LicenseGuard.StringTable.imt(168258));
-                            hfw.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(167008)).Replace(LicenseGuard.StringTable.imt(166998), (((float)(deviceClock.secondCounter) / 1024f)).ToString(LicenseGuard.StringTable.imt(13802)) + LicenseGuard.StringTable.imt(168258));
-                            hfx.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(167044)).Replace(LicenseGuard.StringTable.imt(166998), (((float)(deviceClock.firstCounter) / 1024f)).ToString(LicenseGuard.StringTable.imt(13802)) + LicenseGuard.StringTable.imt(168258));
+                            hfu.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(166962)).Replace(LicenseGuard.StringTable.imt(166998), ((deviceClock.firstCounter - deviceClock.secondCounter) / 1024f).ToString(LicenseGuard.StringTable.imt(13802)) + LicenseGuard.StringTable.imt(168258));
+                            hfw.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(167008)).Replace(LicenseGuard.StringTable.imt(166998), (deviceClock.secondCounter / 1024f).ToString(LicenseGuard.StringTable.imt(13802)) + LicenseGuard.StringTable.imt(168258));
+                            hfx.Text = Norvavan.Tools.Language.getInstance().GetString(LicenseGuard.StringTable.imt(167044)).Replace(LicenseGuard.StringTable.imt(166998), (deviceClock.firstCounter / 1024f).ToString(LicenseGuard.StringTable.imt(13802)) + LicenseGuard.StringTable.imt(168258));
                         }
                     }
                     if (haf.SelectedTab.Name == LicenseGuard.StringTable.imt(164814)) // 监控界面
@@ -929,44 +929,44 @@ namespace Components
                                     {
                                         if (relays.Relay1.Position == 0)
                                         {
-                                            hgr.Rows[0].Cells[1].Value = (Image)global::Seldazo_PC.Properties.Resources.relayPosition1;
+                                            hgr.Rows[0].Cells[1].Value = global::Seldazo_PC.Properties.Resources.relayPosition1;
                                         }
                                         else
                                         {
-                                            hgr.Rows[0].Cells[1].Value = (Image)global::Seldazo_PC.Properties.Resources.relayPosition2;
+                                            hgr.Rows[0].Cells[1].Value = global::Seldazo_PC.Properties.Resources.relayPosition2;
                                         }
                                     }
                                     else
                                     {
                                         if (relays.Relay1.Position == 0)
                                         {
-                                            hgr.Rows[0].Cells[1].Value = (Image)global::Seldazo_PC.Properties.Resources.relayPosition3;
+                                            hgr.Rows[0].Cells[1].Value = global::Seldazo_PC.Properties.Resources.relayPosition3;
                                         }
                                         else
                                         {
-                                            hgr.Rows[0].Cells[1].Value = (Image)global::Seldazo_PC.Properties.Resources.relayPosition4;
+                                            hgr.Rows[0].Cells[1].Value = global::Seldazo_PC.Properties.Resources.relayPosition4;
                                         }
                                     }
                                     if (relays.Relay2.AccessStatus == 0)
                                     {
                                         if (relays.Relay2.Position == 0)
                                         {
-                                            hgr.Rows[0].Cells[2].Value = (Image)global::Seldazo_PC.Properties.Resources.relayPosition1;
+                                            hgr.Rows[0].Cells[2].Value = global::Seldazo_PC.Properties.Resources.relayPosition1;
                                         }
                                         else
                                         {
-                                            hgr.Rows[0].Cells[2].Value = (Image)global::Seldazo_PC.Properties.Resources.relayPosition2;
+                                            hgr.Rows[0].Cells[2].Value = global::Seldazo_PC.Properties.Resources.relayPosition2;
                                         }
                                     }
                                     else
                                     {
                                         if (relays.Relay2.Position == 0)
                                         {
-                                            hgr.Rows[0].Cells[2].Value = (Image)global::Seldazo_PC.Properties.Resources.relayPosition3;
+                                            hgr.Rows[0].Cells[2].Value = global::Seldazo_PC.Properties.Resources.relayPosition3;
                                         }
                                         else
                                         {
-                                            hgr.Rows[0].Cells[2].Value = (Image)global::Seldazo_PC.Properties.Resources.relayPosition4;
+                                            hgr.Rows[0].Cells[2].Value = global::Seldazo_PC.Properties.Resources.relayPosition4;
                                         }
                                     }
                                     relays.MarkShown();

@@ -67,9 +67,9 @@ namespace Dashboard3
                     {
                         this.currentTraceVisible[2] = false;
                     }
-                    this.ComputeWaveform(this.voltageWaveform, (double)this.voltageZoomBar.Value * 0.1, this.waveformPanel.Size.Width, this.waveformPanel.Size.Height, 5, this.voltageTraceVisible, this.voltageWaveformBounds, this.voltageWaveformPoints);
+                    this.ComputeWaveform(this.voltageWaveform, this.voltageZoomBar.Value * 0.1, this.waveformPanel.Size.Width, this.waveformPanel.Size.Height, 5, this.voltageTraceVisible, this.voltageWaveformBounds, this.voltageWaveformPoints);
                     this.DrawWaveform(this.voltageWaveformPens, this.voltageWaveformPoints, this.voltageWaveformPaths, this.voltageTraceVisible, true, this.waveformGraphics);
-                    this.ComputeWaveform(this.currentWaveform, (double)this.currentZoomBar.Value * 0.1 * 3.0 / 4.0, this.waveformPanel.Size.Width, this.waveformPanel.Size.Height, 5, this.currentTraceVisible, this.currentWaveformBounds, this.currentWaveformPoints);
+                    this.ComputeWaveform(this.currentWaveform, this.currentZoomBar.Value * 0.1 * 3.0 / 4.0, this.waveformPanel.Size.Width, this.waveformPanel.Size.Height, 5, this.currentTraceVisible, this.currentWaveformBounds, this.currentWaveformPoints);
                     this.DrawWaveform(this.currentWaveformPens, this.currentWaveformPoints, this.currentWaveformPaths, this.currentTraceVisible, false, this.waveformGraphics);
                     this.DrawWaveformGrid(this.waveformPanel.Size.Width, this.waveformPanel.Size.Height, this.voltageWaveformBounds, this.currentWaveformBounds, 5, this.waveformGraphics);
                 }
@@ -979,7 +979,7 @@ namespace Dashboard3
                 this.btf.Interval = 1000;
                 this.btf.Start();
                 this.drawResult = this.DrawValue(3, 3, this.btg.Size.Width - 2, this.btg.Size.Height - 3, 3, Convert.ToString(this.Scores[31]) + StringTable.imt(46272), this.bdf);
-                this.drawResult = this.DrawValue(3, 3, this.frequencyPanel.Size.Width - 2, this.frequencyPanel.Size.Height - 3, 4, Convert.ToString((double)this.Scores[30] / 10.0) + StringTable.imt(46272), this.frequencyGraphics);
+                this.drawResult = this.DrawValue(3, 3, this.frequencyPanel.Size.Width - 2, this.frequencyPanel.Size.Height - 3, 4, Convert.ToString(this.Scores[30] / 10.0) + StringTable.imt(46272), this.frequencyGraphics);
                 if (this.bku.Contains(StringTable.imt(71710)))
                 {
                     this.cmi.Visible = true;
@@ -1079,9 +1079,9 @@ namespace Dashboard3
                     }
                     else if (this.blq == 1 || this.blq == 2)
                     {
-                        this.Weights[1] *= (double)this.voltageRatio;
-                        this.Weights[2] *= (double)this.voltageRatio;
-                        this.Weights[3] *= (double)this.voltageRatio;
+                        this.Weights[1] *= this.voltageRatio;
+                        this.Weights[2] *= this.voltageRatio;
+                        this.Weights[3] *= this.voltageRatio;
                     }
                     this.ScaleToUnit(this.Weights, 0.0);
                 }
@@ -1142,9 +1142,9 @@ namespace Dashboard3
                     }
                     else if (this.blq == 1 || this.blq == 2)
                     {
-                        this.Weights[1] *= (double)this.voltageRatio;
-                        this.Weights[2] *= (double)this.voltageRatio;
-                        this.Weights[3] *= (double)this.voltageRatio;
+                        this.Weights[1] *= this.voltageRatio;
+                        this.Weights[2] *= this.voltageRatio;
+                        this.Weights[3] *= this.voltageRatio;
                     }
                     this.ScaleToUnit(this.Weights, 0.0);
                 } else
@@ -1182,9 +1182,9 @@ namespace Dashboard3
                     }
                     else if (this.blq == 1 || this.blq == 2)
                     {
-                        this.Weights[1] *= (double)this.voltageRatio;
-                        this.Weights[2] *= (double)this.voltageRatio;
-                        this.Weights[3] *= (double)this.voltageRatio;
+                        this.Weights[1] *= this.voltageRatio;
+                        this.Weights[2] *= this.voltageRatio;
+                        this.Weights[3] *= this.voltageRatio;
                     }
                     this.Weights[0] = this.ScaleToUnit(this.Weights, 0.0);
                 } else
@@ -1229,9 +1229,9 @@ namespace Dashboard3
                     }
                     else if (this.blq == 1 || this.blq == 2)
                     {
-                        this.Weights[1] *= (double)this.voltageRatio;
-                        this.Weights[2] *= (double)this.voltageRatio;
-                        this.Weights[3] *= (double)this.voltageRatio;
+                        this.Weights[1] *= this.voltageRatio;
+                        this.Weights[2] *= this.voltageRatio;
+                        this.Weights[3] *= this.voltageRatio;
                     }
                     this.ScaleToUnit(this.Weights, 0.0);
                 }
@@ -1262,14 +1262,14 @@ namespace Dashboard3
                     this.Scores[18],
                     this.Scores[19]
                 });
-                this.powerFactorL1Text = Convert.ToString((double)this.Scores[17] / 1000.0);
-                this.powerFactorL2Text = Convert.ToString((double)this.Scores[18] / 1000.0);
-                this.powerFactorL3Text = Convert.ToString((double)this.Scores[19] / 1000.0);
+                this.powerFactorL1Text = Convert.ToString(this.Scores[17] / 1000.0);
+                this.powerFactorL2Text = Convert.ToString(this.Scores[18] / 1000.0);
+                this.powerFactorL3Text = Convert.ToString(this.Scores[19] / 1000.0);
                 if (ckn.SelectedTab.Name == StringTable.imt(31546))
                 {
-                    this.drawResult = this.DrawValue(5, 5, this.powerFactorL1Panel.Size.Width - 10, this.powerFactorL1Panel.Size.Height - 10, 6, Convert.ToString((double)this.Scores[17] / 1000.0) + StringTable.imt(46272), this.powerFactorL1Graphics);
-                    this.drawResult = this.DrawValue(5, 5, this.powerFactorL2Panel.Size.Width - 10, this.powerFactorL2Panel.Size.Height - 10, 6, Convert.ToString((double)this.Scores[18] / 1000.0) + StringTable.imt(46272), this.powerFactorL2Graphics);
-                    this.drawResult = this.DrawValue(5, 5, this.powerFactorL3Panel.Size.Width - 10, this.powerFactorL3Panel.Size.Height - 10, 6, Convert.ToString((double)this.Scores[19] / 1000.0) + StringTable.imt(46272), this.powerFactorL3Graphics);
+                    this.drawResult = this.DrawValue(5, 5, this.powerFactorL1Panel.Size.Width - 10, this.powerFactorL1Panel.Size.Height - 10, 6, Convert.ToString(this.Scores[17] / 1000.0) + StringTable.imt(46272), this.powerFactorL1Graphics);
+                    this.drawResult = this.DrawValue(5, 5, this.powerFactorL2Panel.Size.Width - 10, this.powerFactorL2Panel.Size.Height - 10, 6, Convert.ToString(this.Scores[18] / 1000.0) + StringTable.imt(46272), this.powerFactorL2Graphics);
+                    this.drawResult = this.DrawValue(5, 5, this.powerFactorL3Panel.Size.Width - 10, this.powerFactorL3Panel.Size.Height - 10, 6, Convert.ToString(this.Scores[19] / 1000.0) + StringTable.imt(46272), this.powerFactorL3Graphics);
                 }
                 Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(73812), new object[]
                 {
@@ -1341,9 +1341,9 @@ namespace Dashboard3
                             }
                             else if (this.blq == 1 || this.blq == 2)
                             {
-                                this.Weights[1] *= (double)this.voltageRatio;
-                                this.Weights[2] *= (double)this.voltageRatio;
-                                this.Weights[3] *= (double)this.voltageRatio;
+                                this.Weights[1] *= this.voltageRatio;
+                                this.Weights[2] *= this.voltageRatio;
+                                this.Weights[3] *= this.voltageRatio;
                             }
                             this.ScaleToUnit(this.Weights, 0.0);
                         }
@@ -1430,9 +1430,9 @@ namespace Dashboard3
                             this.ciw.MinValue = 0f;
                             this.ShareDialScale(this.ciw, this.chr, this.chp, 0.25, 0.04, 0.02);
                         }
-                        if ((double)this.currentRatio != this.gaugeCurrentRatio)
+                        if (this.currentRatio != this.gaugeCurrentRatio)
                         {
-                            this.gaugeCurrentRatio = (double)this.currentRatio;
+                            this.gaugeCurrentRatio = this.currentRatio;
                             this.rebuildCurrentDial = true;
                         }
                         else
@@ -1462,9 +1462,9 @@ namespace Dashboard3
                             }
                             else if (this.blq == 1 || this.blq == 2)
                             {
-                                this.Weights[1] *= (double)this.voltageRatio;
-                                this.Weights[2] *= (double)this.voltageRatio;
-                                this.Weights[3] *= (double)this.voltageRatio;
+                                this.Weights[1] *= this.voltageRatio;
+                                this.Weights[2] *= this.voltageRatio;
+                                this.Weights[3] *= this.voltageRatio;
                             }
                             this.ScaleToUnit(this.Weights, 0.0);
                         } else
@@ -1492,9 +1492,9 @@ namespace Dashboard3
                             this.ciw.MinValue = 0f;
                             this.ShareDialScale(this.ciw, this.chr, this.chp, 0.25, 0.04, 0.02);
                         }
-                        if ((double)this.currentRatio != this.gaugeCurrentRatio)
+                        if (this.currentRatio != this.gaugeCurrentRatio)
                         {
-                            this.gaugeCurrentRatio = (double)this.currentRatio;
+                            this.gaugeCurrentRatio = this.currentRatio;
                             this.rebuildActiveDial = true;
                         }
                         else
@@ -1524,9 +1524,9 @@ namespace Dashboard3
                             }
                             else if (this.blq == 1 || this.blq == 2)
                             {
-                                this.Weights[1] *= (double)this.voltageRatio;
-                                this.Weights[2] *= (double)this.voltageRatio;
-                                this.Weights[3] *= (double)this.voltageRatio;
+                                this.Weights[1] *= this.voltageRatio;
+                                this.Weights[2] *= this.voltageRatio;
+                                this.Weights[3] *= this.voltageRatio;
                             }
                             this.ScaleToUnit(this.Weights, 0.0);
                         } else
@@ -1561,9 +1561,9 @@ namespace Dashboard3
                             this.ciw.MinValue = (float)minimum;
                             this.ShareDialScale(this.ciw, this.chr, this.chp, 0.25, 0.04, 0.02);
                         }
-                        if ((double)this.currentRatio != this.gaugeCurrentRatio)
+                        if (this.currentRatio != this.gaugeCurrentRatio)
                         {
-                            this.gaugeCurrentRatio = (double)this.currentRatio;
+                            this.gaugeCurrentRatio = this.currentRatio;
                             this.rebuildReactiveDial = true;
                         }
                         else
@@ -1593,9 +1593,9 @@ namespace Dashboard3
                             }
                             else if (this.blq == 1 || this.blq == 2)
                             {
-                                this.Weights[1] *= (double)this.voltageRatio;
-                                this.Weights[2] *= (double)this.voltageRatio;
-                                this.Weights[3] *= (double)this.voltageRatio;
+                                this.Weights[1] *= this.voltageRatio;
+                                this.Weights[2] *= this.voltageRatio;
+                                this.Weights[3] *= this.voltageRatio;
                             }
                             this.ScaleToUnit(this.Weights, 0.0);
                         } else
@@ -1623,9 +1623,9 @@ namespace Dashboard3
                             this.ciw.MinValue = 0f;
                             this.ShareDialScale(this.ciw, this.chr, this.chp, 0.25, 0.04, 0.02);
                         }
-                        if ((double)this.currentRatio != this.gaugeCurrentRatio)
+                        if (this.currentRatio != this.gaugeCurrentRatio)
                         {
-                            this.gaugeCurrentRatio = (double)this.currentRatio;
+                            this.gaugeCurrentRatio = this.currentRatio;
                             this.rebuildApparentDial = true;
                         }
                         else
@@ -1909,7 +1909,7 @@ namespace Dashboard3
                         }
                     }
                 }
-                double energyFactor = (double)this.currentRatio / 3600000.0;
+                double energyFactor = this.currentRatio / 3600000.0;
                 if (this.bku == StringTable.imt(20754))
                 {
                     if (this.blq == 0)
@@ -1920,7 +1920,7 @@ namespace Dashboard3
                     {
                         if (this.blq == 1 || this.blq == 2)
                         {
-                            energyFactor *= (double)this.voltageRatio;
+                            energyFactor *= this.voltageRatio;
                         }
                     }
                     Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(75438), new object[]
@@ -1936,9 +1936,9 @@ namespace Dashboard3
                 this.bje = Convert.ToString((double)active1 * energyFactor);
                 if (ckn.SelectedTab.Name == StringTable.imt(31546))
                 {
-                    this.drawResult = this.DrawValue(3, 3, this.inductiveEnergyL1Panel.Size.Width - 2, this.inductiveEnergyL1Panel.Size.Height - 3, 9, ((double)inductive1 * energyFactor).ToString(StringTable.imt(75528)), this.inductiveEnergyL1Graphics);
-                    this.drawResult = this.DrawValue(3, 3, this.capacitiveEnergyL1Panel.Size.Width - 2, this.capacitiveEnergyL1Panel.Size.Height - 3, 9, ((double)capacitive1 * energyFactor).ToString(StringTable.imt(75528)), this.capacitiveEnergyL1Graphics);
-                    this.drawResult = this.DrawValue(3, 3, this.activeEnergyL1Panel.Size.Width - 2, this.activeEnergyL1Panel.Size.Height - 3, 9, ((double)active1 * energyFactor).ToString(StringTable.imt(75528)), this.activeEnergyL1Graphics);
+                    this.drawResult = this.DrawValue(3, 3, this.inductiveEnergyL1Panel.Size.Width - 2, this.inductiveEnergyL1Panel.Size.Height - 3, 9, (inductive1 * energyFactor).ToString(StringTable.imt(75528)), this.inductiveEnergyL1Graphics);
+                    this.drawResult = this.DrawValue(3, 3, this.capacitiveEnergyL1Panel.Size.Width - 2, this.capacitiveEnergyL1Panel.Size.Height - 3, 9, (capacitive1 * energyFactor).ToString(StringTable.imt(75528)), this.capacitiveEnergyL1Graphics);
+                    this.drawResult = this.DrawValue(3, 3, this.activeEnergyL1Panel.Size.Width - 2, this.activeEnergyL1Panel.Size.Height - 3, 9, (active1 * energyFactor).ToString(StringTable.imt(75528)), this.activeEnergyL1Graphics);
                 }
                 this.bhk = (double)inductive2 * energyFactor;
                 this.bho = (double)capacitive2 * energyFactor;
@@ -1948,9 +1948,9 @@ namespace Dashboard3
                 this.bjh = Convert.ToString((double)active2 * energyFactor);
                 if (ckn.SelectedTab.Name == StringTable.imt(31546))
                 {
-                    this.drawResult = this.DrawValue(3, 3, this.inductiveEnergyL2Panel.Size.Width - 2, this.inductiveEnergyL2Panel.Size.Height - 3, 9, ((double)inductive2 * energyFactor).ToString(StringTable.imt(75528)), this.inductiveEnergyL2Graphics);
-                    this.drawResult = this.DrawValue(3, 3, this.capacitiveEnergyL2Panel.Size.Width - 2, this.capacitiveEnergyL2Panel.Size.Height - 3, 9, ((double)capacitive2 * energyFactor).ToString(StringTable.imt(75528)), this.capacitiveEnergyL2Graphics);
-                    this.drawResult = this.DrawValue(3, 3, this.activeEnergyL2Panel.Size.Width - 2, this.activeEnergyL2Panel.Size.Height - 3, 9, ((double)active2 * energyFactor).ToString(StringTable.imt(75528)), this.activeEnergyL2Graphics);
+                    this.drawResult = this.DrawValue(3, 3, this.inductiveEnergyL2Panel.Size.Width - 2, this.inductiveEnergyL2Panel.Size.Height - 3, 9, (inductive2 * energyFactor).ToString(StringTable.imt(75528)), this.inductiveEnergyL2Graphics);
+                    this.drawResult = this.DrawValue(3, 3, this.capacitiveEnergyL2Panel.Size.Width - 2, this.capacitiveEnergyL2Panel.Size.Height - 3, 9, (capacitive2 * energyFactor).ToString(StringTable.imt(75528)), this.capacitiveEnergyL2Graphics);
+                    this.drawResult = this.DrawValue(3, 3, this.activeEnergyL2Panel.Size.Width - 2, this.activeEnergyL2Panel.Size.Height - 3, 9, (active2 * energyFactor).ToString(StringTable.imt(75528)), this.activeEnergyL2Graphics);
                 }
                 this.bhl = (double)inductive3 * energyFactor;
                 this.bhp = (double)capacitive3 * energyFactor;
@@ -1960,9 +1960,9 @@ namespace Dashboard3
                 this.bjk = Convert.ToString((double)active3 * energyFactor);
                 if (ckn.SelectedTab.Name == StringTable.imt(31546))
                 {
-                    this.drawResult = this.DrawValue(3, 3, this.inductiveEnergyL3Panel.Size.Width - 2, this.inductiveEnergyL3Panel.Size.Height - 3, 9, ((double)inductive3 * energyFactor).ToString(StringTable.imt(75528)), this.inductiveEnergyL3Graphics);
-                    this.drawResult = this.DrawValue(3, 3, this.capacitiveEnergyL3Panel.Size.Width - 2, this.capacitiveEnergyL3Panel.Size.Height - 3, 9, ((double)capacitive3 * energyFactor).ToString(StringTable.imt(75528)), this.capacitiveEnergyL3Graphics);
-                    this.drawResult = this.DrawValue(3, 3, this.activeEnergyL3Panel.Size.Width - 2, this.activeEnergyL3Panel.Size.Height - 3, 9, ((double)active3 * energyFactor).ToString(StringTable.imt(75528)), this.activeEnergyL3Graphics);
+                    this.drawResult = this.DrawValue(3, 3, this.inductiveEnergyL3Panel.Size.Width - 2, this.inductiveEnergyL3Panel.Size.Height - 3, 9, (inductive3 * energyFactor).ToString(StringTable.imt(75528)), this.inductiveEnergyL3Graphics);
+                    this.drawResult = this.DrawValue(3, 3, this.capacitiveEnergyL3Panel.Size.Width - 2, this.capacitiveEnergyL3Panel.Size.Height - 3, 9, (capacitive3 * energyFactor).ToString(StringTable.imt(75528)), this.capacitiveEnergyL3Graphics);
+                    this.drawResult = this.DrawValue(3, 3, this.activeEnergyL3Panel.Size.Width - 2, this.activeEnergyL3Panel.Size.Height - 3, 9, (active3 * energyFactor).ToString(StringTable.imt(75528)), this.activeEnergyL3Graphics);
                 }
                 this.bhm = (double)inductiveTotal * energyFactor;
                 this.bhq = (double)capacitiveTotal * energyFactor;
@@ -1972,9 +1972,9 @@ namespace Dashboard3
                 this.bjn = Convert.ToString((double)activeTotal * energyFactor);
                 if (ckn.SelectedTab.Name == StringTable.imt(31546))
                 {
-                    this.drawResult = this.DrawValue(3, 3, this.inductiveEnergyTotalPanel.Size.Width - 2, this.inductiveEnergyTotalPanel.Size.Height - 3, 9, ((double)inductiveTotal * energyFactor).ToString(StringTable.imt(75528)), this.inductiveEnergyTotalGraphics);
-                    this.drawResult = this.DrawValue(3, 3, this.capacitiveEnergyTotalPanel.Size.Width - 2, this.capacitiveEnergyTotalPanel.Size.Height - 3, 9, ((double)capacitiveTotal * energyFactor).ToString(StringTable.imt(75528)), this.capacitiveEnergyTotalGraphics);
-                    this.drawResult = this.DrawValue(3, 3, this.activeEnergyTotalPanel.Size.Width - 2, this.activeEnergyTotalPanel.Size.Height - 3, 9, ((double)activeTotal * energyFactor).ToString(StringTable.imt(75528)), this.activeEnergyTotalGraphics);
+                    this.drawResult = this.DrawValue(3, 3, this.inductiveEnergyTotalPanel.Size.Width - 2, this.inductiveEnergyTotalPanel.Size.Height - 3, 9, (inductiveTotal * energyFactor).ToString(StringTable.imt(75528)), this.inductiveEnergyTotalGraphics);
+                    this.drawResult = this.DrawValue(3, 3, this.capacitiveEnergyTotalPanel.Size.Width - 2, this.capacitiveEnergyTotalPanel.Size.Height - 3, 9, (capacitiveTotal * energyFactor).ToString(StringTable.imt(75528)), this.capacitiveEnergyTotalGraphics);
+                    this.drawResult = this.DrawValue(3, 3, this.activeEnergyTotalPanel.Size.Width - 2, this.activeEnergyTotalPanel.Size.Height - 3, 9, (activeTotal * energyFactor).ToString(StringTable.imt(75528)), this.activeEnergyTotalGraphics);
                 }
                 Diagnostics2.DiagnosticLog.gnx(StringTable.imt(71722), StringTable.imt(75550), new object[]
                 {
@@ -2134,13 +2134,13 @@ namespace Dashboard3
                     {
                         if (column > 0)
                         {
-                            this.firstStageTable[stage, column] = (double)this.firstStageWords[column + stage * 4] * 0.1 * (double)this.currentRatio;
-                            this.secondStageTable[stage, column] = (double)this.secondStageWords[column + stage * 4] * 0.1 * (double)this.currentRatio;
+                            this.firstStageTable[stage, column] = this.firstStageWords[column + stage * 4] * 0.1 * this.currentRatio;
+                            this.secondStageTable[stage, column] = this.secondStageWords[column + stage * 4] * 0.1 * this.currentRatio;
                         }
                         else
                         {
-                            this.firstStageTable[stage, column] = (double)this.firstStageWords[column + stage * 4];
-                            this.secondStageTable[stage, column] = (double)this.secondStageWords[column + stage * 4];
+                            this.firstStageTable[stage, column] = this.firstStageWords[column + stage * 4];
+                            this.secondStageTable[stage, column] = this.secondStageWords[column + stage * 4];
                         }
                     }
                 }
@@ -2201,7 +2201,7 @@ namespace Dashboard3
                             }
                             else if (this.blq == 1 || this.blq == 2)
                             {
-                                stageValue *= (double)this.voltageRatio;
+                                stageValue *= this.voltageRatio;
                             }
                         }
                         Diagnostics2.DiagnosticLog.gnx(StringTable.imt(76082), StringTable.imt(76118), new object[]

@@ -260,8 +260,8 @@ namespace App.DeviceSetup
                 {
                     // The register values become SelectedIndex directly, so only 0 and 1 fit the
                     // two items. ComboBox throws ArgumentOutOfRangeException for other values.
-                    this.firstOptionComboBox.SelectedIndex = (int)request.Values[1];
-                    this.secondOptionComboBox.SelectedIndex = (int)request.Values[2];
+                    this.firstOptionComboBox.SelectedIndex = request.Values[1];
+                    this.secondOptionComboBox.SelectedIndex = request.Values[2];
                     this.mainPanel.Enabled = true;
                 }
                 else
